@@ -1,0 +1,109 @@
+using LOoSE_sLOTS.entities;
+using LOoSE_sLOTS.Utilities;
+using Otter;
+using System;
+using static Otter.Graphic;
+using static Otter.MakeEntitiesUsefulWithString;
+
+namespace LOoSE_sLOTS.objects
+{
+    class FiredCoin : Entity
+    {
+        Spritemap<string> _spriteMap;
+        double angleInRadians = 1; //in radians of course
+        private int life = 150;
+        /// <summary>
+        /// destiny is a heading in radians, not a target entity.
+        /// </summary>
+        public FiredCoin(float x, float y, double destiny) : base()
+        {
+            X = x;
+            Y = y;
+
+            _spriteMap = new Spritemap<string>("assets/gfx/entities/Coin.png", 10, 10);
+            _spriteMap.Add("spin", new int[] { 0, 1, 2, 3, 2, 1 }, 5, 5);
+            SetHitbox(4, 4, Global.Type.FIREDCOIN);
+            Collider.X = -2f;
+            Collider.Y = -2f;
+            _spriteMap.CenterOrigin();
+            _spriteMap.Play("spin", true);
+            Graphic = _spriteMap;
+            
+            angleInRadians = destiny;
+        }
+
+        public override void Update()
+        {
+            base.Update();
+            // Uses the same convention as Bullet: subtracting cos and sin moves the coin opposite
+            // to the raw angle.
+            X -= (Global.PlayerFiredCoinSpeed) * ((float)Math.Cos(angleInRadians));
+            Y -= (Global.PlayerFiredCoinSpeed) * ((float)Math.Sin(angleInRadians));
+
+            if (life <= 0)
+                Destroy();
+
+            if (life > 0)
+                life--;
+
+            HandleCollisions();
+        }
+
+        public void HandleCollisions()
+        {
+            var collider = Collider.Collide((int)X, (int)Y, Global.Type.SLOTMACHINE);
+            Collider collider1;
+            Collider collider2;
+            Collider collider3;
+            if (collider != null)
+            {
+                RealSlotMachine slotMachine = (RealSlotMachine)collider.Entity;
+                slotMachine.Health--;
+                Destroy();
+            }
+            collider1 = Collider.Collide((int)X, (int)Y, Global.Type.CIVILIAN);
+            if (collider1 != null)
+            {
+                Civilian civilians = (Civilian)collider1.Entity;
+                civilians.Health--;
+                if (civilians.Health <= 0)
+                    civilians.Destroy();
+                Destroy();
+            }
+
+            collider2 = Collider.Collide((int)X, (int)Y, Global.Type.SNIPER);
+            if (collider2 != null)
+            {
+                Sniper sniper = (Sniper)collider2.Entity;
+                sniper.Health--;
+                SoundManager.PlayRequestedSound("_sniperHurt",1f);
+                if (sniper.Health <= 0)
+                    sniper.Destroy();
+                Destroy();
+            }
+
+            // The boss has no entity health here. Every hit lowers the shared Global.BossHealth.
+            collider3 = Collider.Collide((int)X, (int)Y, Global.Type.BOSS);
+            if (collider3 != null)
+            {
+                SoundManager.PlayRequestedSound("_bossHurt", 1f);
+                Global.BossHealth --;
+                Destroy();
+            }
+        }
+
+        /// <summary>
+        /// Every removal drops a GameCoin that lands 12 pixels below, whether the coin timed out or
+        /// hit something.
+        /// </summary>
+        public void Destroy()
+        {
+            Scene.Add(new GameCoin(X, Y, Y + 12f));
+            RemoveSelf();
+        }
+        public override void Render()
+        {
+            base.Render();
+        }
+    }
+}

@@ -1,0 +1,49 @@
+using System;
+using Otter;
+
+namespace RalnoTro.Utility
+{
+  /// <summary>
+  /// Entity built with no graphic, used only to drive the scene camera.
+  /// </summary>
+  class Camera : Entity
+  {
+    private readonly float _cameraOffset;
+    private readonly float _cameraSpeed;
+    private float newCameraX = 0;
+    private float newCameraY = 0;
+  
+    public Camera(float cameraOffset, float cameraSpeed) : base(0,0,null, null, "")
+    {
+      _cameraOffset = cameraOffset;
+      _cameraSpeed = cameraSpeed;
+    }
+
+    /// <summary>
+    /// Centres the view on the player, then clamps it inside the map. For player (100, 300) in a
+    /// 720x2000 map with a 720x480 game the result is X 0, Y 60.
+    /// </summary>
+    public void AdjustToPlayer(int mapWidth, int mapHeight, float playerX, float playerY)
+    {
+      // The explicit CameraX/CameraY assignments below replace the position this sets.
+      Scene.CenterCamera(playerX, playerY);
+
+      newCameraX = playerX - Global.GAME.Width / 2;
+      newCameraY = playerY - Global.GAME.Height / 2;
+      if (newCameraX < 0) newCameraX = 0;
+      if (newCameraY < 0) newCameraY = 0;
+      // The upper clamp runs after the lower one, so a map narrower than the game view ends with a
+      // negative value here.
+      if (newCameraX > mapWidth - Global.GAME.Width) newCameraX = mapWidth - Global.GAME.Width;
+      if (newCameraY > mapHeight - Global.GAME.Height) newCameraY = mapHeight - Global.GAME.Height;
+
+      Scene.CameraX = Math.Abs(newCameraX);
+      Scene.CameraY = Math.Abs(newCameraY);
+    }
+
+    public void FollowPlayer(int mapWidth, int mapHeight, float playerX, float playerY, float playerSpeed)
+    {
+      
+    }
+  }
+}
