@@ -30,7 +30,7 @@ internal class Global
     /// Places one glyph entity per character, each spacer pixels right of the last; with spacer 15,
     /// "ab" at x=100 puts 'a' at 100 and 'b' at 115. An empty word adds nothing.
     /// </summary>
-    public static void WriteWord(float x, float y, string word, Color color, float scale, int layer, Scene scene, int destructionTimer, int spacer = 15)
+    public static void WriteWord(float x, float y, string word, Color color, float scale, int layer, Scene scene, int destructionTimer = 0, int spacer = 15)
     {
         int _c = 0;
         for (int j = 0; j < word.Length; j++)

@@ -31,6 +31,7 @@ namespace Zilch
             base.Update();
             if (Global.PlayerSession.Controller.Button("R").Pressed)
             {
+                Global.PlayerHealth = 1;
                 Global.GAME.RemoveScene();
                 Global.GAME.AddScene(new Forest());
             }

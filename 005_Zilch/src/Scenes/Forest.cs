@@ -40,7 +40,7 @@ namespace Zilch.Scenes
 
         public Forest() : base()
         {
-            grid = new GridCollider(_width, _height, 16, 16);
+            grid = new GridCollider(_width, _height, 16, 16, 0);
             var g = new Entity(0, 0, null, grid);
             Add(g);
 

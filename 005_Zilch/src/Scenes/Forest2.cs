@@ -37,7 +37,7 @@ namespace Zilch.Scenes
 
         public Forest2() : base()
         {
-            grid = new GridCollider(_width, _height, 16, 16);
+            grid = new GridCollider(_width, _height, 16, 16, 0);
             var g = new Entity(0, 0, null, grid);
             Add(g);
 

@@ -2,7 +2,6 @@ using Otter;
 using TiledSharp;
 using Zilch.Utilities;
 using Zilch.entities;
-using Zilch.Resources;
 using Zilch.UI;
 
 namespace Zilch.Scenes
@@ -34,7 +33,7 @@ namespace Zilch.Scenes
 
 		public Forest4() : base(0, 0)
 		{
-			grid = new GridCollider(_width, _height, 16, 16);
+			grid = new GridCollider(_width, _height, 16, 16, 0);
 			Entity brick = new Entity(0, 0, null, grid);
 			Add(brick);
 			// Name Tile Map

@@ -47,7 +47,7 @@ namespace Zilch.Scenes
 		public Forest7() : base(0, 0)
 		{
 			///// MAP GRID
-			grid = new GridCollider(_width, _height, 16, 16);
+			grid = new GridCollider(_width, _height, 16, 16, 0);
 			var g = new Entity(0, 0, null, grid);
 			Add(g);
 
@@ -294,7 +294,7 @@ namespace Zilch.Scenes
 			if (Global.PlayerX >= 1440)
 			{
 				Game.RemoveScene();
-				Game.AddScene(new TransitionLevel(2));
+				Game.AddScene(new TransitionLevel(8));
 
 			}
 		}//update

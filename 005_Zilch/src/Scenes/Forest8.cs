@@ -44,7 +44,7 @@ namespace Zilch.Scenes
 		public Forest8() : base(0, 0)
 		{
 			///// MAP GRID
-			grid = new GridCollider(_width, _height, 16, 16);
+			grid = new GridCollider(_width, _height, 16, 16, 0);
 			var g = new Entity(0, 0, null, grid);
 			Add(g);
 

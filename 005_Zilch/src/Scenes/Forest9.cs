@@ -306,13 +306,13 @@ namespace Zilch.Scenes
                 Add(new Car(1400, 380, false));
                 //set ten Cars - change the speed the faster they are, simple to adjust
                 Add(new Car(-30, 935, true));
-                Add(new Car(-30, 902, false));
+                Add(new Car(-30, 902, true));
                 Add(new Car(-30, 806, true));
-                Add(new Car(-30, 763, false));
+                Add(new Car(-30, 763, true));
                 Add(new Car(-30, 658, true));
-                Add(new Car(-30, 616, false));
+                Add(new Car(-30, 616, true));
                 Add(new Car(-30, 515, true));
-                Add(new Car(-30, 465, false));
+                Add(new Car(-30, 465, true));
                 Add(new Car(-30, 377, true));
                 Add(new Car(-30, 323, true));
             }

@@ -1,3 +1,4 @@
+using System;
 using Otter;
 using Zilch.Utilities;
 
