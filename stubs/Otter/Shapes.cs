@@ -1,0 +1,5 @@
+// Stand-in for Otter.Shapes: the namespace is named by a using alias only.
+namespace Otter.Shapes
+{
+    public class Shape { }
+}
