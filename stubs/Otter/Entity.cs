@@ -21,6 +21,8 @@ namespace Otter
         public List<Component> Components = new List<Component>();
 
         internal bool inScene, pendingAdd, pendingRemove;
+        // when the entity joined its scene's list; ties in the draw order follow it
+        internal long addSeq;
 
         public Entity(float x = 0, float y = 0, Graphic graphic = null, Collider collider = null, string name = "")
         {

@@ -67,6 +67,9 @@ namespace Otter
         public int CurrentFrameIndex;
         float counter;
         bool playing;
+        // the playing animation's frames and delays, kept so Update needs no lookup
+        int[] currentFrames;
+        float[] currentDelays;
 
         public Spritemap(string path, int width, int height) : base(path)
         {
@@ -79,6 +82,11 @@ namespace Otter
         {
             this.frames[name] = frames;
             delays[name] = frameDelays.Length > 0 ? frameDelays : new float[] { 1 };
+            if (playing && EqualityComparer<TAnimType>.Default.Equals(CurrentAnim, name))
+            {
+                currentFrames = frames;
+                currentDelays = delays[name];
+            }
         }
 
         public void Play(TAnimType name, bool forceReset = true)
@@ -86,13 +94,15 @@ namespace Otter
             if (!frames.ContainsKey(name)) throw new KeyNotFoundException("Spritemap has no animation " + name);
             if (!forceReset && playing && EqualityComparer<TAnimType>.Default.Equals(CurrentAnim, name)) return;
             CurrentAnim = name;
+            currentFrames = frames[name];
+            currentDelays = delays[name];
             CurrentFrameIndex = 0;
             counter = 0;
             playing = true;
         }
 
         // the sheet frame shown now
-        public int CurrentFrame => playing ? frames[CurrentAnim][CurrentFrameIndex] : 0;
+        public int CurrentFrame => playing ? currentFrames[CurrentFrameIndex] : 0;
 
         public void Clear()
         {
@@ -106,8 +116,8 @@ namespace Otter
         public override void Update()
         {
             if (!playing) return;
-            int[] f = frames[CurrentAnim];
-            float[] d = delays[CurrentAnim];
+            int[] f = currentFrames;
+            float[] d = currentDelays;
             counter++;
             if (counter < d[CurrentFrameIndex % d.Length]) return;
             counter = 0;

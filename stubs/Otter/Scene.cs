@@ -19,6 +19,10 @@ namespace Otter
         readonly List<Graphic> graphics = new List<Graphic>();
         readonly HashSet<int> pausedGroups = new HashSet<int>();
         internal readonly Dictionary<int, List<Collider>> collidersByTag = new Dictionary<int, List<Collider>>();
+        // the draw order is kept between frames and sorted again only when it no longer holds
+        readonly List<Entity> drawOrder = new List<Entity>();
+        bool drawOrderDirty = true;
+        long nextSeq;
 
         public Scene(int width = 0, int height = 0)
         {
@@ -93,6 +97,7 @@ namespace Otter
                 toRemove.Clear();
                 if (removing.Count > 0)
                 {
+                    drawOrderDirty = true;
                     entities.RemoveAll(removing.Contains);
                     var gone = new HashSet<Collider>(removing.SelectMany(e => e.Colliders));
                     foreach (var list in collidersByTag.Values) list.RemoveAll(gone.Contains);
@@ -110,6 +115,8 @@ namespace Otter
                 foreach (Entity e in adding)
                 {
                     e.pendingAdd = false;
+                    e.addSeq = nextSeq++;
+                    drawOrderDirty = true;
                     entities.Add(e);
                     e.inScene = true;
                     foreach (Collider c in e.Colliders) Register(c);
@@ -135,7 +142,7 @@ namespace Otter
             c.registered.Clear();
         }
 
-        bool Active(Entity e) => e.inScene && !pausedGroups.Contains(e.Group);
+        bool Active(Entity e) => e.inScene && (pausedGroups.Count == 0 || !pausedGroups.Contains(e.Group));
 
         internal void UpdateFrame()
         {
@@ -162,6 +169,26 @@ namespace Otter
         }
 
         // a lower Layer draws on top, so the higher layers come first; the same layer keeps its add order
-        internal IEnumerable<Entity> DrawOrder() => entities.Where(e => e.inScene && e.Visible).OrderByDescending(e => e.Layer);
+        internal IEnumerable<Entity> DrawOrder()
+        {
+            if (drawOrderDirty || !DrawOrderHolds())
+            {
+                drawOrder.Clear();
+                drawOrder.AddRange(entities.OrderByDescending(e => e.Layer));
+                drawOrderDirty = false;
+            }
+            return drawOrder.Where(e => e.inScene && e.Visible);
+        }
+
+        // true while no Layer change has broken the kept order (higher layer first, then add order)
+        bool DrawOrderHolds()
+        {
+            for (int i = 1; i < drawOrder.Count; i++)
+            {
+                Entity a = drawOrder[i - 1], b = drawOrder[i];
+                if (a.Layer < b.Layer || (a.Layer == b.Layer && a.addSeq > b.addSeq)) return false;
+            }
+            return true;
+        }
     }
 }

@@ -95,10 +95,7 @@ internal class Wolf : Entity
         {
             Collider bitten = Collider.Collide(X, Y, Global.Type.PLAYER);
             if (bitten != null)
-            {
                 Global.PlayerHealth--;
-                SoundManager.PlayRequestedSound("_growl1", .5f);
-            }
         }
     }
 
