@@ -5,15 +5,19 @@ using Zilch.Utilities;
 namespace Zilch.entities;
 
 /// <summary>
-/// Wolf running straight at the player at Global.WolfSpeed px per frame. Each frame it touches the
-/// player costs 1 health; touching a swirling object flings the whole swirl away and kills the
-/// wolf instead.
+/// Wolf running at Global.WolfSpeed px per frame toward where the player was when it last took
+/// aim, which it does every 100 frames. It bites on touching the player and every 50 frames while
+/// it stays on them, 1 health a bite; touching a swirling object flings the whole swirl away and
+/// kills the wolf instead.
 /// </summary>
 internal class Wolf : Entity
 {
     private Spritemap<string> _spriteMap;
 
     private bool isDead;
+    private int biteTimer = 0;
+    private int aimTimer = 0;
+    private double angle;
 
     public Wolf(float x, float y) : base()
     {
@@ -37,11 +41,16 @@ internal class Wolf : Entity
     {
         base.Update();
 
-        // Heads for the player's last written position; the sprite faces the way it runs.
-        double angle = Math.Atan2(Global.PlayerY - Y, Global.PlayerX - X);
+        // Aims at the player's last written position, then keeps that heading until the next aim.
+        if (aimTimer <= 0)
+        {
+            angle = Math.Atan2(Global.PlayerY - Y, Global.PlayerX - X);
+            aimTimer = 100;
+        }
+        aimTimer--;
         X += Global.WolfSpeed * (float)Math.Cos(angle);
         Y += Global.WolfSpeed * (float)Math.Sin(angle);
-        _spriteMap.FlippedX = Global.PlayerX < X;
+        _spriteMap.FlippedX = Math.Cos(angle) < 0;
 
         // The swirl is checked first, so a shielded player is never bitten on the same frame.
         if (AmCollidingWithObjects())
@@ -94,8 +103,13 @@ internal class Wolf : Entity
         if (!isDead)
         {
             Collider bitten = Collider.Collide(X, Y, Global.Type.PLAYER);
-            if (bitten != null)
+            if (bitten != null && biteTimer <= 0)
+            {
+                biteTimer = 50;
                 Global.PlayerHealth--;
+                SoundManager.PlayRequestedSound("_growl1", .5f);
+            }
+            if (biteTimer > 0) biteTimer--;
         }
     }
 
