@@ -107,7 +107,7 @@ internal class Wolf : Entity
             {
                 biteTimer = 50;
                 Global.PlayerHealth--;
-                SoundManager.PlayRequestedSound("_growl1", .5f);
+                SoundManager.PlayRequestedSound("_growl", .5f);
             }
             if (biteTimer > 0) biteTimer--;
         }
