@@ -71,9 +71,9 @@ namespace PenniesAreGold
         /// </summary>
         public static void PlayTroopDeathSound()
         {
-            // Every value from 1 to 7 has a matching branch; adding a sound needs both a new
-            // branch and a wider range here.
-            int randSound = Rand.Int(1, 7);
+            // Every value from 1 to 7 has a matching branch (the upper bound is never drawn);
+            // adding a sound needs both a new branch and a wider range here.
+            int randSound = Rand.Int(1, 8);
             if(randSound == 1)
                 SoundManager.PlayRequestedSound("_death1", 0.5f);
             if (randSound == 2)

@@ -20,6 +20,7 @@ namespace PenniesAreGold.ui
         int startingPositionX = 16, startingPositionY = 2;
 
         public Numbers place_units, place_tens, place_hundreds, place_thousands, place_tenThousands;
+        public Numbers shadow_units, shadow_tens, shadow_hundreds, shadow_thousands, shadow_tenThousands;
 
         public Cost(int spx, int spy)
         {
@@ -29,30 +30,28 @@ namespace PenniesAreGold.ui
         public override void Added()
         {
             base.Added();
-            place_units = new Numbers(startingPositionX + 112, startingPositionY, "0", Color.Black, 1, -10);
-            Global.GAME.Scene.Add(place_units);
-            // The field is overwritten by the orange sprite, so later updates change only the
-            // orange digit; the black shadow keeps its initial character.
+            shadow_units = new Numbers(startingPositionX + 112, startingPositionY, "0", Color.Black, 1, -10);
+            Global.GAME.Scene.Add(shadow_units);
             place_units = new Numbers(startingPositionX + 113, startingPositionY + 1, "0", Color.Orange, 1, -10);
             Global.GAME.Scene.Add(place_units);
 
-            place_tens = new Numbers(startingPositionX + 104, startingPositionY, "0", Color.Black, 1, -10);
-            Global.GAME.Scene.Add(place_tens);
+            shadow_tens = new Numbers(startingPositionX + 104, startingPositionY, "0", Color.Black, 1, -10);
+            Global.GAME.Scene.Add(shadow_tens);
             place_tens = new Numbers(startingPositionX + 105, startingPositionY + 1, "0", Color.Orange, 1, -10);
             Global.GAME.Scene.Add(place_tens);
 
-            place_hundreds = new Numbers(startingPositionX + 96, startingPositionY, " ", Color.Black, 1, -10);
-            Global.GAME.Scene.Add(place_hundreds);
+            shadow_hundreds = new Numbers(startingPositionX + 96, startingPositionY, " ", Color.Black, 1, -10);
+            Global.GAME.Scene.Add(shadow_hundreds);
             place_hundreds = new Numbers(startingPositionX + 97, startingPositionY + 1, " ", Color.Orange, 1, -10);
             Global.GAME.Scene.Add(place_hundreds);
 
-            place_thousands = new Numbers(startingPositionX + 88, startingPositionY, " ", Color.Black, 1, -10);
-            Global.GAME.Scene.Add(place_thousands);
+            shadow_thousands = new Numbers(startingPositionX + 88, startingPositionY, " ", Color.Black, 1, -10);
+            Global.GAME.Scene.Add(shadow_thousands);
             place_thousands = new Numbers(startingPositionX + 89, startingPositionY + 1, " ", Color.Orange, 1, -10);
             Global.GAME.Scene.Add(place_thousands);
 
-            place_tenThousands = new Numbers(startingPositionX + 80, startingPositionY, " ", Color.Black, 1, -10);
-            Global.GAME.Scene.Add(place_tenThousands);
+            shadow_tenThousands = new Numbers(startingPositionX + 80, startingPositionY, " ", Color.Black, 1, -10);
+            Global.GAME.Scene.Add(shadow_tenThousands);
             place_tenThousands = new Numbers(startingPositionX + 81, startingPositionY + 1, " ", Color.Orange, 1, -10);
             Global.GAME.Scene.Add(place_tenThousands);
         }
@@ -83,6 +82,10 @@ namespace PenniesAreGold.ui
                 if (isHundreds == true) place_hundreds.c = Global.TroopBuildingCost.ToString().Substring(hunStart, 1); else place_hundreds.c = "";
                 if (isThousands == true) place_thousands.c = Global.TroopBuildingCost.ToString().Substring(thouStart, 1); else place_thousands.c = "";
                 if (isTenThousands == true) place_tenThousands.c = Global.TroopBuildingCost.ToString().Substring(tenThouStart, 1); else place_tenThousands.c = "";
+
+                // The black shadows show the same characters as the orange digits over them.
+                shadow_units.c = place_units.c; shadow_tens.c = place_tens.c; shadow_hundreds.c = place_hundreds.c;
+                shadow_thousands.c = place_thousands.c; shadow_tenThousands.c = place_tenThousands.c;
 
                 holdingNumber = Global.TroopBuildingCost;
             }
