@@ -11,7 +11,7 @@ namespace PenniesAreGold.objects
         private Image _image;
         private Troop guard = null;
         private int guardTimer = 0;
-        public int guardTimerStart = 300; // in frames...60fps
+        public int guardTimerStart = 600; // in frames...60fps
         public int health = 3;
 
         public EnemyTroopBuilding(float x, float y)
