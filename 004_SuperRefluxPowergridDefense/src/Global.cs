@@ -72,5 +72,10 @@ namespace SuperRefluxPowergridDefense_
         public static string PlayerCurrentAnim = "";
         public static int Score = 0;
         public static float scaryGirlSpeed = 0.1f;
+        /// <summary>
+        /// Search radius in pixels for monsters and beams. It is wider than the playfield's
+        /// diagonal, so every target is in reach from every spawn point.
+        /// </summary>
+        public static float startingDistance = 3000;
     }
 }
