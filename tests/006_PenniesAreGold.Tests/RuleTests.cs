@@ -4,6 +4,7 @@ using Otter;
 using PenniesAreGold;
 using PenniesAreGold.ui;
 using PenniesAreGold.Utility;
+using PenniesAreGold.utility;
 using Xunit;
 
 namespace PenniesAreGold_.Tests
@@ -35,6 +36,18 @@ namespace PenniesAreGold_.Tests
             cost.Update();
             Assert.Equal("1|2|3", string.Join("|", cost.shadow_hundreds.c, cost.shadow_tens.c, cost.shadow_units.c));
             Assert.Equal("1|2|3", string.Join("|", cost.place_hundreds.c, cost.place_tens.c, cost.place_units.c));
+        }
+
+        [Fact]
+        public void WithNoEnemyBuildingLeftTheLevelStopsTheMusic()
+        {
+            // the level's entities join its lists only in the game loop, so none is counted here
+            Directory.SetCurrentDirectory(AppContext.BaseDirectory);
+            Global.GAME = new Game("test", 720, 480, 60, false);
+            LevelOne level = new LevelOne();
+            Assert.True(NoSound.music.IsPlaying);
+            level.Update();
+            Assert.False(NoSound.music.IsPlaying);
         }
 
         [Fact]

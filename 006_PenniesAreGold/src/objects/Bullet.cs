@@ -25,8 +25,8 @@ namespace PenniesAreGold.objects
             SetHitbox(4, 4, isEnemy ? (int)Global.Type.BULLET : (int)Global.Type.TROOPBULLET);
             Collider.X = -2;
             Collider.Y = -2;
-            _image = new Image(isEnemy ? Assets.ENEMYTROOP : Assets.TROOP);
-            _image.Scale = 0.25f;
+            // There is no bullet picture: a small square, red for the enemy's, orange for the troops'.
+            _image = Image.CreateRectangle(4, 4, isEnemy ? Color.Red : Color.Orange);
             _image.CenterOrigin();
             Graphic = _image;
             speed = isEnemy ? Global.enemyBulletSpeed : Global.troopBulletSpeed;

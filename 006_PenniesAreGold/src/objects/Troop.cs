@@ -81,8 +81,7 @@ namespace PenniesAreGold.objects
         private Entity FindEnemyTarget()
         {
             List<Entity> foes = new List<Entity>(Scene.GetEntities<Troop>().FindAll(t => !t.isEnemy && !t.isDead));
-            if (Global.player != null && Global.player.Scene == Scene)
-                foes.Add(Global.player);
+            foes.Add(Global.player);
             return Nearest(foes, sight);
         }
 
