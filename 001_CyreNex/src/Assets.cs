@@ -13,6 +13,7 @@ namespace CyreNex
         public const string CLICKYBACKGROUND = "assets/gfx/entities/clickbackground.png";
         public const string NUMBERS = "assets/gfx/ui/WhiteLettersAndNumbers.png";
         public const string SAPINDICATOR = "assets/gfx/ui/sapIndicator.png";
+        public const string NOSOUND = "assets/gfx/ui/NoSound.png";
         public const string SAPPBOMBSUI = "assets/gfx/ui/SappBombs.png";
         public const string ACTUALSAPPBOMB = "assets/gfx/ui/SappBomb.png";
         public const string SAPPEXPLOSION = "assets/gfx/ui/SappExplosion.png";
@@ -38,6 +39,7 @@ namespace CyreNex
         public const string BED = "assets/gfx/entities/bed.png";
         //SFX
         public const string SFX_PUNCHTREE = "assets/sfx/PunchTree.ogg";
+        public const string SFX_CLICK = "assets/sfx/click.ogg";
         /// <summary>
         /// The numbered effects are separate files, each registered under its own key. The pooling
         /// lookup builds keys by appending digits to a base name, so a sound meant to overlap needs

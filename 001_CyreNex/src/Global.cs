@@ -4,6 +4,8 @@ using CyreNex.utilities;
 using Otter;
 using System;
 
+namespace CyreNex;
+
 /// <summary>
 /// Shared game state that every scene reads and writes. TitleScreen puts these fields back to these
 /// same starting values before each new run, so a default changed here must also be changed there.
@@ -19,7 +21,7 @@ class Global
     public static Oldman player2 = null;
     
     //Camera Entity
-    public static Camera cam = new Camera();
+    public static Camera cam = new Camera(0, 0);
 
     //Player Session
     public static Session PlayerSession;
@@ -46,6 +48,7 @@ class Global
         INSIDEDOOR,
         WAGON,
         BLUECAT,
+        CAT = BLUECAT, // fellow cats share the BLUECAT tag
         BULLET,
         DEFLECTEDBULLET,
         CATSHIPSPAWNER,
@@ -59,7 +62,7 @@ class Global
     public static Speed Player2Speed = new Speed(300);
 
     /// <summary>
-    /// Window size in pixels. The title screen also uses it to centre entities.
+    /// Window size in pixels.
     /// </summary>
     public const int MW = 1440;
     public const int MH = 960;

@@ -17,7 +17,7 @@ namespace CyreNex
             AddTitle();
             AddOnePlayerStart();
 
-            Add(new Oldman(Global.MW / 2, Global.MH / 2,true));
+            Add(new Oldman(Global.GAME.Width / 2, Global.GAME.Height / 2,true));
 
         }
 

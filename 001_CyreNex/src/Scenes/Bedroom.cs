@@ -139,6 +139,8 @@ namespace CyreNex.Scenes
 
             WriteWord(150, 4, "Health: ", Color.White, 1f, -10);
             Add(new UI.Health(130, 4));       
+
+            Add(new NoSound(700, 2));
         }
 
         /// <summary>

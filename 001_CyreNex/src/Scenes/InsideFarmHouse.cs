@@ -155,6 +155,8 @@ namespace CyreNex.Scenes
 
             WriteWord(150, 4, "Health: ", Color.White, 1f, -10);
             Add(new UI.Health(130, 4));
+
+            Add(new NoSound(700, 2));
         }        
         /// <summary>
         /// Global.RunClicks runs once per frame while this scene is active, after base.Update.

@@ -180,6 +180,8 @@ namespace CyreNex.Scenes
             // left
             WriteWord(150, 4, "Health: ", Color.White,1,-10); 
             Add(new Health(130,4));
+
+            Add(new NoSound(700,2));
             
         }
 

@@ -1,4 +1,3 @@
-using CyreNex.Objects;
 using CyreNex.Utilities;
 using Otter;
 

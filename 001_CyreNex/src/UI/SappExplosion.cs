@@ -1,4 +1,3 @@
-using CyreNex.Models;
 using CyreNex.Utilities;
 using Otter;
 using TiledSharp;

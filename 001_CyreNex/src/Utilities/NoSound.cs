@@ -23,6 +23,13 @@ namespace CyreNex.Utilities
             _pY = (int)y;
 
             rect = new Rectangle((int)X, (int)Y, 17,49);
+            _spriteMap = new Spritemap<string>(Assets.NOSOUND, 17, 49);
+
+            // Frame 1 is the on picture and frame 0 the off picture.
+            _spriteMap.Add("on", new int[] { 1 });
+            _spriteMap.Add("off", new int[] { 0 });
+            _spriteMap.Play("on", true);
+            Graphic = _spriteMap;
 
             Layer = -10;
         }

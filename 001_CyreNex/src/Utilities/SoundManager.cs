@@ -36,6 +36,7 @@ namespace CyreNex.Utilities
         Sound _girlWhatDidYouKnew = new Sound(Assets.SFX_GIRLWHATDIDYOUKNEW, false);
         Sound _oldManPleaseTakeMyWagon = new Sound(Assets.SFX_OLDMANPLEASETAKEMYWAGON, false);
         Sound _oldManSlowLaugh = new Sound(Assets.SFX_OLDMANSLOWLAUGH, false);
+        Sound _click = new Sound(Assets.SFX_CLICK, false);
 
         Sound _punchTree1 = new Sound(Assets.SFX_PUNCHTREE, false);
         Sound _punchTree2 = new Sound(Assets.SFX_PUNCHTREE, false);
@@ -162,6 +163,7 @@ namespace CyreNex.Utilities
             sounds.Add("_girlOw", _girlOw);
             sounds.Add("_girlWhatDidYouKnew", _girlWhatDidYouKnew);
             sounds.Add("_oldManSlowLaugh", _oldManSlowLaugh);
+            sounds.Add("_click", _click);
 
             sounds.Add("_punchTree", _punchTree);
             sounds.Add("_punchTree1", _punchTree1);

@@ -51,7 +51,8 @@ namespace CyreNex.entities
         {
             base.Update();
 
-            if (_spawnCatTimer <= 0)
+            // A dying ship keeps its death animation.
+            if (_spawnCatTimer <= 0 && _spriteMap.CurrentAnim != "death")
             {
                 ChangeAnimTo("spawnCat");
             }
@@ -114,6 +115,7 @@ namespace CyreNex.entities
                 // count only once.
                 SpawnCatTimerMin -= 40;
                 SpawnCatTimerMax -= 40;
+                SpawnCatTimer = Rand.Int(SpawnCatTimerMin, SpawnCatTimerMax);
                 Global.score += 50;
                 NumberOfShips -= 1;
                 RemoveSelf();
