@@ -11,7 +11,8 @@ namespace CyreNex.Utilities
         Spritemap<string> _spriteMap;
         Rectangle rect;
 
-        bool isOn = true;
+        // A new scene's toggle starts as the sound was left.
+        bool isOn = SoundManager.isSoundEnabled;
         int _pX = 0;
         int _pY = 0;
         public NoSound(float x, float y) : base()
@@ -28,7 +29,7 @@ namespace CyreNex.Utilities
             // Frame 1 is the on picture and frame 0 the off picture.
             _spriteMap.Add("on", new int[] { 1 });
             _spriteMap.Add("off", new int[] { 0 });
-            _spriteMap.Play("on", true);
+            _spriteMap.Play(isOn ? "on" : "off", true);
             Graphic = _spriteMap;
 
             Layer = -10;
