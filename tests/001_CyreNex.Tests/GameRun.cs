@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 
@@ -38,9 +39,9 @@ namespace CyreNex.Tests
         {
             var lines = output.Split('\n').Select(l => l.TrimEnd('\r')).ToList();
             string[] cam = lines.Last(l => l.StartsWith("screen ")).Split(' ')[3].Split(',');
-            float cx = float.Parse(cam[0]), cy = float.Parse(cam[1]);
+            float cx = float.Parse(cam[0], CultureInfo.InvariantCulture), cy = float.Parse(cam[1], CultureInfo.InvariantCulture);
             var glyphs = lines.Where(l => l.StartsWith("Numbers ")).Select(l => l.Split(' ')).Select(t => (
-                x: float.Parse(t[1].Split(',')[0]) - cx, y: float.Parse(t[1].Split(',')[1]) - cy, frame: int.Parse(t.Last()))).ToList();
+                x: float.Parse(t[1].Split(',')[0], CultureInfo.InvariantCulture) - cx, y: float.Parse(t[1].Split(',')[1], CultureInfo.InvariantCulture) - cy, frame: int.Parse(t.Last()))).ToList();
             string value = "";
             for (int i = 0; i < 15; i++)
                 foreach (var g in glyphs)
