@@ -55,7 +55,12 @@ class Global
       DEADPRAIRIEDOG,
       PRAIRIEDOG,
       DEADGHOST,
-      GHOST
+      GHOST,
+      REMOVAL,
+      // Names some files use for the members above.
+      NONSOLID = ALLIGATOR,
+      ITEM = GEM,
+      KEY = DOORKEY
     }
     public static Player player = null;
     public static PausePerson pausePerson = null;
@@ -139,7 +144,7 @@ class Global
     /// Adds one MovingNumbers entity per character, spacer pixels apart. For "42" at x=10 the
     /// glyphs sit at 10 and 25. An empty word adds nothing.
     /// </summary>
-    public static void WriteWord(float x, float y, string word, Color color, float scale, int layer, Scene scene, int destructionTimer, int spacer = 15)
+    public static void WriteWord(float x, float y, string word, Color color, float scale, int layer, Scene scene, int destructionTimer = 0, int spacer = 15)
     {
       var xCord = 0;
       for (int i = 0; i < word.Length; i++)
@@ -152,7 +157,7 @@ class Global
     /// <summary>
     /// Same layout as WriteWord, but it builds NumbersUI entities.
     /// </summary>
-    public static void WriteWordUI(float x, float y, string word, Color color, float scale, int layer, Scene scene, int destructionTimer, int spacer = 15)
+    public static void WriteWordUI(float x, float y, string word, Color color, float scale, int layer, Scene scene, int destructionTimer = 0, int spacer = 15)
     {
       var xCord = 0;
       for (int i = 0; i < word.Length; i++)

@@ -9,7 +9,7 @@ namespace RalnoTro.Utility
   class Camera : Entity
   {
     private readonly float _cameraOffset;
-    private readonly float _cameraSpeed;
+    private float _cameraSpeed;
     private float newCameraX = 0;
     private float newCameraY = 0;
   
@@ -43,7 +43,32 @@ namespace RalnoTro.Utility
 
     public void FollowPlayer(int mapWidth, int mapHeight, float playerX, float playerY, float playerSpeed)
     {
-      
+      // The scroll step follows the player's speed, so the player cannot outrun the camera.
+      if (_cameraSpeed != playerSpeed)
+        _cameraSpeed = playerSpeed;
+
+      // Scroll while the player is near an edge of the view, and only inside the map.
+      if (playerX - Scene.CameraX < 320 + _cameraOffset - _cameraSpeed)
+      {
+        if (Scene.CameraX > 0)
+          Scene.CameraX -= _cameraSpeed;
+      }
+      else if (Scene.CameraX + Global.GAME.Width - playerX < 200 + _cameraOffset - _cameraSpeed)
+      {
+        if (Scene.CameraX + Global.GAME.Width < mapWidth)
+          Scene.CameraX += _cameraSpeed;
+      }
+
+      if (playerY - 180 - Scene.CameraY < 10 + _cameraOffset - _cameraSpeed)
+      {
+        if (Scene.CameraY > 0)
+          Scene.CameraY -= _cameraSpeed;
+      }
+      else if (Scene.CameraY + Global.GAME.Height - playerY < 90 + _cameraOffset - _cameraSpeed)
+      {
+        if (Scene.CameraY + Global.GAME.Height < mapHeight)
+          Scene.CameraY += _cameraSpeed;
+      }
     }
   }
 }

@@ -451,6 +451,11 @@ namespace RalnoTro.Utility
             sounds.Add("_humanHurt2", _humanHurt2);
             sounds.Add("_humanHurt3", _humanHurt3);
             sounds.Add("_jetPack", _jetPack);
+            sounds.Add("_jetPack1", _jetPack1);
+            sounds.Add("_jetPack2", _jetPack2);
+            sounds.Add("_jetPack3", _jetPack3);
+            sounds.Add("_jetPack4", _jetPack4);
+            sounds.Add("_jetPack5", _jetPack5);
             sounds.Add("_keyBounce", _keyBounce);
             sounds.Add("_keyBounce2", _keyBounce2);
             sounds.Add("_keyBounce3", _keyBounce3);

@@ -1,9 +1,7 @@
 using System;
 using Otter;
-using Otter.Shapes;
 using RalnoTro.scenes.Levels;
 using TiledSharp;
-using Shape = Otter.Shapes.Shape;
 
 namespace RalnoTro.entities.MapEntities;
 

@@ -60,11 +60,11 @@ internal class Door : Entity
             
             scenes.Levels.LevelThree levelThree = Global.GAME.GetScene<scenes.Levels.LevelThree>();
             
-            // destroys the third level and goes to the win screen when you open that door
+            // destroys the third level and goes to the fourth one when you open that door
             if (levelThree != null!)
             {
                 Global.GAME.RemoveScene();
-                Global.GAME.AddScene(new scenes.WinScreen());
+                Global.GAME.AddScene(new LevelFour());
             }
             
             Destroy();
