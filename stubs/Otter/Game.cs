@@ -30,6 +30,10 @@ namespace Otter
 
         // input state of the current frame, read by buttons and axes
         internal HashSet<string> held = new HashSet<string>();
+        internal HashSet<string> heldBefore = new HashSet<string>();
+        internal Dictionary<string, float> axes = new Dictionary<string, float>();
+        internal Dictionary<string, float> axesBefore = new Dictionary<string, float>();
+        public Input Input;
         internal float mouseX, mouseY;
         bool closed;
         // queued scene changes: a scene to push, or null to pop
@@ -39,6 +43,7 @@ namespace Otter
         public Game(string title = "Game", int width = 640, int height = 480, int targetFramerate = 60, bool fullscreen = false)
         {
             Instance = this;
+            Input = new Input(this);
             Title = title;
             Width = width;
             Height = height;
@@ -96,6 +101,7 @@ namespace Otter
                 if (line.StartsWith("#")) continue;
                 int repeat = 1;
                 var keys = new HashSet<string>();
+                var lineAxes = new Dictionary<string, float>();
                 foreach (string token in line.Split(' ', StringSplitOptions.RemoveEmptyEntries))
                 {
                     if (token.StartsWith("*")) repeat = int.Parse(token.Substring(1), CultureInfo.InvariantCulture);
@@ -105,11 +111,20 @@ namespace Otter
                         mouseX = float.Parse(xy[0], CultureInfo.InvariantCulture);
                         mouseY = float.Parse(xy[1], CultureInfo.InvariantCulture);
                     }
+                    else if (token.StartsWith("Joy") && token.Contains('='))
+                    {
+                        // JoyNAxisA=V: joystick N's axis A at V (-100 to 100) for this line's frames
+                        string[] nv = token.Split('=');
+                        lineAxes[nv[0]] = float.Parse(nv[1], CultureInfo.InvariantCulture);
+                    }
                     else keys.Add(token == "Return" ? "Enter" : token);
                 }
                 for (int i = 0; i < repeat && !closed; i++)
                 {
+                    heldBefore = held;
+                    axesBefore = axes;
                     held = keys;
+                    axes = lineAxes;
                     Update();
                 }
             }

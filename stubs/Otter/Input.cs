@@ -25,10 +25,50 @@ namespace Otter
 
     public enum MouseButton { Left, Right, Middle, XButton1, XButton2, ButtonCount }
 
+    // a joystick axis read as a button, one per direction; the axis number is the value / 2
+    public enum AxisButton { XPlus, XMinus, YPlus, YMinus, ZPlus, ZMinus, RPlus, RMinus, UPlus, UMinus, VPlus, VMinus, PovXPlus, PovXMinus, PovYPlus, PovYMinus }
+
+    public enum JoyAxis { X, Y, Z, R, U, V, PovX, PovY }
+
+    // what the input script holds this frame, asked directly (script tokens JoyNButtonB and JoyNAxisA=V
+    // are joystick N's button B and axis A at V, from -100 to 100)
+    public class Input
+    {
+        public static Input Instance;
+        // an axis pushed at least this far counts as a held axis button
+        public const float AxisThreshold = 50;
+        internal Game game;
+
+        public Input(Game game)
+        {
+            Instance = this;
+            this.game = game;
+        }
+
+        public bool KeyDown(Key key) => Button.KeyHeld(game, key);
+        public bool KeyPressed(Key key) => KeyDown(key) && !Button.KeyHeldBefore(game, key);
+        public bool MouseButtonPressed(MouseButton button) => game.held.Contains("Mouse" + button) && !game.heldBefore.Contains("Mouse" + button);
+        public bool ButtonPressed(int button, int joystick = 0) => game.held.Contains(JoyButtonToken(button, joystick)) && !game.heldBefore.Contains(JoyButtonToken(button, joystick));
+        public float GetAxis(JoyAxis axis, int joystick = 0) => AxisValue(game.axes, (int)axis, joystick);
+        public float GetAxisBefore(JoyAxis axis, int joystick = 0) => AxisValue(game.axesBefore, (int)axis, joystick);
+
+        internal static string JoyButtonToken(int button, int joystick) => "Joy" + joystick + "Button" + button;
+        internal static float AxisValue(Dictionary<string, float> axes, int axis, int joystick) =>
+            axes.TryGetValue("Joy" + joystick + "Axis" + axis, out float v) ? v : 0;
+
+        internal static bool AxisButtonHeld(Dictionary<string, float> axes, AxisButton button, int joystick)
+        {
+            float v = AxisValue(axes, (int)button / 2, joystick);
+            return (int)button % 2 == 0 ? v >= AxisThreshold : v <= -AxisThreshold;
+        }
+    }
+
     public class Button
     {
         public List<Key> Keys = new List<Key>();
         public List<MouseButton> MouseButtons = new List<MouseButton>();
+        public List<(int button, int joystick)> JoyButtons = new List<(int, int)>();
+        public List<(AxisButton button, int joystick)> AxisButtons = new List<(AxisButton, int)>();
         public bool Down;
         public bool Pressed;
         public bool Released;
@@ -48,16 +88,33 @@ namespace Otter
             return this;
         }
 
+        public Button AddJoyButton(int button, int joystick = 0)
+        {
+            JoyButtons.Add((button, joystick));
+            return this;
+        }
+
+        public Button AddAxisButton(AxisButton button, int joystick = 0)
+        {
+            AxisButtons.Add((button, joystick));
+            return this;
+        }
+
         public void ForceState(bool down) => forced = down;
         public void ReleaseState() => forced = null;
 
         internal static bool KeyHeld(Game game, Key key) =>
             key == Key.Any ? game.held.Any(t => Enum.TryParse<Key>(t, out _)) : game.held.Contains(key == Key.Return ? "Enter" : key.ToString());
 
+        internal static bool KeyHeldBefore(Game game, Key key) =>
+            key == Key.Any ? game.heldBefore.Any(t => Enum.TryParse<Key>(t, out _)) : game.heldBefore.Contains(key == Key.Return ? "Enter" : key.ToString());
+
         internal void UpdateState(Game game)
         {
             bool wasDown = Down;
-            Down = forced ?? (Keys.Any(k => KeyHeld(game, k)) || MouseButtons.Any(m => game.held.Contains("Mouse" + m)));
+            Down = forced ?? (Keys.Any(k => KeyHeld(game, k)) || MouseButtons.Any(m => game.held.Contains("Mouse" + m))
+                || JoyButtons.Any(j => game.held.Contains(Input.JoyButtonToken(j.button, j.joystick)))
+                || AxisButtons.Any(a => Input.AxisButtonHeld(game.axes, a.button, a.joystick)));
             Pressed = Down && !wasDown;
             Released = !Down && wasDown;
         }
@@ -167,14 +224,15 @@ namespace Otter
             return data[key];
         }
 
+        // an empty or missing filename means the default file
         public void Export(string filename = null)
         {
-            File.WriteAllLines(filename ?? DefaultFilename, data.Select(kv => kv.Key + "=" + kv.Value));
+            File.WriteAllLines(string.IsNullOrEmpty(filename) ? DefaultFilename : filename, data.Select(kv => kv.Key + "=" + kv.Value));
         }
 
         public void Import(string filename = null, bool verify = false)
         {
-            string path = filename ?? DefaultFilename;
+            string path = string.IsNullOrEmpty(filename) ? DefaultFilename : filename;
             if (!File.Exists(path)) return;
             foreach (string line in File.ReadAllLines(path))
             {

@@ -1,0 +1,346 @@
+using System;
+using System.Collections.Generic;
+using Otter;
+using RalnoTro.entities.Bosses;
+using RalnoTro.objects;
+using RalnoTro.Utility;
+
+namespace RalnoTro.entities
+{
+    /// <summary>
+    /// Second boss, made as the alligator is: aims at the nearest player, walks toward them, hurts
+    /// on contact, and on death drops gems, debris and a key.
+    /// </summary>
+    internal class PrairieDog : Entity
+    {
+        private Spritemap<string> _spriteMap;
+
+        private Entity closestItem;
+        private Collider scaryGirl;
+        private bool isDead;
+
+        private bool isSeekingTarget = true;
+
+        /// <summary>
+        /// Players farther than this are never chosen as a target.
+        /// </summary>
+        private float closestDistanceItem = 1650;
+
+        private double angleInRadians = 1;
+        private bool isHittingTarget = false;
+
+        private int scanAgain = 100;
+
+        private float scaryGirlX = 0;
+        private float scaryGirlY = 0;
+        private int firstTimer = 10;
+
+        private int hitTimer = 50;
+
+        private bool one = true;
+
+        private bool isAllowedToDie = false;
+
+        private int endGameTimer = 400;
+
+        public PrairieDog(float x, float y) : base()
+        {
+            X = x;
+            Y = y;
+
+            SetHitbox(50, 50, (int)Global.Type.PRAIRIEDOG);
+            Collider.X = -20;
+            Collider.Y = -20;
+
+            _spriteMap = new Spritemap<string>("assets/gfx/enemies/bossTwo.png", 100, 100);
+            _spriteMap.Add("walk", new int[] { 0 }, 5, 5);
+            _spriteMap.Add("attack", new int[] { 1, 0 }, 15, 15);
+            _spriteMap.Add("dead", new int[] { 2 }, 15, 15);
+
+            _spriteMap.Play("walk");
+
+            _spriteMap.CenterOrigin();
+
+            Graphic = _spriteMap;
+        }
+
+        public override void Update()
+        {
+            base.Update();
+
+            // Written every frame but only ever set to the current position.
+            scaryGirlX = X;
+            scaryGirlY = Y;
+
+            // Once dead, only the countdown runs; 400 frames after death the boss removes itself.
+            if (isAllowedToDie)
+            {
+                if (isDead && endGameTimer > 0)
+                    endGameTimer--;
+
+                if (isDead && endGameTimer <= 0)
+                    Destroy();
+            }
+            else
+            {
+                // Movement priority: find a target, then edge away from other nonsolid bodies,
+                // then walk, then attack the player on contact.
+                if (isSeekingTarget)
+                {
+                    ScanAllTargets();
+                }
+                else if (AmICollidingWithMyFriends())
+                {
+
+                    if (!AmICollidingWithWalls())
+                    {
+                        float maxYCollide = 0.5f;
+
+                        // Subtracting along the angle moves toward the target, since the angle
+                        // points from target to boss.
+                        X -= maxYCollide * (float)Math.Cos(angleInRadians);
+                        Y -= (maxYCollide / 2) * (float)Math.Sin(angleInRadians);
+                        ChangeAnimTo("walk");
+
+                        one = true;
+                    }
+
+                }
+
+                else if (!AmCollidingWithAnything())
+                {
+                    X -= (Global.PrairieDogSpeed) * (float)Math.Cos(angleInRadians);
+                    // Vertical speed is half the horizontal, so paths are flatter than the aim.
+                    Y -= (Global.PrairieDogSpeed / 2) * (float)Math.Sin(angleInRadians);
+                    ChangeAnimTo("walk");
+
+                    one = true;
+                }
+                else if (isHittingTarget)
+                {
+                    // Resets the hit timer on the first contact frame or when it expires.
+                    if (one || hitTimer <= 0)
+                    {
+                        hitTimer = 50;
+                        one = false;
+                    }
+                    ChangeAnimTo("attack");
+                    HandleCollisions();
+                    hitTimer--;
+                }
+
+                // Every 100 frames the target is forgotten and scanned again, with a slightly
+                // larger range of 1670.
+                if (scanAgain <= 0)
+                {
+                    isSeekingTarget = true;
+                    closestItem = null;
+                    closestDistanceItem = 1670;
+                    scanAgain = 100;
+                }
+
+                if (scanAgain > 0)
+                    scanAgain--;
+
+                if (firstTimer > 0)
+                    firstTimer--;
+
+                // Every 100 frames a random heading replaces the aim, but only while touching
+                // another nonsolid body.
+                if (firstTimer <= 0)
+                {
+                    if (scaryGirl != null)
+                    {
+                        angleInRadians = GetAngle(Rand.Float(0, 359));
+                        firstTimer = 100;
+                    }
+                }
+
+                // Death triggers once, guarded by isDead; score, 50 debris pieces, 100 gems and
+                // the key all start at the boss position with a drop line 12 below.
+                if (Global.PrairieDogHealth <= 0 && !isDead)
+                {
+                    // do boss things!
+                    isDead = true;
+
+                    Global.Score += 1000;
+
+                    SoundManager.PlayRequestedSound("_praireDogYip2");
+
+                    Shared.ChangeAnimTo("dead", _spriteMap);
+
+                    for (int i = 0; i < 50; i++)
+                    {
+                        Scene.Add(new DeadPrairieDog(X, Y, Y + 12));
+                    }
+
+                    for (int i = 0; i < 100; i++)
+                    {
+                        Scene.Add(new Gem(X, Y, Y + 12));
+                    }
+
+                    Scene.Add(new DoorKey(X, Y, Y + 12));
+
+                    endGameTimer = 400;
+
+                    isAllowedToDie = true;
+
+                }
+
+                // Faces the player except while attacking.
+                if (!isHittingTarget)
+                {
+                    if (Global.PlayerX <= X)
+                        _spriteMap.FlippedX = true;
+                    else
+                        _spriteMap.FlippedX = false;
+                }
+            }
+        }
+
+        public void ScanAllTargets()
+        {
+
+            List<Player> boyy = GetEntities<Player>();
+
+            foreach (Player thing in boyy)
+            {
+                float distance = Util.Distance(this, thing); // get distance to target
+                // Ties go to the later player in the list because of <=.
+                if (distance <= closestDistanceItem)
+                {
+                    closestDistanceItem = distance;
+                    closestItem = thing;
+                }
+            }
+
+            if (closestItem != null)
+            {
+                isSeekingTarget = false;
+                GetDirection();
+            }
+        }
+
+        public void GetDirection()
+        {
+
+            // player!
+            Point goalPosition = new Point((int)closestItem.X, (int)closestItem.Y);
+
+            // me!
+            Point myPosition = new Point((int)X, (int)Y);
+
+            // Angle from the target to the boss; negative results are shifted by 360 degrees to
+            // keep it in 0 to 2π.
+            angleInRadians = Math.Atan2(myPosition.Y - goalPosition.Y, myPosition.X - goalPosition.X);
+
+            float n = MathHelper.ToDegrees((float)angleInRadians);
+            if (n < 0)
+            {
+                n += 360f;
+                angleInRadians = MathHelper.ToRadians(n);
+            }
+
+        }
+
+        public double GetAngle(float angle)
+        {
+            return MathHelper.ToRadians(angle);
+        }
+
+        public bool AmICollidingWithMyFriends()
+        {
+            // Also stores the hit collider, which the random heading change depends on.
+            scaryGirl = Collider.Collide(X, Y, (int)Global.Type.PRAIRIEDOG);
+            if (scaryGirl != null)
+                return true;
+            else
+                return false;
+        }
+
+        /// <summary>
+        /// True when solid is one pixel away in any direction or removal lies one pixel below.
+        /// </summary>
+        public bool AmICollidingWithWalls()
+        {
+
+            //check sides and bottom
+            Collider collidedBottom = Collider.Collide(X, Y - 1, (int)Global.Type.SOLID);
+            Collider collidedRight = Collider.Collide(X + 1, Y, (int)Global.Type.SOLID);
+            Collider collidedLeft = Collider.Collide(X - 1, Y, (int)Global.Type.SOLID);
+            Collider collidedAbove = Collider.Collide(X, Y + 1, (int)Global.Type.SOLID);
+
+            Collider removalCheck = Collider.Collide(X, Y + 1, (int)Global.Type.REMOVAL);
+
+            if (collidedBottom == null && collidedRight == null && collidedLeft == null && collidedAbove == null && removalCheck == null)
+                return false;
+            else
+                return true;
+
+        }
+
+        public bool AmCollidingWithAnything()
+        {
+            Collider collidedWithRight = Collider.Collide((int)X, (int)Y, (int)Global.Type.PLAYER);
+            if (collidedWithRight != null)
+            {
+                isHittingTarget = true;
+
+                return true;
+            }
+            else
+            {
+                isHittingTarget = false;
+                return false;
+            }
+
+        }
+
+        public void HandleCollisions()
+        {
+            Collider collidedWithRight = Collider.Collide((int)X, (int)Y, (int)Global.Type.PLAYER);
+            if (collidedWithRight != null)
+            {
+
+                // Takes one health point on every frame of contact while attacking.
+                Global.PlayerHealth--;
+                SoundManager.PlayRequestedSound(RandomOwSound());
+            }
+
+        }
+
+        private string RandomOwSound()
+        {
+            // Picks from six sounds, taking the bound as exclusive, so the default is not reached.
+            switch (Rand.Int(1, 7))
+            {
+                case 1: return "_ancientHurt";
+                case 2: return "_ancientHurt2";
+                case 3: return "_ancientHurt3";
+                case 4: return "_ancientHurt4";
+                case 5: return "_ancientHurt5";
+                case 6: return "_ancientHurt6";
+                default: return "_ancientHurt";
+            }
+        }
+
+        public void ChangeAnimTo(string desiredAnimation)
+        {
+            if (_spriteMap.CurrentAnim != desiredAnimation)
+                _spriteMap.Play(desiredAnimation);
+
+        }
+
+        public override void Render()
+        {
+            base.Render();
+        }
+
+        public void Destroy()
+        {
+            // Cleared so the death countdown cannot call Destroy again.
+            isAllowedToDie = false;
+            RemoveSelf();
+        }
+    }
+}
