@@ -1,0 +1,111 @@
+using System.Linq;
+using Otter;
+using RalnoTro.entities;
+using RalnoTro.entities.Controllers;
+using RalnoTro.objects;
+using RalnoTro.scenes.Levels;
+using RalnoTro.Utility;
+using Xunit;
+using static RalnoTro.Tests.GameRunner;
+
+namespace RalnoTro.Tests
+{
+    /// <summary>
+    /// The rules the jobs rest on, run in this process; the later levels start from their own scene.
+    /// </summary>
+    public class RuleTests
+    {
+        [Fact]
+        public void BindingNamesTranslateAndBindByTheirDevice()
+        {
+            Assert.Equal((int)Key.Z, Controllers.TranslateInputKeysForInts("Key.Z"));
+            Assert.Equal((int)MouseButton.Right, Controllers.TranslateInputKeysForInts("MouseButton.Right"));
+            Assert.Equal(1, Controllers.TranslateInputKeysForInts("JoyButtonB"));
+            Assert.Equal(103, Controllers.TranslateInputKeysForInts("JoyAxis3"));
+            Assert.Equal(1000, Controllers.TranslateInputKeysForInts("Key.Any"));
+            Assert.Equal(-1, Controllers.TranslateInputKeysForInts("Key.F13"));
+
+            var button = new Button();
+            SetControllerInputs.BindButton(button, "P1Fire", "Key.Z", 2);
+            SetControllerInputs.BindButton(button, "P1Fire", "JoyButtonB", 2);
+            SetControllerInputs.BindButton(button, "P1Up", "JoyAxis1", 2);
+            SetControllerInputs.BindButton(button, "P1Down", "JoyAxis1", 2);
+            SetControllerInputs.BindButton(button, "P1Fire", "Key.F13", 2);
+            Assert.Equal(new[] { Key.Z }, button.Keys);
+            Assert.Equal(new[] { (1, 2) }, button.JoyButtons);
+            Assert.Equal(new[] { (AxisButton.YMinus, 2), (AxisButton.YPlus, 2) }, button.AxisButtons);
+        }
+
+        [Fact]
+        public void BossTakesOneDamagePerShotAndDiesIntoDrops()
+        {
+            RunScene(() => new LevelOne(), "*2\n", () => Global.GAME.FirstScene.Add(new Shot(-60, 1844, 0, 0)));
+            Assert.Equal(9, Global.AlligatorHealth);
+
+            RunScene(() => new LevelOne(), "*2\n", () => Global.AlligatorHealth = 0);
+            var scene = Global.GAME.Scene;
+            Assert.Equal(1000, Global.Score);
+            Assert.Equal(100, scene.GetEntities<Gem>().Count);
+            Assert.Single(scene.GetEntities<DoorKey>());
+            Assert.Equal(50, scene.GetEntities<entities.Bosses.DeadAlligator>().Count);
+        }
+
+        [Fact]
+        public void DoorsLeadOnWithTheKeyAndAskForItWithout()
+        {
+            // Each level's door, with the player dropped on it.
+            string output = RunScene(() => new LevelTwo(), "*3\n", () => { Global.HasKey = true; Global.player.X = 520; Global.player.Y = 1850; });
+            Assert.Contains("scene LevelThree", output);
+            Assert.Equal(10, Global.Score);
+            Assert.False(Global.HasKey);
+
+            output = RunScene(() => new LevelThree(), "*3\n", () => { Global.HasKey = true; Global.player.X = 520; Global.player.Y = 1850; });
+            Assert.Contains("scene LevelFour", output);
+
+            output = RunScene(() => new LevelOne(), "*3\n", () => { Global.player.X = 520; Global.player.Y = 1850; });
+            Assert.DoesNotContain("scene LevelTwo", output);
+            Assert.Equal("you need a key!", TextAt(output, "MovingNumbers", 400));
+        }
+
+        [Fact]
+        public void TreasureThenFlyingOutWinsAndEnterResets()
+        {
+            // Walk under the treasure, fly up through it and out of the top.
+            string output = RunScene(() => new LevelFour(), "D *125\nX *20\nX *60\n*3\nEnter\n*3\n");
+            Assert.Contains("sound assets/sfx/loudKeyDrop.ogg", output);
+            Assert.Equal(new[] { "scene LevelFour", "scene WinScreen", "scene TitleScreen" }, Scenes(output));
+            Assert.Equal(0, Global.Score);
+            Assert.False(Global.HasTreasure);
+            Assert.Equal(10, Global.AlligatorHealth);
+        }
+
+        [Fact]
+        public void CountersLayOutOneDigitPerPlace()
+        {
+            string output = RunScene(() => new LevelOne(), "*2\n", () => { Global.Score = 4821; Global.PlayerHealth = 7; Global.GemsInHand = 47; });
+            Assert.Equal("    4821", TextAt(output, "MovingNumbers", 10, 72, 128));
+            Assert.Equal("      7", TextAt(output, "Health", 10));
+            Assert.Equal("47", TextAt(output, "MovingNumbers", 10, 496, 512).Trim());
+        }
+
+        [Fact]
+        public void BusySoundsPlayTheirNumberedCopiesSteppedDown()
+        {
+            SetUp();
+            SoundManager.PlayRequestedSound("_blip");
+            SoundManager.PlayRequestedSound("_blip");
+            SoundManager.PlayRequestedSound("_blip");
+            Assert.Equal(new[] { 1f, 0.9f, 0.8f }, new[] { "_blip", "_blip1", "_blip2" }.Select(n => SoundManager.sounds[n].Volume));
+
+            SetUp();
+            SoundManager.PlayRequestedSound("_blip", 0.5f);
+            SoundManager.PlayRequestedSound("_blip", 0.5f);
+            Assert.Equal(0.48f, SoundManager.sounds["_blip1"].Volume, 3);
+
+            SetUp();
+            SoundManager.isSoundEnabled = false;
+            SoundManager.PlayRequestedSound("_blip");
+            Assert.False(SoundManager.sounds["_blip"].IsPlaying);
+        }
+    }
+}
