@@ -305,11 +305,12 @@ namespace LOoSE_sLOTS
 		public override void Update()
 		{
 			base.Update();
-			// R starts a new Casino scene straight away, without the reset done for Enter or a
-			// click below. Whatever the finished run left in Global carries over.
+			// R starts a new Casino scene straight away with the coins refilled, without the rest
+			// of the reset done for Enter or a click below. The rest of Global carries over.
 			if (Global.PlayerSession.Controller.Button("R").Pressed)
 
 			{
+				Global.PlayerHealth = 100;
 				Global.GAME.RemoveScene();
 				Global.GAME.AddScene(new Casino());
 			}
@@ -336,6 +337,7 @@ namespace LOoSE_sLOTS
 				Global.PickupTruckX = 0;
 				Global.PickupTruckY = 0;
 				Global.PlayerHealth = 100;
+				Global.BossHealth = 100;
 				Global.CiviliansKilled = 0;
 				Global.kills = 0;
 				Global.score = 0;
@@ -491,6 +493,7 @@ namespace LOoSE_sLOTS
 				Global.PickupTruckX = 0;
 				Global.PickupTruckY = 0;
 				Global.PlayerHealth = 100;
+				Global.BossHealth = 100;
 				Global.CiviliansKilled = 0;
 				Global.kills = 0;
 				Global.score = 0;

@@ -95,12 +95,34 @@ internal class Global
 	}
 
 	/// <summary>
+	/// Tags under the names the entities set them with. Each equals the Type value that other code
+	/// tests and casts by, so both names reach the same colliders.
+	/// </summary>
+	public const int COLLIDABLE = (int)Type.SOLID;
+
+	public const int COLLIDE_WITH_PC = (int)Type.INTROCHARACTER;
+
+	public const int SLOT_MACHINE = (int)Type.SLOTMACHINE;
+
+	public const int SLOT_MACHINES = (int)Type.SLOTMACHINEDETECTOR;
+
+	public const int PCHIDDEN = (int)Type.SLOTMACHINEPERSON;
+
+	public const int PICKUPTRUCK = (int)Type.PICKUPTRUCK;
+
+	public enum Collider
+	{
+		Item = (int)Type.SOLID,
+		Enemy = (int)Type.SNIPER,
+	}
+
+	/// <summary>
 	/// Adds one Numbers entity per character, each spacer pixels right of the last. For example,
 	/// "ABC" at x=10 with the default spacer of 15 lands at x=10, 25 and 40. An empty word adds
 	/// nothing. The spacer does not scale with the scale argument, so larger text needs a larger
 	/// spacer.
 	/// </summary>
-	public static void WriteWord(float x, float y, string word, Color color, float scale, int layer, Scene scene, int destructionTimer, int spacer = 15)
+	public static void WriteWord(float x, float y, string word, Color color, float scale, int layer, Scene scene, int destructionTimer = 0, int spacer = 15)
 
 	{
 		int num = 0;

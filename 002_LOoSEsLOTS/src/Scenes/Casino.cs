@@ -37,7 +37,7 @@ namespace LOoSE_sLOTS.Scenes
 
         public Casino() : base()
         {
-            grid = new GridCollider(_width, _height, 16, 16);
+            grid = new GridCollider(_width, _height, 16, 16, (int)Global.Type.SOLID);
 
             // Entity whose only job is to carry the grid collider, so solid tiles take part in
             // collisions.

@@ -48,6 +48,43 @@ namespace LOoSE_sLOTS.entities
         private float _scale;
 
         /// <summary>
+        /// Tag 9 is the civilian tag that coins, bullets and the boss test for. The axis reads no
+        /// keys: Update forces every step, and a released axis stands still.
+        /// </summary>
+        public Civilian(float x, float y)
+        {
+            X = x;
+            Y = y;
+            Health = 1;
+            isTimeToMove = true;
+
+            SetHitbox(10, 20, 9);
+            Collider.X = -5;
+            Collider.Y = -10;
+
+            movement = new BasicMovement(400f, 400f, 400f);
+            Axis axis = new Axis();
+            movement.Axis = axis;
+            movement.Collider = Collider;
+            movement.AddCollision(9);
+            AddComponents(axis, movement);
+
+            _spriteMap = new Spritemap<string>("assets/gfx/entities/civilian.png", 50, 50);
+            _spriteMap.Add("standRight", new int[] { 0 }, 5, 5);
+            _spriteMap.Add("standLeft", new int[] { 0 }, 5, 5);
+            _spriteMap.Add("walkRight", new int[] { 0, 1 }, 5, 5);
+            _spriteMap.Add("walkLeft", new int[] { 0, 1 }, 5, 5);
+            _spriteMap.Play("standRight");
+
+            // Each civilian gets its own tint and size; DeadCivilian copies both.
+            _scale = Rand.Float(0.8f, 1.2f);
+            _spriteMap.Color = Color.Random;
+            _spriteMap.Scale = _scale;
+            _spriteMap.CenterOrigin();
+            Graphic = _spriteMap;
+        }
+
+        /// <summary>
         /// Until it first stops overlapping another civilian, a spawned civilian drifts at speed 1
         /// with civilian collision off; after that it walks, stands and wraps.
         /// </summary>

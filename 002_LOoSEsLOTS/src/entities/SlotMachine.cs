@@ -36,7 +36,7 @@ namespace LOoSE_sLOTS.entities {
             SetHitbox(20, 40, Global.SLOT_MACHINE);
 
             detectionBox.Entity = this;
-            Colliders.Add(Collider, detectionBox);
+            AddCollider(detectionBox);
 
             Collider.X = -10;
             Collider.Y = -20;

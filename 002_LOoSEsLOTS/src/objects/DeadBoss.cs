@@ -46,7 +46,7 @@ namespace LOoSE_sLOTS.objects
             Y = y;
             _bounceY = bounceY;
 
-            SetHitbox(8, 8, (int)Global.Type.BOSS);
+            SetHitbox(8, 8, (int)Global.Type.DEADBOSS);
             Collider.X = -4f;
             Collider.Y = -4f;
 
