@@ -48,8 +48,9 @@ namespace Otter
         public override void Update()
         {
             if (Freeze || Axis == null) return;
-            Speed.X = Axis.X * Speed.MaxX;
-            Speed.Y = Axis.Y * Speed.MaxY;
+            // the maxima are caps: a forced axis beyond 1 still moves at most MaxX, MaxY
+            Speed.X = Math.Clamp(Axis.X * Speed.MaxX, -Speed.MaxX, Speed.MaxX);
+            Speed.Y = Math.Clamp(Axis.Y * Speed.MaxY, -Speed.MaxY, Speed.MaxY);
             MoveX(Speed.X / SpeedScale);
             MoveY(Speed.Y / SpeedScale);
         }
