@@ -33,6 +33,24 @@ namespace LOoSE_sLOTS.Tests
             return output;
         }
 
+        // The first screen line that starts with this text.
+        public static string Line(string output, string start) => Lines(output).FirstOrDefault(l => l.StartsWith(start));
+
+        // A HUD counter row (y = 5 on screen): the digits of the places 20 px apart, read leftwards from its units.
+        public static string Counter(string output, float unitsX)
+        {
+            var lines = Lines(output);
+            string[] cam = lines.Last(l => l.StartsWith("screen ")).Split(' ')[3].Split(',');
+            float cx = float.Parse(cam[0]), cy = float.Parse(cam[1]);
+            var digits = lines.Where(l => l.StartsWith("Numbers ")).Select(l => l.Split(' '))
+                .Select(t => (x: float.Parse(t[1].Split(',')[0]) - cx, y: float.Parse(t[1].Split(',')[1]) - cy, f: int.Parse(t.Last())))
+                .Where(g => Math.Abs(g.y - 5) < 0.5f && (g.f < 10 || g.f == 39)).ToList();
+            string value = "";
+            for (float x = unitsX; digits.Any(g => Math.Abs(g.x - x) < 0.5f); x -= 20)
+                value = (digits.First(g => Math.Abs(g.x - x) < 0.5f).f is int f && f == 39 ? "-" : f.ToString()) + value;
+            return value;
+        }
+
         public static string[] Lines(string output) => output.Split('\n').Select(l => l.TrimEnd('\r')).ToArray();
 
         // The text the Numbers glyphs spell on one screen row (y relative to the camera), left to right.
