@@ -157,5 +157,32 @@ namespace LOoSE_sLOTS.Tests
             Assert.StartsWith("DeadCivilian 651,453 ", Line(output, "DeadCivilian"));
             Assert.DoesNotContain(Lines(output), l => l.StartsWith("Civilian 650,45"));
         }
+            [Fact]
+        public void SnipersComeInWavesShootAndClearingOneBringsTheNext()
+        {
+            // up and down the aisle, then along the corridor under the machine row to each side
+            string script = Casino + "*160\n" + Repeat("@350,0 MouseLeft\n*2\n", 15) + Repeat("@350,479 MouseLeft\n*2\n", 15)
+                + "S *25\nA *280\n*60\n" + Repeat("@80,150 MouseLeft\n*2\n", 12) + "*60\nD *640\n*5\n" + Repeat("@640,150 MouseLeft\n*2\n", 12) + "*100\n";
+            string output = Run(script);
+            var sounds = Sounds(output);
+            Assert.Equal(2, sounds.Count(s => s == "sound assets/sfx/getThatMoney.ogg"));
+            Assert.Contains("sound assets/sfx/shot.ogg", sounds);
+            Assert.Equal(4, sounds.Count(s => s == "sound assets/sfx/iDontWantToDie.ogg"));
+            Assert.Equal("8", Counter(output, 540));
+            Assert.Equal(2, Count(output, "Sniper"));
+        }
+
+        [Fact]
+        public void NoCoinsLeftLosesThenEnterResetsToTheTitleAndRRestartsTheCasino()
+        {
+            string lose = Casino + Repeat("@350,0 MouseLeft\n\n", 110) + "*260\n";
+            var scenes = Lines(Run(lose + "Enter\n*5\n")).Where(l => l.StartsWith("scene ") || l.Contains("lost.ogg")).TakeLast(3);
+            Assert.Equal(new[] { "scene LoseScreen", "sound assets/sfx/lost.ogg", "scene TitleScreen" }, scenes);
+            string retry = Run(lose + "R\n*5\n");
+            Assert.Equal("scene Casino", Lines(retry).Last(l => l.StartsWith("scene ")));
+            Assert.Equal("100", Counter(retry, 350));
+        }
+
+        static string Repeat(string lines, int n) => string.Concat(Enumerable.Repeat(lines, n));
     }
 }

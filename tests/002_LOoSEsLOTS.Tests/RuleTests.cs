@@ -1,0 +1,170 @@
+using System;
+using System.IO;
+using System.Linq;
+using LOoSE_sLOTS.entities;
+using LOoSE_sLOTS.objects;
+using LOoSE_sLOTS.Scenes;
+using LOoSE_sLOTS.UI;
+using LOoSE_sLOTS.Utilities;
+using Otter;
+using Xunit;
+
+namespace LOoSE_sLOTS.Tests
+{
+    // In-process tests of the rules the jobs rest on. They share the game's statics, so they run
+    // one after another in this class.
+    public class RuleTests
+    {
+        // The game as Program.Main sets it up, without starting it.
+        static void NewGame()
+        {
+            Directory.SetCurrentDirectory(AppContext.BaseDirectory);
+            Global.GAME = new Game("LOoSE sLOTS", 720, 480, 60, false);
+            Global.PlayerSession = Global.GAME.AddSession("Player");
+            foreach (string b in new[] { "Start", "W", "A", "S", "D", "R", "E", "X", "LeftMouseClick", "RightMouseClick" })
+                Global.PlayerSession.Controller.AddButton(b);
+            if (SoundManager.sounds.Count == 0) new SoundManager();
+        }
+
+        // Feeds the game loop blank frames, calling back before each one.
+        class Frames : TextReader
+        {
+            readonly int count;
+            readonly Action each;
+            int frame;
+
+            public Frames(int count, Action each)
+            {
+                this.count = count;
+                this.each = each;
+            }
+
+            public override string ReadLine()
+            {
+                if (frame++ >= count) return null;
+                each();
+                return "";
+            }
+        }
+
+        [Fact]
+        public void TagsMatchTheTagsOtherCodeTestsAndCasts()
+        {
+            Assert.Equal((int)Global.Type.SLOTMACHINE, Global.SLOT_MACHINE);
+            Assert.Equal(7, Global.PICKUPTRUCK);
+            Assert.Equal((int)Global.Type.SNIPER, (int)Global.Collider.Enemy);
+            Assert.Equal(0, Global.COLLIDABLE);
+            Assert.Equal(Global.COLLIDABLE, (int)Global.Collider.Item);
+            Assert.NotEqual(Global.COLLIDE_WITH_PC, Global.PCHIDDEN);
+            Assert.NotEqual(Global.SLOT_MACHINE, Global.SLOT_MACHINES);
+            Assert.Equal(new[] { (int)Global.Type.NUMBERS }, new Numbers(0, 0, "a", Color.White).Collider.Tags);
+            Assert.Equal(new[] { (int)Global.Type.DEADBOSS }, new DeadBoss(0, 0, 0).Collider.Tags);
+        }
+
+        [Fact]
+        public void SnipersRowShowsTheCountRightAligned()
+        {
+            NewGame();
+            var scene = new Scene();
+            Global.GAME.Scenes.Push(scene);
+            var row = scene.Add(new SnipersUI(270, 5));
+            row.Added();
+            Global.NumberOfSnipers = 16;
+            row.Update();
+            Assert.Equal(new[] { "", "1", "6" }, new[] { row.place_hundreds.c, row.place_tens.c, row.place_units.c });
+            Global.NumberOfSnipers = 8;
+            row.Update();
+            Assert.Equal(new[] { "", "", "8" }, new[] { row.place_hundreds.c, row.place_tens.c, row.place_units.c });
+        }
+
+        [Fact]
+        public void LoseAndWinScreensResetTheRunAndRRefillsTheCoins()
+        {
+            NewGame();
+            var buttons = Global.PlayerSession.Controller;
+            foreach (Scene screen in new Scene[] { new LoseScreen(), new WinScreen() })
+            {
+                Global.GAME.Scenes.Push(screen);
+                Global.BossHealth = -3;
+                Global.PlayerHealth = 0;
+                Global.score = 5;
+                buttons.Button("Start").Pressed = true;
+                screen.Update();
+                buttons.Button("Start").Pressed = false;
+                Assert.Equal((100, 100, 0), (Global.BossHealth, Global.PlayerHealth, Global.score));
+            }
+
+            var lose = new LoseScreen();
+            Global.GAME.Scenes.Push(lose);
+            Global.PlayerHealth = 0;
+            Global.score = 7;
+            buttons.Button("R").Pressed = true;
+            lose.Update();
+            buttons.Button("R").Pressed = false;
+            Assert.Equal((100, 7), (Global.PlayerHealth, Global.score));
+        }
+
+        [Fact]
+        public void KillingACivilianCostsScore()
+        {
+            NewGame();
+            var scene = new Scene();
+            Global.GAME.Scenes.Push(scene);
+            Global.score = 0;
+            Global.CiviliansKilled = 0;
+            scene.Add(new Civilian(100, 100)).Destroy();
+            Assert.Equal((-1, 1f), (Global.score, Global.CiviliansKilled));
+        }
+
+        [Fact]
+        public void SoundPoolPlaysACopyWhileTheFirstIsPlaying()
+        {
+            NewGame();
+            SoundManager.PlayRequestedSound("_smash");
+            SoundManager.PlayRequestedSound("_smash");
+            Assert.True(SoundManager.sounds["_smash"].IsPlaying);
+            Assert.True(SoundManager.sounds["_smash1"].IsPlaying);
+            Assert.False(SoundManager.sounds["_smash2"].IsPlaying);
+        }
+
+        // Perfect aim stands in for the player: every sniper on the field is shot dead at once, and
+        // the boss's health is shot to 0 as soon as he comes. The rest is the game's own logic.
+        [Fact]
+        public void ThreeWavesThenTheBonusAndTheBossWinTheGame()
+        {
+            NewGame();
+            Global.score = 0;
+            Global.kills = 0;
+            Global.CiviliansKilled = 0;
+            Global.NumberOfSnipers = 0;
+            Global.BossHealth = 100;
+            Global.PlayerHealth = 100;
+            Global.GAME.FirstScene = new Casino();
+            var waves = new System.Collections.Generic.List<int>();
+            int bossSeen = 0, scoreBeforeBoss = 0;
+            var output = new StringWriter();
+            var stdout = Console.Out;
+            Console.SetIn(new Frames(1500, () =>
+            {
+                if (!(Global.GAME.Scene is Casino casino)) return;
+                if (waves.LastOrDefault() != Global.NumberOfSnipers && Global.NumberOfSnipers > 0) waves.Add(Global.NumberOfSnipers);
+                foreach (Sniper sniper in casino.GetEntities<Sniper>()) sniper.Destroy();
+                if (casino.GetEntities<Boss>().Any() && bossSeen++ == 60)
+                {
+                    scoreBeforeBoss = Global.score;
+                    Global.BossHealth = 0;
+                }
+            }));
+            Console.SetOut(output);
+            try { Global.GAME.Start(); }
+            finally { Console.SetOut(stdout); }
+
+            Assert.Equal(new[] { 4, 8, 16 }, waves);
+            Assert.Equal(28, Global.kills);
+            // 10 a sniper, less 1 a civilian, and the +1000 for clearing wave 3
+            Assert.Equal(280 - (int)Global.CiviliansKilled + 1000, scoreBeforeBoss);
+            Assert.Equal(scoreBeforeBoss + 1000, Global.score);
+            Assert.Equal("scene WinScreen", output.ToString().Split('\n').Last(l => l.StartsWith("scene ")).TrimEnd('\r'));
+        }
+    }
+}
