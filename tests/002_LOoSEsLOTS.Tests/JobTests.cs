@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using Xunit;
 using static LOoSE_sLOTS.Tests.GameRun;
@@ -157,19 +158,67 @@ namespace LOoSE_sLOTS.Tests
             Assert.StartsWith("DeadCivilian 651,453 ", Line(output, "DeadCivilian"));
             Assert.DoesNotContain(Lines(output), l => l.StartsWith("Civilian 650,45"));
         }
-            [Fact]
-        public void SnipersComeInWavesShootAndClearingOneBringsTheNext()
+        // Win.txt plays from the start to the win; its comment lines mark the waves. A run cut at a mark
+        // shows the Casino at that moment.
+        static readonly string[] win = File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "Win.txt"));
+        static string Upto(string mark) => string.Join("\n", win.TakeWhile(l => !l.StartsWith(mark))) + "\n";
+        static readonly Lazy<string> wave3 = new Lazy<string>(() => Run(Upto("# wave 3:") + "*2\n"));
+        static readonly Lazy<string> wave3Cleared = new Lazy<string>(() => Run(Upto("# wave 3 cleared") + "*3\n"));
+        static readonly Lazy<string> won = new Lazy<string>(() => Run(string.Join("\n", win) + "\n*5\n"));
+
+        [Fact]
+        public void ThreeSniperWavesShoot()
         {
-            // up and down the aisle, then along the corridor under the machine row to each side
-            string script = Casino + "*160\n" + Repeat("@350,0 MouseLeft\n*2\n", 15) + Repeat("@350,479 MouseLeft\n*2\n", 15)
-                + "S *25\nA *280\n*60\n" + Repeat("@80,150 MouseLeft\n*2\n", 12) + "*60\nD *640\n*5\n" + Repeat("@640,150 MouseLeft\n*2\n", 12) + "*100\n";
-            string output = Run(script);
-            var sounds = Sounds(output);
+            // waves 1 and 2 are called in and shoot; clearing wave 2 brings the 16 of wave 3
+            var sounds = Sounds(wave3.Value);
             Assert.Equal(2, sounds.Count(s => s == "sound assets/sfx/getThatMoney.ogg"));
-            Assert.Contains("sound assets/sfx/shot.ogg", sounds);
-            Assert.Equal(4, sounds.Count(s => s == "sound assets/sfx/iDontWantToDie.ogg"));
-            Assert.Equal("8", Counter(output, 540));
-            Assert.Equal(2, Count(output, "Sniper"));
+            Assert.Contains("sound assets/sfx/shot.ogg", sounds.SkipWhile(s => !s.Contains("getThatMoney")).Skip(1).TakeWhile(s => !s.Contains("getThatMoney")));
+            Assert.Contains("sound assets/sfx/shot.ogg", sounds.SkipWhile(s => !s.Contains("getThatMoney")).Skip(1).SkipWhile(s => !s.Contains("getThatMoney")));
+            Assert.Equal("16", Counter(wave3.Value, 540));
+            // wave 3 shoots too, and all 28 snipers are killed
+            Assert.True(Sounds(wave3Cleared.Value).Count(s => s.EndsWith("/shot.ogg")) > sounds.Count(s => s.EndsWith("/shot.ogg")));
+            Assert.Equal("kills:28", Text(won.Value, 190));
+        }
+
+        [Fact]
+        public void ClearingWave3GivesTheBonusAndACoinBurst()
+        {
+            string output = wave3Cleared.Value;
+            Assert.Equal("0", Counter(output, 540));
+            // 100 coins burst up from 720,480; the camera (x up to 720) shows the half that flies left
+            Assert.True(Lines(output).Count(l => l.StartsWith("GameCoin ") && Near(l, 700, 440, 60)) > 40);
+            // the score on the WinScreen: 10 a sniper, less 1 a civilian, +1000 for wave 3 and +1000 for the boss
+            int civilians = int.Parse(Text(won.Value, 224));
+            Assert.Equal("score:" + (280 - civilians + 2000), Text(won.Value, 155));
+        }
+
+        [Fact]
+        public void TheBossComesInWave3AndKillingHimWins()
+        {
+            Assert.Equal("100", Counter(wave3.Value, 120));
+            string dead = Run(Upto("# boss dead") + "*3\n");
+            Assert.Contains("sound assets/sfx/bossHurt.ogg", Sounds(dead));
+            Assert.Contains(Lines(dead), l => l.StartsWith("Boss ") && l.EndsWith("anim dead frame 6"));
+            Assert.Equal(50, Count(dead, "DeadBoss"));
+            var lines = Lines(won.Value);
+            Assert.Equal("scene WinScreen", lines.Last(l => l.StartsWith("scene ")));
+            Assert.Equal("sound assets/sfx/win.ogg", Sounds(won.Value).Last());
+            Assert.Equal("you won!", Text(won.Value, 70));
+        }
+
+        [Fact]
+        public void OnWinEnterResetsAndReturnsToTheTitle()
+        {
+            string output = Run(string.Join("\n", win) + "\nEnter\n*500\n");
+            Assert.Equal(new[] { "scene WinScreen", "scene TitleScreen" }, Lines(output).Where(l => l.StartsWith("scene ")).TakeLast(2));
+            // the intro starts over: the character comes back with his hint
+            Assert.Equal("to skip intro press x", Text(output, 464));
+        }
+
+        static bool Near(string line, float x, float y, float d)
+        {
+            string[] xy = line.Split(' ')[1].Split(',');
+            return Math.Abs(float.Parse(xy[0]) - x) <= d && Math.Abs(float.Parse(xy[1]) - y) <= d;
         }
 
         [Fact]

@@ -1,9 +1,7 @@
 using System;
 using System.IO;
-using System.Linq;
 using LOoSE_sLOTS.entities;
 using LOoSE_sLOTS.objects;
-using LOoSE_sLOTS.Scenes;
 using LOoSE_sLOTS.UI;
 using LOoSE_sLOTS.Utilities;
 using Otter;
@@ -24,27 +22,6 @@ namespace LOoSE_sLOTS.Tests
             foreach (string b in new[] { "Start", "W", "A", "S", "D", "R", "E", "X", "LeftMouseClick", "RightMouseClick" })
                 Global.PlayerSession.Controller.AddButton(b);
             if (SoundManager.sounds.Count == 0) new SoundManager();
-        }
-
-        // Feeds the game loop blank frames, calling back before each one.
-        class Frames : TextReader
-        {
-            readonly int count;
-            readonly Action each;
-            int frame;
-
-            public Frames(int count, Action each)
-            {
-                this.count = count;
-                this.each = each;
-            }
-
-            public override string ReadLine()
-            {
-                if (frame++ >= count) return null;
-                each();
-                return "";
-            }
         }
 
         [Fact]
@@ -125,46 +102,6 @@ namespace LOoSE_sLOTS.Tests
             Assert.True(SoundManager.sounds["_smash"].IsPlaying);
             Assert.True(SoundManager.sounds["_smash1"].IsPlaying);
             Assert.False(SoundManager.sounds["_smash2"].IsPlaying);
-        }
-
-        // Perfect aim stands in for the player: every sniper on the field is shot dead at once, and
-        // the boss's health is shot to 0 as soon as he comes. The rest is the game's own logic.
-        [Fact]
-        public void ThreeWavesThenTheBonusAndTheBossWinTheGame()
-        {
-            NewGame();
-            Global.score = 0;
-            Global.kills = 0;
-            Global.CiviliansKilled = 0;
-            Global.NumberOfSnipers = 0;
-            Global.BossHealth = 100;
-            Global.PlayerHealth = 100;
-            Global.GAME.FirstScene = new Casino();
-            var waves = new System.Collections.Generic.List<int>();
-            int bossSeen = 0, scoreBeforeBoss = 0;
-            var output = new StringWriter();
-            var stdout = Console.Out;
-            Console.SetIn(new Frames(1500, () =>
-            {
-                if (!(Global.GAME.Scene is Casino casino)) return;
-                if (waves.LastOrDefault() != Global.NumberOfSnipers && Global.NumberOfSnipers > 0) waves.Add(Global.NumberOfSnipers);
-                foreach (Sniper sniper in casino.GetEntities<Sniper>()) sniper.Destroy();
-                if (casino.GetEntities<Boss>().Any() && bossSeen++ == 60)
-                {
-                    scoreBeforeBoss = Global.score;
-                    Global.BossHealth = 0;
-                }
-            }));
-            Console.SetOut(output);
-            try { Global.GAME.Start(); }
-            finally { Console.SetOut(stdout); }
-
-            Assert.Equal(new[] { 4, 8, 16 }, waves);
-            Assert.Equal(28, Global.kills);
-            // 10 a sniper, less 1 a civilian, and the +1000 for clearing wave 3
-            Assert.Equal(280 - (int)Global.CiviliansKilled + 1000, scoreBeforeBoss);
-            Assert.Equal(scoreBeforeBoss + 1000, Global.score);
-            Assert.Equal("scene WinScreen", output.ToString().Split('\n').Last(l => l.StartsWith("scene ")).TrimEnd('\r'));
         }
     }
 }
