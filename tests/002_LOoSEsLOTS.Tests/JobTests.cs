@@ -158,6 +158,7 @@ namespace LOoSE_sLOTS.Tests
             Assert.StartsWith("DeadCivilian 651,453 ", Line(output, "DeadCivilian"));
             Assert.DoesNotContain(Lines(output), l => l.StartsWith("Civilian 650,45"));
         }
+
         // Win.txt plays from the start to the win; its comment lines mark the waves. A run cut at a mark
         // shows the Casino at that moment.
         static readonly string[] win = File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "Win.txt"));
@@ -195,6 +196,7 @@ namespace LOoSE_sLOTS.Tests
         [Fact]
         public void TheBossComesInWave3AndKillingHimWins()
         {
+            Assert.Contains(Lines(wave3.Value), l => l.StartsWith("Boss ") && l.Contains("anim walk"));
             Assert.Equal("100", Counter(wave3.Value, 120));
             string dead = Run(Upto("# boss dead") + "*3\n");
             Assert.Contains("sound assets/sfx/bossHurt.ogg", Sounds(dead));
