@@ -41,6 +41,18 @@ namespace SuperRefluxPowergridDefense_.Tests
         }
 
         [Fact]
+        public void ABeamWithNoScaryGirlAliveSaysReadyOnceAndCirclesItsTesla()
+        {
+            var output = new StringWriter();
+            Console.SetOut(output);
+            var beam = new Otter.Scene().Add(new TeslaBeam(100, 100));
+            beam.Update();
+            beam.Update();
+            Assert.Equal("sound assets/sfx/TeslaBeamReady.ogg" + Environment.NewLine, output.ToString());
+            Assert.InRange(Otter.Util.Distance(100, 100, beam.X, beam.Y), 9.9f, 10.1f);
+        }
+
+        [Fact]
         public void TheSoundPoolPlaysIdleCopiesAndFailsWhenASingleSoundIsBusy()
         {
             var output = new StringWriter();
