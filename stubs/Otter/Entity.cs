@@ -14,7 +14,6 @@ namespace Otter
         public bool Collidable = true;
         public bool Visible = true;
         public float Timer;
-        public string Name;
         public Scene Scene;
         public List<Graphic> Graphics = new List<Graphic>();
         public List<Collider> Colliders = new List<Collider>();
@@ -28,7 +27,6 @@ namespace Otter
         {
             X = x;
             Y = y;
-            Name = name;
             if (graphic != null) AddGraphic(graphic);
             if (collider != null) AddCollider(collider);
         }
@@ -108,10 +106,6 @@ namespace Otter
 
         public Collider Collide(float x, float y, params Enum[] tags) => Collide(x, y, Collider.ToInts(tags));
 
-        public bool Overlap(float x, float y, params int[] tags) => Collide(x, y, tags) != null;
-
-        public bool Overlap(float x, float y, params Enum[] tags) => Collide(x, y, tags) != null;
-
         public T AddComponent<T>(T component) where T : Component
         {
             component.Entity = this;
@@ -125,18 +119,14 @@ namespace Otter
             foreach (Component c in components) AddComponent(c);
         }
 
-        public void RemoveComponent(Component component) => Components.Remove(component);
-
         public List<T> GetEntities<T>() where T : Entity => Scene.GetEntities<T>();
 
         // deferred: the entity keeps its Scene and finishes this update
         public void RemoveSelf() => Scene?.Remove(this);
 
         public virtual void Added() { }
-        public virtual void Removed() { }
         public virtual void UpdateFirst() { }
         public virtual void Update() { }
-        public virtual void UpdateLast() { }
         public virtual void Render() { }
     }
 

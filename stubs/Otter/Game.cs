@@ -1,5 +1,6 @@
 // Stand-in for Otter's Game: no window, no drawing, no audio. Start() runs the game loop headless, one
-// frame per line of standard input (see README), and prints scene changes and, at the end, the screen.
+// frame per line of standard input (see README) until the input ends, and prints scene changes and,
+// at the end, the screen.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -12,10 +13,8 @@ namespace Otter
     {
         public static Game Instance;
 
-        public string Title;
         public int Width;
         public int Height;
-        public int TargetFramerate;
         public bool MouseVisible;
         public int WindowX;
         public int WindowY;
@@ -35,7 +34,6 @@ namespace Otter
         internal Dictionary<string, float> axesBefore = new Dictionary<string, float>();
         public Input Input;
         internal float mouseX, mouseY;
-        bool closed;
         // queued scene changes: a scene to push, or null to pop
         readonly List<Scene> pendingScenes = new List<Scene>();
         readonly List<bool> pendingIsAdd = new List<bool>();
@@ -44,10 +42,8 @@ namespace Otter
         {
             Instance = this;
             Input = new Input(this);
-            Title = title;
             Width = width;
             Height = height;
-            TargetFramerate = targetFramerate;
         }
 
         public Scene Scene => Scenes.Count > 0 ? Scenes.Peek() : null;
@@ -83,19 +79,11 @@ namespace Otter
             pendingIsAdd.Add(false);
         }
 
-        public void SwitchScene(Scene scene)
-        {
-            RemoveScene();
-            AddScene(scene);
-        }
-
-        public void Close() => closed = true;
-
         public void Start()
         {
             if (FirstScene != null) AddScene(FirstScene);
             string line;
-            while (!closed && (line = Console.ReadLine()) != null)
+            while ((line = Console.ReadLine()) != null)
             {
                 line = line.Trim();
                 if (line.StartsWith("#")) continue;
@@ -119,7 +107,7 @@ namespace Otter
                     }
                     else keys.Add(token == "Return" ? "Enter" : token);
                 }
-                for (int i = 0; i < repeat && !closed; i++)
+                for (int i = 0; i < repeat; i++)
                 {
                     heldBefore = held;
                     axesBefore = axes;

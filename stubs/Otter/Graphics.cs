@@ -18,7 +18,6 @@ namespace Otter
         public float Angle;
         public float Alpha = 1;
         public bool FlippedX;
-        public bool FlippedY;
         public bool Visible = true;
         public Color Color = Color.White;
         public Color OutlineColor;
@@ -177,8 +176,6 @@ namespace Otter
             if (tileX < 0 || tileY < 0 || tileX >= columns || tileY >= rows) return;
             cells[tileY * columns + tileX] = tileIndex;
         }
-
-        public int GetTile(int tileX, int tileY, string layer = null) => tiles[layer ?? DefaultLayerName][tileY * columns + tileX];
     }
 
     // a colour, a reference type with channels 0..1

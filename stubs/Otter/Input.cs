@@ -74,8 +74,6 @@ namespace Otter
         public bool Released;
         bool? forced;
 
-        public bool Up => !Down;
-
         public Button AddKey(params Key[] keys)
         {
             Keys.AddRange(keys);
@@ -215,8 +213,6 @@ namespace Otter
         }
 
         public void SetData(string key, object value) => data[key] = Convert.ToString(value, CultureInfo.InvariantCulture);
-
-        public string GetString(string key) => data[key];
 
         public string GetStringOrDefault(string key, string defaultValue = "")
         {

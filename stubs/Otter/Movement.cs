@@ -26,7 +26,6 @@ namespace Otter
         public Axis Axis;
         public Collider Collider;
         public Speed Speed;
-        public float Accel;
         public float SpeedScale = 100;
         public bool Freeze;
         public List<int> CollisionsSolid = new List<int>();
@@ -35,7 +34,6 @@ namespace Otter
         public BasicMovement(float xMax, float yMax, float accel)
         {
             Speed = new Speed(xMax, yMax);
-            Accel = accel;
         }
 
         public void AddCollision(params int[] tags) => CollisionsSolid.AddRange(tags);

@@ -84,9 +84,7 @@ namespace Otter
 
         public virtual void Begin() { }
         public virtual void End() { }
-        public virtual void UpdateFirst() { }
         public virtual void Update() { }
-        public virtual void UpdateLast() { }
         public virtual void Render() { }
 
         internal void UpdateLists()
@@ -107,7 +105,6 @@ namespace Otter
                 {
                     e.inScene = false;
                     e.pendingRemove = false;
-                    e.Removed();
                     if (e.Scene == this) e.Scene = null;
                 }
                 var adding = toAdd.ToList();
@@ -149,7 +146,6 @@ namespace Otter
             UpdateLists();
             var list = entities.ToArray();
             foreach (Entity e in list) if (Active(e)) e.UpdateFirst();
-            UpdateFirst();
             Update();
             foreach (Entity e in list)
             {
@@ -158,8 +154,6 @@ namespace Otter
                 e.Update();
                 e.Timer++;
             }
-            foreach (Entity e in list) if (Active(e)) e.UpdateLast();
-            UpdateLast();
             foreach (Graphic g in graphics) g.Update();
             foreach (Entity e in list)
                 if (Active(e)) foreach (Graphic g in e.Graphics) g.Update();

@@ -16,7 +16,6 @@ namespace Otter
         public static float Float(float min, float max) => min + (float)random.NextDouble() * (max - min);
         public static float Float(float max) => Float(0, max);
         public static float Angle => Float(0, 360);
-        public static bool Bool => random.Next(2) == 0;
     }
 
     public static class Util
@@ -26,8 +25,6 @@ namespace Otter
 
         // strictly inside
         public static bool InRect(Vector2 p, Rectangle r) => p.X > r.X && p.X < r.X + r.Width && p.Y > r.Y && p.Y < r.Y + r.Height;
-
-        public static float Clamp(float value, float min, float max) => Math.Clamp(value, min, max);
     }
 
     public static class MathHelper
