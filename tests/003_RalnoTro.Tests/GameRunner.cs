@@ -14,8 +14,8 @@ using Xunit;
 namespace RalnoTro.Tests
 {
     /// <summary>
-    /// Runs the game with an input script, either as a fresh process from the game folder or, to
-    /// start at a later level, in this process through the same game loop.
+    /// Runs the game with an input script, either as a fresh process from the game folder or, for
+    /// the rule tests, in this process through the same game loop.
     /// </summary>
     static class GameRunner
     {
@@ -157,6 +157,18 @@ namespace RalnoTro.Tests
 
         public static string[] Scenes(string output) =>
             output.Split('\n').Select(l => l.TrimEnd('\r')).Where(l => l.StartsWith("scene ")).ToArray();
+
+        /// <summary>
+        /// The output lines from "scene NAME" up to the next scene line.
+        /// </summary>
+        public static string Section(string output, string scene)
+        {
+            int start = output.IndexOf("scene " + scene + "\n");
+            int end = output.IndexOf("scene ", start + 1);
+            return end < 0 ? output.Substring(start) : output.Substring(start, end - start);
+        }
+
+        public static string Repeat(string lines, int times) => string.Concat(Enumerable.Repeat(lines, times));
 
         public static IEnumerable<string> ScreenLines(string output) =>
             output.Split('\n').Select(l => l.TrimEnd('\r')).SkipWhile(l => !l.StartsWith("screen "));

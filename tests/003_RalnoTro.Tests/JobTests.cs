@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -69,16 +70,92 @@ namespace RalnoTro.Tests
             Assert.Equal("score:health:gems:", TextAt(output, "MovingNumbers", 9));
         }
 
+        // The run through all four levels, one part per step. Dig() shoots down and sinks with the hole.
+        static string Dig(int times) => Repeat("S Z\nS *15\n", times);
+        // LevelOne: after the alligator, fly out of the hole, walk over the door and dig down to it.
+        static readonly string LevelOneToDoor = BossFight() + "X *90\nD *175\n" + Dig(24);
+        // LevelTwo: the prairie dog digs up to the player and is shot from above; drop onto the key.
+        static readonly string LevelTwoFight = "*634\n" + Repeat("Z\n\n", 25) + "*100\nS Z\n*10\nA *10\n*30\n";
+        // Fly out, walk over the door, dig down, step left past a rock, dig on to the door.
+        static readonly string LevelTwoToDoor = "X *40\nD *204\n" + Dig(30) + "A *10\n" + Dig(6);
+        // LevelThree: the ghost comes up, is shot, and its key bounces into the player.
+        static readonly string LevelThreeFight = "*540\n" + Repeat("Z\n\n", 35) + "*100\n";
+        // Dig down the left edge, stepping sideways off each rock in the way, then walk to the
+        // door along the bedrock; the last step onto it is left out.
+        static readonly string LevelThreeToDoor = "A *6\n" + Dig(10) + "D Z\nD *10\n" + Dig(10) + "D Z\nD *10\n" + Dig(6) +
+            "D Z\nD *10\n" + Dig(3) + "A Z\nA *10\n" + Dig(8) + "A Z\nA *10\n" + Dig(11) + "D Z\nD *10\n*30\nD *133\n";
+        static readonly string ToLastDoor = LevelOneToDoor + LevelTwoFight + LevelTwoToDoor + LevelThreeFight + LevelThreeToDoor;
+        // LevelFour: walk under the treasure, fly up through it and out of the top.
+        static readonly string ToWin = ToLastDoor + "D\nD *125\nX *57\n*3\n";
+
+        // LevelFour's first frames, shared by the door and treasure tests.
+        static readonly Lazy<string> atLevelFour = new Lazy<string>(() => Run(ToLastDoor + "D\n*3\n"));
+
+        static int Number(string text) => int.Parse(new string(text.Where(char.IsDigit).ToArray()));
+
         [Fact]
-        public void KeyOpensTheLevelOneDoor()
+        public void DoorsLeadOnWithTheKeyAndAskForItWithout()
         {
-            // After the fight: fly out of the hole, walk over the door and dig down to it.
-            var script = new StringBuilder(BossFight()).Append("X *90\nD *175\n");
-            for (int i = 0; i < 35; i++)
-                script.Append("S Z\nS *15\n");
-            string output = Run(script.ToString());
-            Assert.Contains("sound assets/sfx/UnlockDoor.ogg", output);
-            Assert.Contains("scene LevelTwo", output);
+            // No key: dig straight down onto the LevelOne door.
+            string output = Run("*130\nEnter\n*40\nD *173\n" + Dig(36));
+            Assert.DoesNotContain("scene LevelTwo", output);
+            Assert.Equal("you need a key!", TextAt(output, "MovingNumbers", 400));
+
+            // Each level's key, then its door; the last door gives 10.
+            string before = Run(ToLastDoor);
+            output = atLevelFour.Value;
+            Assert.Equal(new[] { "scene TitleScreen", "scene LevelOne", "scene LevelTwo", "scene LevelThree", "scene LevelFour" }, Scenes(output));
+            foreach (var level in new[] { "LevelOne", "LevelTwo", "LevelThree" })
+            {
+                string lines = Section(output, level);
+                Assert.InRange(lines.IndexOf("sound assets/sfx/KeyPickup"), 0, lines.IndexOf("sound assets/sfx/UnlockDoor.ogg"));
+            }
+            Assert.Equal(Number(TextAt(before, "MovingNumbers", 10, 72, 128)) + 10, Number(TextAt(output, "MovingNumbers", 10, 72, 128)));
+        }
+
+        [Fact]
+        public void PrairieDogAndGhostChaseHurtTakeShotsAndDieIntoBodiesGemsAndKey()
+        {
+            // Each boss starts at -64,1824 and ends dead beside the player at the top.
+            string output = Run(LevelOneToDoor + LevelTwoFight);
+            string level = Section(output, "LevelTwo");
+            Assert.Contains("sound assets/sfx/AncientHurt", level);
+            Assert.Contains("sound assets/sfx/praireDogYip.ogg", level);
+            Assert.Contains("sound assets/sfx/KeyPickup", level);
+            var screen = ScreenLines(output).ToList();
+            Assert.Contains("PrairieDog 16.81,319.74 assets/gfx/enemies/bossTwo.png anim dead frame 2", screen);
+            Assert.Equal(50, screen.Count(l => l.StartsWith("DeadPrairieDog ")));
+            Assert.Contains(screen, l => l.StartsWith("Gem "));
+            Assert.Equal("-6", TextAt(output, "MovingNumbers", 460, 640).Trim());
+
+            output = Run(LevelOneToDoor + LevelTwoFight + LevelTwoToDoor + LevelThreeFight);
+            level = Section(output, "LevelThree");
+            Assert.Contains("sound assets/sfx/AncientHurt", level);
+            Assert.Contains("sound assets/sfx/MonsterYell1.ogg", level);
+            Assert.Contains("sound assets/sfx/ancientDeath.ogg", level);
+            Assert.Contains("sound assets/sfx/KeyPickup", level);
+            screen = ScreenLines(output).ToList();
+            Assert.Contains("Ghost 16.59,318.76 assets/gfx/enemies/ghost.png anim dead frame 2", screen);
+            Assert.Equal(50, screen.Count(l => l.StartsWith("DeadGhost ")));
+            Assert.Contains(screen, l => l.StartsWith("Gem "));
+        }
+
+        [Fact]
+        public void TreasureThenFlyingOutWinsAndEnterResets()
+        {
+            // The treasure gives 10000 on top of the score LevelFour starts with.
+            string start = atLevelFour.Value;
+            string output = Run(ToWin);
+            Assert.Contains("sound assets/sfx/loudKeyDrop.ogg", Section(output, "LevelFour"));
+            Assert.StartsWith("you win", TextAt(output, "Numbers", 150));
+            Assert.Equal("score:" + (Number(TextAt(start, "MovingNumbers", 10, 72, 128)) + 10000), TextAt(output, "Numbers", 300));
+
+            // Enter on the win screen, then Enter on the title: a fresh LevelOne.
+            output = Run(ToWin + "Enter\n*3\nEnter\n*3\n");
+            Assert.Equal(new[] { "scene LevelFour", "scene WinScreen", "scene TitleScreen", "scene LevelOne" }, Scenes(output).Skip(4));
+            Assert.Equal("00", TextAt(output, "MovingNumbers", 10, 72, 128).Trim());
+            Assert.Equal("300", TextAt(output, "Health", 10).Trim());
+            Assert.Equal("10", TextAt(output, "MovingNumbers", 460, 640).Trim());
         }
 
         [Fact]

@@ -11,7 +11,7 @@ using static RalnoTro.Tests.GameRunner;
 namespace RalnoTro.Tests
 {
     /// <summary>
-    /// The rules the jobs rest on, run in this process; the later levels start from their own scene.
+    /// The rules the jobs rest on, run in this process.
     /// </summary>
     public class RuleTests
     {
@@ -48,35 +48,6 @@ namespace RalnoTro.Tests
             Assert.Equal(100, scene.GetEntities<Gem>().Count);
             Assert.Single(scene.GetEntities<DoorKey>());
             Assert.Equal(50, scene.GetEntities<entities.Bosses.DeadAlligator>().Count);
-        }
-
-        [Fact]
-        public void DoorsLeadOnWithTheKeyAndAskForItWithout()
-        {
-            // Each level's door, with the player dropped on it.
-            string output = RunScene(() => new LevelTwo(), "*3\n", () => { Global.HasKey = true; Global.player.X = 520; Global.player.Y = 1850; });
-            Assert.Contains("scene LevelThree", output);
-            Assert.Equal(10, Global.Score);
-            Assert.False(Global.HasKey);
-
-            output = RunScene(() => new LevelThree(), "*3\n", () => { Global.HasKey = true; Global.player.X = 520; Global.player.Y = 1850; });
-            Assert.Contains("scene LevelFour", output);
-
-            output = RunScene(() => new LevelOne(), "*3\n", () => { Global.player.X = 520; Global.player.Y = 1850; });
-            Assert.DoesNotContain("scene LevelTwo", output);
-            Assert.Equal("you need a key!", TextAt(output, "MovingNumbers", 400));
-        }
-
-        [Fact]
-        public void TreasureThenFlyingOutWinsAndEnterResets()
-        {
-            // Walk under the treasure, fly up through it and out of the top.
-            string output = RunScene(() => new LevelFour(), "D *125\nX *20\nX *60\n*3\nEnter\n*3\n");
-            Assert.Contains("sound assets/sfx/loudKeyDrop.ogg", output);
-            Assert.Equal(new[] { "scene LevelFour", "scene WinScreen", "scene TitleScreen" }, Scenes(output));
-            Assert.Equal(0, Global.Score);
-            Assert.False(Global.HasTreasure);
-            Assert.Equal(10, Global.AlligatorHealth);
         }
 
         [Fact]
