@@ -77,6 +77,13 @@ namespace LOoSE_sLOTS.UI
         private int startingPositionY = 2;
         #endregion
         /// <summary>
+        /// The value shown, and the colour and layer of its digits; SnipersUI shows its own count
+        /// with these.
+        /// </summary>
+        protected virtual int Shown => Global.PlayerHealth;
+        protected Otter.Color color = Otter.Color.Gold;
+        protected int glyphLayer = 1;
+        /// <summary>
         /// The base entity is created at the origin with no graphic or collider. Only the starting
         /// offsets given here affect where the digits appear.
         /// </summary>
@@ -96,21 +103,21 @@ namespace LOoSE_sLOTS.UI
             // Slots are laid out right to left, 20 pixels apart. Units is at +270 and each higher
             // place is 20 further left, down to hundred-trillions at +0. This puts the digits of a
             // shorter number flush against the right edge.
-            Global.GAME.Scene.Add(place_units = new Numbers(startingPositionX + 270, startingPositionY, "0", Otter.Color.Gold, 3.5f));
-            Global.GAME.Scene.Add(place_tens = new Numbers(startingPositionX + 250, startingPositionY, "0", Otter.Color.Gold, 3.5f));
-            Global.GAME.Scene.Add(place_hundreds = new Numbers(startingPositionX + 230, startingPositionY, " ", Otter.Color.Gold, 3.5f));
-            Global.GAME.Scene.Add(place_thousands = new Numbers(startingPositionX + 210, startingPositionY, " ", Otter.Color.Gold, 3.5f));
-            Global.GAME.Scene.Add(place_tenThousands = new Numbers(startingPositionX + 190, startingPositionY, " ", Otter.Color.Gold, 3.5f));
-            Global.GAME.Scene.Add(place_hunThousands = new Numbers(startingPositionX + 170, startingPositionY, " ", Otter.Color.Gold, 3.5f));
-            Global.GAME.Scene.Add(place_millions = new Numbers(startingPositionX + 150, startingPositionY, " ", Otter.Color.Gold, 3.5f));
-            Global.GAME.Scene.Add(place_tenMillions = new Numbers(startingPositionX + 130, startingPositionY, " ", Otter.Color.Gold, 3.5f));
-            Global.GAME.Scene.Add(place_hunMillions = new Numbers(startingPositionX + 110, startingPositionY, " ", Otter.Color.Gold, 3.5f));
-            Global.GAME.Scene.Add(place_billions = new Numbers(startingPositionX + 90, startingPositionY, " ", Otter.Color.Gold, 3.5f));
-            Global.GAME.Scene.Add(place_tenBillions = new Numbers(startingPositionX + 70, startingPositionY, " ", Otter.Color.Gold, 3.5f));
-            Global.GAME.Scene.Add(place_hunBillions = new Numbers(startingPositionX + 50, startingPositionY, " ", Otter.Color.Gold, 3.5f));
-            Global.GAME.Scene.Add(place_trillions = new Numbers(startingPositionX + 30, startingPositionY, " ", Otter.Color.Gold, 3.5f));
-            Global.GAME.Scene.Add(place_tenTrillions = new Numbers(startingPositionX + 10, startingPositionY, " ", Otter.Color.Gold, 3.5f));
-            Global.GAME.Scene.Add(place_hunTrillions = new Numbers(startingPositionX, startingPositionY, " ", Otter.Color.Gold, 3.5f));
+            Global.GAME.Scene.Add(place_units = new Numbers(startingPositionX + 270, startingPositionY, "0", color, 3.5f, glyphLayer));
+            Global.GAME.Scene.Add(place_tens = new Numbers(startingPositionX + 250, startingPositionY, "0", color, 3.5f, glyphLayer));
+            Global.GAME.Scene.Add(place_hundreds = new Numbers(startingPositionX + 230, startingPositionY, " ", color, 3.5f, glyphLayer));
+            Global.GAME.Scene.Add(place_thousands = new Numbers(startingPositionX + 210, startingPositionY, " ", color, 3.5f, glyphLayer));
+            Global.GAME.Scene.Add(place_tenThousands = new Numbers(startingPositionX + 190, startingPositionY, " ", color, 3.5f, glyphLayer));
+            Global.GAME.Scene.Add(place_hunThousands = new Numbers(startingPositionX + 170, startingPositionY, " ", color, 3.5f, glyphLayer));
+            Global.GAME.Scene.Add(place_millions = new Numbers(startingPositionX + 150, startingPositionY, " ", color, 3.5f, glyphLayer));
+            Global.GAME.Scene.Add(place_tenMillions = new Numbers(startingPositionX + 130, startingPositionY, " ", color, 3.5f, glyphLayer));
+            Global.GAME.Scene.Add(place_hunMillions = new Numbers(startingPositionX + 110, startingPositionY, " ", color, 3.5f, glyphLayer));
+            Global.GAME.Scene.Add(place_billions = new Numbers(startingPositionX + 90, startingPositionY, " ", color, 3.5f, glyphLayer));
+            Global.GAME.Scene.Add(place_tenBillions = new Numbers(startingPositionX + 70, startingPositionY, " ", color, 3.5f, glyphLayer));
+            Global.GAME.Scene.Add(place_hunBillions = new Numbers(startingPositionX + 50, startingPositionY, " ", color, 3.5f, glyphLayer));
+            Global.GAME.Scene.Add(place_trillions = new Numbers(startingPositionX + 30, startingPositionY, " ", color, 3.5f, glyphLayer));
+            Global.GAME.Scene.Add(place_tenTrillions = new Numbers(startingPositionX + 10, startingPositionY, " ", color, 3.5f, glyphLayer));
+            Global.GAME.Scene.Add(place_hunTrillions = new Numbers(startingPositionX, startingPositionY, " ", color, 3.5f, glyphLayer));
             #endregion
         }
         /// <summary>
@@ -126,12 +133,12 @@ namespace LOoSE_sLOTS.UI
             // The digits are rebuilt only when the balance differs from the last value shown.
             // Because holdingNumber starts at 0, a starting balance of 0 never triggers a rebuild
             // and the initial "0" text set in Added stays on screen.
-            if (holdingNumber != Global.PlayerHealth)//if the player coins doesn't equal the holding number
+            if (holdingNumber != Shown)//if the player coins doesn't equal the holding number
             {
                 // The length of the decimal string picks the layout. A negative balance counts its
                 // minus sign as one character, so "-5" has length 2 and the sign lands in the tens
                 // slot.
-                size = Global.PlayerHealth.ToString().Length;//sets the size to display the proper numbers
+                size = Shown.ToString().Length;//sets the size to display the proper numbers
                 #region Checks for the number of the player coins is
                 // At most one of these calls runs, because size has exactly one value. A size
                 // above 15 matches none of them, so the flags and start indexes from the previous
@@ -157,26 +164,26 @@ namespace LOoSE_sLOTS.UI
                 // layout method stored. A slot whose flag is off is set to "". This clears any
                 // leftover digit when the number gets shorter; for example, going from 1000 to 999
                 // empties the thousands slot.
-                if (isUnit) place_units.c = Global.PlayerHealth.ToString().Substring(unitsStart, 1); else place_units.c = "";
-                if (isTens) place_tens.c = Global.PlayerHealth.ToString().Substring(tensStart, 1); else place_tens.c = "";
-                if (isHundreds) place_hundreds.c = Global.PlayerHealth.ToString().Substring(hunStart, 1); else place_hundreds.c = "";
-                if (isThousands) place_thousands.c = Global.PlayerHealth.ToString().Substring(thouStart, 1); else place_thousands.c = "";
-                if (isTenThousands) place_tenThousands.c = Global.PlayerHealth.ToString().Substring(tenThouStart, 1); else place_tenThousands.c = "";
-                if (isHunThousands) place_hunThousands.c = Global.PlayerHealth.ToString().Substring(hunThouStart, 1); else place_hunThousands.c = "";
-                if (isMillions) place_millions.c = Global.PlayerHealth.ToString().Substring(millStart, 1); else place_millions.c = "";
-                if (isTenMillions) place_tenMillions.c = Global.PlayerHealth.ToString().Substring(tenMillStart, 1); else place_tenMillions.c = "";
-                if (isHunMillions) place_hunMillions.c = Global.PlayerHealth.ToString().Substring(hunMillStart, 1); else place_hunMillions.c = "";
-                if (isBillions) place_billions.c = Global.PlayerHealth.ToString().Substring(billStart, 1); else place_billions.c = "";
-                if (isTenBillions) place_tenBillions.c = Global.PlayerHealth.ToString().Substring(tenBillStart, 1); else place_tenBillions.c = "";
-                if (isHunBillions) place_hunBillions.c = Global.PlayerHealth.ToString().Substring(hunBillStart, 1); else place_hunBillions.c = "";
-                if (isTrillions) place_trillions.c = Global.PlayerHealth.ToString().Substring(trillStart, 1); else place_trillions.c = "";
-                if (isTenTrillions) place_tenTrillions.c = Global.PlayerHealth.ToString().Substring(tenTrillStart, 1); else place_tenTrillions.c = "";
-                if (isHunTrillions) place_hunTrillions.c = Global.PlayerHealth.ToString().Substring(hunTrillStart, 1); else place_hunTrillions.c = "";
+                if (isUnit) place_units.c = Shown.ToString().Substring(unitsStart, 1); else place_units.c = "";
+                if (isTens) place_tens.c = Shown.ToString().Substring(tensStart, 1); else place_tens.c = "";
+                if (isHundreds) place_hundreds.c = Shown.ToString().Substring(hunStart, 1); else place_hundreds.c = "";
+                if (isThousands) place_thousands.c = Shown.ToString().Substring(thouStart, 1); else place_thousands.c = "";
+                if (isTenThousands) place_tenThousands.c = Shown.ToString().Substring(tenThouStart, 1); else place_tenThousands.c = "";
+                if (isHunThousands) place_hunThousands.c = Shown.ToString().Substring(hunThouStart, 1); else place_hunThousands.c = "";
+                if (isMillions) place_millions.c = Shown.ToString().Substring(millStart, 1); else place_millions.c = "";
+                if (isTenMillions) place_tenMillions.c = Shown.ToString().Substring(tenMillStart, 1); else place_tenMillions.c = "";
+                if (isHunMillions) place_hunMillions.c = Shown.ToString().Substring(hunMillStart, 1); else place_hunMillions.c = "";
+                if (isBillions) place_billions.c = Shown.ToString().Substring(billStart, 1); else place_billions.c = "";
+                if (isTenBillions) place_tenBillions.c = Shown.ToString().Substring(tenBillStart, 1); else place_tenBillions.c = "";
+                if (isHunBillions) place_hunBillions.c = Shown.ToString().Substring(hunBillStart, 1); else place_hunBillions.c = "";
+                if (isTrillions) place_trillions.c = Shown.ToString().Substring(trillStart, 1); else place_trillions.c = "";
+                if (isTenTrillions) place_tenTrillions.c = Shown.ToString().Substring(tenTrillStart, 1); else place_tenTrillions.c = "";
+                if (isHunTrillions) place_hunTrillions.c = Shown.ToString().Substring(hunTrillStart, 1); else place_hunTrillions.c = "";
                 #endregion
 
                 // This is recorded only after every slot is written, so the next frame skips the
                 // rebuild until the balance changes again.
-                holdingNumber = Global.PlayerHealth;//sets the holding number accordingly
+                holdingNumber = Shown;//sets the holding number accordingly
             }
         }
         /// <summary>
