@@ -43,16 +43,24 @@ namespace RalnoTro.entities
 
         private int endGameTimer = 400;
 
-        public Alligator(float x, float y) : base()
+        // The boss's own tag; PrairieDog and Ghost pass theirs, with their sprite.
+        private int bossTag;
+
+        public Alligator(float x, float y) : this(x, y, (int)Global.Type.NONSOLID, "assets/gfx/enemies/bossOne.png")
+        {
+        }
+
+        protected Alligator(float x, float y, int tag, string sprite) : base()
         {
             X = x;
             Y = y;
+            bossTag = tag;
 
-            SetHitbox(50, 50, (int)Global.Type.NONSOLID);
+            SetHitbox(50, 50, tag);
             Collider.X = -20;
             Collider.Y = -20;
 
-            _spriteMap = new Spritemap<string>("assets/gfx/enemies/bossOne.png", 100, 100);
+            _spriteMap = new Spritemap<string>(sprite, 100, 100);
             _spriteMap.Add("walk", new int[] { 0 }, 5, 5);
             _spriteMap.Add("attack", new int[] { 1, 0 }, 15, 15);
             _spriteMap.Add("dead", new int[] { 2 }, 15, 15);
@@ -109,9 +117,9 @@ namespace RalnoTro.entities
 
                 else if (!AmCollidingWithAnything())
                 {
-                    X -= (Global.AlligatorSpeed) * (float)Math.Cos(angleInRadians);
+                    X -= (BossSpeed) * (float)Math.Cos(angleInRadians);
                     // Vertical speed is half the horizontal, so paths are flatter than the aim.
-                    Y -= (Global.AlligatorSpeed / 2) * (float)Math.Sin(angleInRadians);
+                    Y -= (BossSpeed / 2) * (float)Math.Sin(angleInRadians);
                     ChangeAnimTo("walk");
 
                     one = true;
@@ -158,20 +166,20 @@ namespace RalnoTro.entities
 
                 // Death triggers once, guarded by isDead; score, 50 debris pieces, 100 gems and
                 // the key all start at the boss position with a drop line 12 below.
-                if (Global.AlligatorHealth <= 0 && !isDead)
+                if (HealthLeft <= 0 && !isDead)
                 {
                     // do boss things!
                     isDead = true;
 
                     Global.Score += 1000;
 
-                    SoundManager.PlayRequestedSound("_alligatorDying");
+                    SoundManager.PlayRequestedSound(DyingSound);
 
                     Shared.ChangeAnimTo("dead", _spriteMap);
 
                     for (int i = 0; i < 50; i++)
                     {
-                        Scene.Add(new DeadAlligator(X, Y, Y + 12));
+                        Scene.Add(Body(X, Y, Y + 12));
                     }
 
                     for (int i = 0; i < 100; i++)
@@ -248,10 +256,16 @@ namespace RalnoTro.entities
             return MathHelper.ToRadians(angle);
         }
 
+        // What sets the bosses apart: speed, health, death cry and body.
+        protected virtual float BossSpeed => Global.AlligatorSpeed;
+        protected virtual int HealthLeft => Global.AlligatorHealth;
+        protected virtual string DyingSound => "_alligatorDying";
+        protected virtual Entity Body(float x, float y, float bounceY) => new DeadAlligator(x, y, bounceY);
+
         public bool AmICollidingWithMyFriends()
         {
             // Also stores the hit collider, which the random heading change depends on.
-            scaryGirl = Collider.Collide(X, Y, (int)Global.Type.NONSOLID);
+            scaryGirl = Collider.Collide(X, Y, bossTag);
             if (scaryGirl != null)
                 return true;
             else
