@@ -45,8 +45,8 @@ namespace Otter
             this.game = game;
         }
 
-        public bool KeyDown(Key key) => Button.KeyHeld(game, key);
-        public bool KeyPressed(Key key) => KeyDown(key) && !Button.KeyHeldBefore(game, key);
+        public bool KeyDown(Key key) => Button.KeyHeld(game.held, key);
+        public bool KeyPressed(Key key) => KeyDown(key) && !Button.KeyHeld(game.heldBefore, key);
         public bool MouseButtonPressed(MouseButton button) => game.held.Contains("Mouse" + button) && !game.heldBefore.Contains("Mouse" + button);
         public bool ButtonPressed(int button, int joystick = 0) => game.held.Contains(JoyButtonToken(button, joystick)) && !game.heldBefore.Contains(JoyButtonToken(button, joystick));
         public float GetAxis(JoyAxis axis, int joystick = 0) => AxisValue(game.axes, (int)axis, joystick);
@@ -101,16 +101,14 @@ namespace Otter
         public void ForceState(bool down) => forced = down;
         public void ReleaseState() => forced = null;
 
-        internal static bool KeyHeld(Game game, Key key) =>
-            key == Key.Any ? game.held.Any(t => Enum.TryParse<Key>(t, out _)) : game.held.Contains(key == Key.Return ? "Enter" : key.ToString());
-
-        internal static bool KeyHeldBefore(Game game, Key key) =>
-            key == Key.Any ? game.heldBefore.Any(t => Enum.TryParse<Key>(t, out _)) : game.heldBefore.Contains(key == Key.Return ? "Enter" : key.ToString());
+        // held is the set of tokens of one frame: this one (Game.held) or the one before (Game.heldBefore)
+        internal static bool KeyHeld(HashSet<string> held, Key key) =>
+            key == Key.Any ? held.Any(t => Enum.TryParse<Key>(t, out _)) : held.Contains(key == Key.Return ? "Enter" : key.ToString());
 
         internal void UpdateState(Game game)
         {
             bool wasDown = Down;
-            Down = forced ?? (Keys.Any(k => KeyHeld(game, k)) || MouseButtons.Any(m => game.held.Contains("Mouse" + m))
+            Down = forced ?? (Keys.Any(k => KeyHeld(game.held, k)) || MouseButtons.Any(m => game.held.Contains("Mouse" + m))
                 || JoyButtons.Any(j => game.held.Contains(Input.JoyButtonToken(j.button, j.joystick)))
                 || AxisButtons.Any(a => Input.AxisButtonHeld(game.axes, a.button, a.joystick)));
             Pressed = Down && !wasDown;
@@ -137,7 +135,7 @@ namespace Otter
         public static Axis CreateWASD() => new Axis(Key.W, Key.D, Key.S, Key.A);
         public static Axis CreateArrowKeys() => new Axis(Key.Up, Key.Right, Key.Down, Key.Left);
 
-        static float Held(List<Key> keys) => Game.Instance != null && keys.Any(k => Button.KeyHeld(Game.Instance, k)) ? 1 : 0;
+        static float Held(List<Key> keys) => Game.Instance != null && keys.Any(k => Button.KeyHeld(Game.Instance.held, k)) ? 1 : 0;
 
         public float X => forcedX ?? Held(Right) - Held(Left);
         public float Y => forcedY ?? Held(Down) - Held(Up);
