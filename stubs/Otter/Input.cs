@@ -25,10 +25,9 @@ namespace Otter
 
     public enum MouseButton { Left, Right, Middle, XButton1, XButton2, ButtonCount }
 
-    // a joystick axis read as a button, one per direction; the axis number is the value / 2
-    public enum AxisButton { XPlus, XMinus, YPlus, YMinus, ZPlus, ZMinus, RPlus, RMinus, UPlus, UMinus, VPlus, VMinus, PovXPlus, PovXMinus, PovYPlus, PovYMinus }
-
-    public enum JoyAxis { X, Y, Z, R, U, V, PovX, PovY }
+    // a joystick axis read as a button, one per direction, numbered from 100 as in Otter; the axis
+    // number is (value - XPlus) / 2
+    public enum AxisButton { XPlus = 100, XMinus, YPlus, YMinus, ZPlus, ZMinus, RPlus, RMinus, UPlus, UMinus, VPlus, VMinus, PovXPlus, PovXMinus, PovYPlus, PovYMinus }
 
     // what the input script holds this frame, asked directly (script tokens JoyNButtonB and JoyNAxisA=V
     // are joystick N's button B and axis A at V, from -100 to 100)
@@ -36,7 +35,7 @@ namespace Otter
     {
         public static Input Instance;
         // an axis pushed at least this far counts as a held axis button
-        public const float AxisThreshold = 50;
+        const float axisThreshold = 50;
         internal Game game;
 
         public Input(Game game)
@@ -49,8 +48,7 @@ namespace Otter
         public bool KeyPressed(Key key) => KeyDown(key) && !Button.KeyHeld(game.heldBefore, key);
         public bool MouseButtonPressed(MouseButton button) => game.held.Contains("Mouse" + button) && !game.heldBefore.Contains("Mouse" + button);
         public bool ButtonPressed(int button, int joystick = 0) => game.held.Contains(JoyButtonToken(button, joystick)) && !game.heldBefore.Contains(JoyButtonToken(button, joystick));
-        public float GetAxis(JoyAxis axis, int joystick = 0) => AxisValue(game.axes, (int)axis, joystick);
-        public float GetAxisBefore(JoyAxis axis, int joystick = 0) => AxisValue(game.axesBefore, (int)axis, joystick);
+        public bool ButtonPressed(AxisButton button, int joystick = 0) => AxisButtonHeld(game.axes, button, joystick) && !AxisButtonHeld(game.axesBefore, button, joystick);
 
         internal static string JoyButtonToken(int button, int joystick) => "Joy" + joystick + "Button" + button;
         internal static float AxisValue(Dictionary<string, float> axes, int axis, int joystick) =>
@@ -58,8 +56,9 @@ namespace Otter
 
         internal static bool AxisButtonHeld(Dictionary<string, float> axes, AxisButton button, int joystick)
         {
-            float v = AxisValue(axes, (int)button / 2, joystick);
-            return (int)button % 2 == 0 ? v >= AxisThreshold : v <= -AxisThreshold;
+            int index = button - AxisButton.XPlus;
+            float v = AxisValue(axes, index / 2, joystick);
+            return index % 2 == 0 ? v >= axisThreshold : v <= -axisThreshold;
         }
     }
 
@@ -68,7 +67,7 @@ namespace Otter
         public List<Key> Keys = new List<Key>();
         public List<MouseButton> MouseButtons = new List<MouseButton>();
         public List<(int button, int joystick)> JoyButtons = new List<(int, int)>();
-        public List<(AxisButton button, int joystick)> AxisButtons = new List<(AxisButton, int)>();
+        readonly List<(AxisButton button, int joystick)> axisButtons = new List<(AxisButton, int)>();
         public bool Down;
         public bool Pressed;
         public bool Released;
@@ -94,7 +93,7 @@ namespace Otter
 
         public Button AddAxisButton(AxisButton button, int joystick = 0)
         {
-            AxisButtons.Add((button, joystick));
+            axisButtons.Add((button, joystick));
             return this;
         }
 
@@ -110,7 +109,7 @@ namespace Otter
             bool wasDown = Down;
             Down = forced ?? (Keys.Any(k => KeyHeld(game.held, k)) || MouseButtons.Any(m => game.held.Contains("Mouse" + m))
                 || JoyButtons.Any(j => game.held.Contains(Input.JoyButtonToken(j.button, j.joystick)))
-                || AxisButtons.Any(a => Input.AxisButtonHeld(game.axes, a.button, a.joystick)));
+                || axisButtons.Any(a => Input.AxisButtonHeld(game.axes, a.button, a.joystick)));
             Pressed = Down && !wasDown;
             Released = !Down && wasDown;
         }
@@ -161,11 +160,14 @@ namespace Otter
     {
         public Dictionary<string, Button> Buttons = new Dictionary<string, Button>();
 
+        // a name that is already there throws, as in Otter
         public Controller AddButton(string name)
         {
-            Buttons[name] = new Button();
+            Buttons.Add(name, new Button());
             return this;
         }
+
+        public void Clear() => Buttons.Clear();
 
         // an unknown name throws, as a missing binding should
         public Button Button(string name) => Buttons[name];

@@ -199,6 +199,18 @@ namespace RalnoTro.Tests
         }
 
         [Fact]
+        public void TheEscapeRowsKeyPausesTheGame()
+        {
+            // Choose the Escape row (the eighth) and press P; in the next run P pauses in LevelOne.
+            Run("*5\nEscape\n*3\n" + Presses("S", 7) + "Z\n*2\nP\n*3\n");
+            Assert.Contains("P1Escape=Key.P", File.ReadAllLines(Path.Combine(GameFolder(), "Player.data")));
+            string output = Run("*5\nEnter\n*40\nP\n*3\nD *20\n", keepSaved: true);
+            Assert.Contains("sound assets/sfx/CloseDoor.ogg", output);
+            Assert.Contains(ScreenLines(output), l => l.StartsWith("Player 16,276"));
+            Assert.Equal("controller options:", TextAt(output, "PauseMenuNumbers", 110).Trim());
+        }
+
+        [Fact]
         public void MMutesAndUnmutes()
         {
             string output = Run("*5\nEnter\n*3\nM\n*3\nEscape\n*3\nM\n*3\nEscape\n*3\n");

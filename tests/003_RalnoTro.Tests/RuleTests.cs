@@ -28,12 +28,20 @@ namespace RalnoTro.Tests
             var button = new Button();
             SetControllerInputs.BindButton(button, "P1Fire", "Key.Z", 2);
             SetControllerInputs.BindButton(button, "P1Fire", "JoyButtonB", 2);
-            SetControllerInputs.BindButton(button, "P1Up", "JoyAxis1", 2);
-            SetControllerInputs.BindButton(button, "P1Down", "JoyAxis1", 2);
             SetControllerInputs.BindButton(button, "P1Fire", "Key.F13", 2);
             Assert.Equal(new[] { Key.Z }, button.Keys);
             Assert.Equal(new[] { (1, 2) }, button.JoyButtons);
-            Assert.Equal(new[] { (AxisButton.YMinus, 2), (AxisButton.YPlus, 2) }, button.AxisButtons);
+
+            // An axis binds pushed negative for Up and Left, positive for the others; a rebind
+            // starts from an empty controller.
+            RunScene(() => new LevelOne(), "Joy0Axis1=-100\n", () =>
+            {
+                Global.PlayerSession.Data.SetData("P1Up", "JoyAxis1");
+                Global.PlayerSession.Data.SetData("P1Down", "JoyAxis1");
+                SetControllerInputs.SetController(Global.PlayerSession, Global.PausePersonSession);
+            });
+            Assert.True(Global.PlayerSession.Controller.Button("P1Up").Down);
+            Assert.False(Global.PlayerSession.Controller.Button("P1Down").Down);
         }
 
         [Fact]
@@ -57,6 +65,11 @@ namespace RalnoTro.Tests
             Assert.Equal("    4821", TextAt(output, "MovingNumbers", 10, 72, 128));
             Assert.Equal("      7", TextAt(output, "Health", 10));
             Assert.Equal("47", TextAt(output, "MovingNumbers", 10, 496, 512).Trim());
+
+            // LevelThree's labels keep clear of their digits as in the other levels.
+            output = RunScene(() => new LevelThree(), "*2\n");
+            Assert.Equal("30", TextAt(output, "MovingNumbers", 460, 640, 660));
+            Assert.Equal("gems:", TextAt(output, "MovingNumbers", 10, 440, 495));
         }
 
         [Fact]

@@ -6,7 +6,8 @@ namespace RalnoTro.entities
 {
     /// <summary>
     /// Present in every scene. PPEscape pauses the gameplay group and opens the control options
-    /// menu, or closes it and resumes; PPMute switches sound off and on. It sits in group 100, so
+    /// menu, or closes it and resumes; P1Escape also pauses and opens it; PPMute switches sound off
+    /// and on. It sits in group 100, so
     /// it keeps running while gameplay is paused.
     /// </summary>
     class PausePerson : Entity
@@ -33,6 +34,11 @@ namespace RalnoTro.entities
                 else
                     Pause();
             }
+            // The player's own escape binding opens the menu; closing it is left to PPEscape and
+            // "Go Back", so the key can still be captured for another row.
+            else if (Global.PlayerSession.Controller.Button("P1Escape").Pressed
+                     && !Scene.IsGroupPaused((int)RalnoTro.Group.Gameplay))
+                Pause();
         }
 
         public void Pause()

@@ -31,13 +31,14 @@ namespace RalnoTro.entities.Controllers
             // The joystick number is text holding a number, not a binding name.
             int joystick = int.Parse(session.Data.GetStringOrDefault(joystickKey, defaults[joystickKey]));
 
+            // A button name can be added only once, so a rebind starts from an empty controller.
+            session.Controller.Clear();
             foreach (var binding in defaults)
             {
                 string inputName = session.Data.GetStringOrDefault(binding.Key, binding.Value);
                 if (binding.Key == joystickKey)
                     continue;
 
-                // Adding a button again replaces it, so a rebind starts from an empty button.
                 session.Controller.AddButton(binding.Key);
                 BindButton(session.Controller.Button(binding.Key), binding.Key, inputName, joystick);
             }
@@ -63,12 +64,12 @@ namespace RalnoTro.entities.Controllers
             {
                 // An axis name has no direction: Up and Left buttons take the axis pushed negative,
                 // all others positive. AxisButton holds a plus and a minus entry per axis, in axis
-                // order, for the 8 axes a joystick has.
+                // order from XPlus, for the 8 axes a joystick has.
                 int axis = code - 100;
                 if (axis >= 8)
                     return;
                 bool isNegative = buttonName.EndsWith("Up") || buttonName.EndsWith("Left");
-                button.AddAxisButton((AxisButton)(axis * 2 + (isNegative ? 1 : 0)), joystick);
+                button.AddAxisButton(AxisButton.XPlus + axis * 2 + (isNegative ? 1 : 0), joystick);
             }
         }
     }

@@ -37,7 +37,7 @@ internal class Door : Entity
             RalnoTro.Utility.SoundManager.PlayRequestedSound("_unlockDoor", 2f);
             // Each check runs after the previous scene swap, so it depends on RemoveScene and
             // GetScene updating at once; if they did, opening level one's door could skip through
-            // to the win screen in a single update.
+            // to level four in a single update.
             scenes.Levels.LevelOne levelOne = Global.GAME.GetScene<scenes.Levels.LevelOne>();
             
             // this destroys the first level and goes to the second one when you open the door

@@ -122,21 +122,21 @@ namespace RalnoTro.scenes.Levels
                 _addScoreMissing = true;
                 // Each label is drawn twice, one pixel apart and on neighbouring layers, to give a
                 // coloured shadow behind black text.
-                Global.WriteWord(449, 9, "Gems:", Color.FromBytes(3, 153, 209, 255), 1f, -101, this);
-                Global.WriteWord(450, 10, "Gems:", Color.FromBytes(0, 0, 0, 255), 1f, -100, this);
+                Global.WriteWord(449, 9, "Gems:", Color.FromBytes(3, 153, 209, 255), 1f, -101, this, 0, 10);
+                Global.WriteWord(450, 10, "Gems:", Color.FromBytes(0, 0, 0, 255), 1f, -100, this, 0, 10);
 
-                Global.WriteWord(19, 9, "Score:", Color.FromBytes(228, 255, 43, 255), 1f, -101, this);
-                Global.WriteWord(20, 10, "Score:", Color.FromBytes(0, 0, 0, 255), 1f, -100, this);
+                Global.WriteWord(19, 9, "Score:", Color.FromBytes(228, 255, 43, 255), 1f, -101, this, 0, 10);
+                Global.WriteWord(20, 10, "Score:", Color.FromBytes(0, 0, 0, 255), 1f, -100, this, 0, 10);
 
-                Global.WriteWord(229, 9, "Health:", Color.FromBytes(255, 0, 0, 255), 1f, -101, this);
-                Global.WriteWord(230, 10, "Health:", Color.FromBytes(0, 0, 0, 255), 1f, -100, this);
+                Global.WriteWord(229, 9, "Health:", Color.FromBytes(255, 0, 0, 255), 1f, -101, this, 0, 10);
+                Global.WriteWord(230, 10, "Health:", Color.FromBytes(0, 0, 0, 255), 1f, -100, this, 0, 10);
 
-                Global.WriteWord(529, 459, "BossHealth:", Color.FromBytes(37, 119, 28, 255), 1f, -101, this);
-                Global.WriteWord(530, 460, "BossHealth:", Color.FromBytes(0, 0, 0, 255), 1f, -100, this);
+                Global.WriteWord(529, 459, "BossHealth:", Color.FromBytes(37, 119, 28, 255), 1f, -101, this, 0, 10);
+                Global.WriteWord(530, 460, "BossHealth:", Color.FromBytes(0, 0, 0, 255), 1f, -100, this, 0, 10);
 
                 // ui      
-                Global.WriteWordUI(19, 459, "Dig!", Color.FromBytes(0, 64, 255, 255), 1f, -101, this);
-                Global.WriteWordUI(20, 460, "Dig!", Color.FromBytes(0, 0, 0, 255), 1f, -100, this);
+                Global.WriteWordUI(19, 459, "Dig!", Color.FromBytes(0, 64, 255, 255), 1f, -101, this, 0, 10);
+                Global.WriteWordUI(20, 460, "Dig!", Color.FromBytes(0, 0, 0, 255), 1f, -100, this, 0, 10);
             }
         }
 

@@ -143,11 +143,11 @@ namespace RalnoTro.ui.PauseMenu
                 if (input.ButtonPressed(b, joystick))
                     return joyButtonNames[b];
             }
-            // An axis counts on the frame it is first pushed past half way, either way.
+            // An axis counts on the frame it is first pushed past the threshold, either way.
             for (int axis = 0; axis < 8; axis++)
             {
-                if (Math.Abs(input.GetAxis((JoyAxis)axis, joystick)) >= Input.AxisThreshold
-                    && Math.Abs(input.GetAxisBefore((JoyAxis)axis, joystick)) < Input.AxisThreshold)
+                if (input.ButtonPressed(AxisButton.XPlus + axis * 2, joystick)
+                    || input.ButtonPressed(AxisButton.XMinus + axis * 2, joystick))
                     return "JoyAxis" + axis;
             }
             return null;
