@@ -32,6 +32,7 @@ namespace Zilch
             if (Global.PlayerSession.Controller.Button("R").Pressed)
             {
                 Global.PlayerHealth = 1;
+                Global.SwirlingObjects = 0;
                 Global.GAME.RemoveScene();
                 Global.GAME.AddScene(new Forest());
             }

@@ -34,7 +34,8 @@ namespace Zilch.Tests
         [Fact]
         public void IntroFreezesThePlayerUntilClosedThenLetsTheWolfLoose()
         {
-            string open = GameRun.Run("*3\nEnter\n*3\nD *20\n");
+            // D is held from the level's first frame, the one in which the intro opens.
+            string open = GameRun.Run("*3\nEnter\nD *20\n");
             Assert.Contains("\nPlayer 80,480 ", open);
             Assert.Contains("\nUIBox 200,390 ", open);
             Assert.DoesNotContain("\nWolf ", open);

@@ -150,10 +150,11 @@ namespace Zilch.Tests
         public void LoseScreenRestartsWithHealthOrResetsTheRun()
         {
             Reset();
-            Global.PlayerHealth = 0;
+            Global.PlayerHealth = 0; Global.SwirlingObjects = 7;
             Play(new LoseScreen(), "R\n*2\n");
             Assert.IsType<Forest>(Global.GAME.Scene);
-            Assert.Equal(1, Global.PlayerHealth);
+            // the swirl starts again from the two bells the player starts on
+            Assert.Equal((1, 2), (Global.PlayerHealth, Global.SwirlingObjects));
 
             Global.PlayerHealth = 0; Global.Score = 340; Global.SwirlingObjects = 7; Global.IsLevelSelectUnlocked = false;
             Play(new LoseScreen(), "Enter\n*2\n");

@@ -11,6 +11,9 @@ namespace Zilch.entities
     internal class House : Entity
     {
         private Spritemap<string> _spriteMap;
+        // SilverBell, Lampost and Grandma are houses with their own tags, sprite and size.
+        private Global.Type _tag;
+        private Global.Type _swirlTag;
 
         public bool CollidedWithPlayer;
         public bool SpringSprangSprung;
@@ -41,18 +44,24 @@ namespace Zilch.entities
         private float _yo = 0;
         private bool isLeft = false;
 
-        public House(float x, float y) : base()
+        public House(float x, float y) : this(x, y, Global.Type.HOUSE, Global.Type.C_HOUSE, "assets/gfx/objects/House.png", 100, 100)
+        {
+        }
+
+        protected House(float x, float y, Global.Type tag, Global.Type swirlTag, string image, int width, int height) : base()
         {
             this.X = x;
             this.Y = y;
+            _tag = tag;
+            _swirlTag = swirlTag;
 
-            // The 100x100 hitbox is shifted by half its size so it stays centred on the centred
-            // sprite origin.
-            this.SetHitbox(100, 100, Global.Type.HOUSE);
-            this.Collider.X = -50;
-            this.Collider.Y = -50;
+            // The hitbox is the sprite's size (100x100 for a house), shifted by half its size so
+            // it stays centred on the centred sprite origin.
+            this.SetHitbox(width, height, tag);
+            this.Collider.X = -width / 2;
+            this.Collider.Y = -height / 2;
 
-            this._spriteMap = new Spritemap<string>("assets/gfx/objects/House.png", 100, 100);
+            this._spriteMap = new Spritemap<string>(image, width, height);
             this._spriteMap.Add("main", new int[] { 0 }, 16f, 16f);
             this._spriteMap.CenterOrigin();
             this._spriteMap.Play("main", true);
@@ -70,8 +79,8 @@ namespace Zilch.entities
             if (this.CollidedWithPlayer)
             {
                 // Swapping the tag means a swirling house no longer counts as a pickup.
-                Collider.RemoveTag(Global.Type.HOUSE);
-                Collider.AddTag(Global.Type.C_HOUSE);
+                Collider.RemoveTag(_tag);
+                Collider.AddTag(_swirlTag);
                 // The swirl radius grows with the number of swirling houses and stops growing at
                 // 50. The ellipse is four times as wide as it is tall, for example 50*2=100 wide
                 // and 50/2=25 high.
@@ -98,7 +107,7 @@ namespace Zilch.entities
                 {
                     // While in flight the house carries neither tag, so it cannot be picked up or
                     // re-swirled.
-                    Collider.RemoveTag(Global.Type.C_HOUSE);
+                    Collider.RemoveTag(_swirlTag);
 
                     if (X < 0)
                     {
@@ -183,7 +192,7 @@ namespace Zilch.entities
                         // tag and rerolls the launch values so the next throw differs.
                         if (activateremove)
                         {
-                            Collider.AddTag(Global.Type.HOUSE);
+                            Collider.AddTag(_tag);
                             SpringSprangSprung = false;
                             donebouncing = true;
 

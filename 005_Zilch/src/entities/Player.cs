@@ -11,9 +11,23 @@ namespace Zilch.entities
     internal class Player : Entity
     {
         /// <summary>
-        /// Static, so the scenes can freeze the player while their intro dialog is up.
+        /// Static, so the scenes can freeze the player while their intro dialog is up. The scenes
+        /// set it in their Update, after which the movement component runs in the same frame, so
+        /// the movement is frozen or let go at once.
         /// </summary>
-        public static bool IsFrozen = false;
+        public static bool IsFrozen
+        {
+            get { return _isFrozen; }
+            set
+            {
+                _isFrozen = value;
+                if (_current != null)
+                    _current.movement.Freeze = value;
+            }
+        }
+        private static bool _isFrozen = false;
+        // The player made last, the one the scene on screen holds.
+        private static Player _current;
 
         private Spritemap<string> _spriteMap;
         private BasicMovement movement;
@@ -29,6 +43,7 @@ namespace Zilch.entities
             Collider.X = -10;
             Collider.Y = -20;
 
+            _current = this;
             movement = new BasicMovement(400f, 400f, 400f);
             Axis axis = Axis.CreateWASD();
             movement.Axis = axis;
@@ -107,14 +122,9 @@ namespace Zilch.entities
             Collider found = Collider.Collide(X, Y, Global.Type.SILVERBELL, Global.Type.HOUSE, Global.Type.LAMPOST, Global.Type.GRANDMA);
             if (found == null) return;
 
-            if (found.Entity is SilverBell bell && !bell.CollidedWithPlayer)
-                bell.CollidedWithPlayer = true;
-            else if (found.Entity is House house && !house.CollidedWithPlayer)
+            // Bells, lamp posts and grandmas are houses too.
+            if (found.Entity is House house && !house.CollidedWithPlayer)
                 house.CollidedWithPlayer = true;
-            else if (found.Entity is Lampost lampost && !lampost.CollidedWithPlayer)
-                lampost.CollidedWithPlayer = true;
-            else if (found.Entity is Grandma grandma && !grandma.CollidedWithPlayer)
-                grandma.CollidedWithPlayer = true;
             else
                 return;
 
