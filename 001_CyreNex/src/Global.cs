@@ -77,8 +77,8 @@ class Global
     //BlueCat
     public static float catSpeed = 0.3f;
     /// <summary>
-    /// Static initializers run once per process, so this random pick and SpawnCatTimer below are
-    /// redrawn only when TitleScreen starts a new game.
+    /// Static initializers run once per process, so this random pick is redrawn only when
+    /// TitleScreen starts a new game; SpawnCatTimer below is redrawn then and at each ship death.
     /// </summary>
     public static float catBulletSpeed = Rand.Float(2f, 3f);
     internal static int SpawnCatTimerMin = 700;

@@ -104,8 +104,6 @@ namespace Otter
             return null;
         }
 
-        public Collider Collide(float x, float y, params Enum[] tags) => Collide(x, y, Collider.ToInts(tags));
-
         public T AddComponent<T>(T component) where T : Component
         {
             component.Entity = this;

@@ -32,7 +32,6 @@ namespace Otter
         internal HashSet<string> heldBefore = new HashSet<string>();
         internal Dictionary<string, float> axes = new Dictionary<string, float>();
         internal Dictionary<string, float> axesBefore = new Dictionary<string, float>();
-        public Input Input;
         internal float mouseX, mouseY;
         // queued scene changes: a scene to push, or null to pop
         readonly List<Scene> pendingScenes = new List<Scene>();
@@ -41,7 +40,7 @@ namespace Otter
         public Game(string title = "Game", int width = 640, int height = 480, int targetFramerate = 60, bool fullscreen = false)
         {
             Instance = this;
-            Input = new Input(this);
+            new Input(this);
             Width = width;
             Height = height;
         }
@@ -138,7 +137,7 @@ namespace Otter
                 }
                 else if (Scenes.Count > 0)
                 {
-                    Scenes.Pop().End();
+                    Scenes.Pop();
                     if (Scene != null && i == scenes.Count - 1) Console.WriteLine("scene " + Scene.GetType().Name);
                 }
             }

@@ -18,7 +18,6 @@ namespace Otter
         public float Angle;
         public float Alpha = 1;
         public bool FlippedX;
-        public bool Visible = true;
         public Color Color = Color.White;
         public Color OutlineColor;
         public int Width;
@@ -129,12 +128,10 @@ namespace Otter
     public class Text : Graphic
     {
         public string String;
-        public int FontSize;
 
         public Text(string str = "", int size = 16)
         {
             String = str;
-            FontSize = size;
         }
 
         internal override string Describe() => $"text \"{String}\"";
@@ -143,8 +140,6 @@ namespace Otter
     public class Tilemap : Graphic
     {
         public string DefaultLayerName = "base";
-        public int TileWidth;
-        public int TileHeight;
         readonly int columns, rows;
         readonly Dictionary<string, int> depths = new Dictionary<string, int>();
         readonly Dictionary<string, int[]> tiles = new Dictionary<string, int[]>();
@@ -154,8 +149,6 @@ namespace Otter
             Path = tileset;
             Width = width;
             Height = height;
-            TileWidth = tileWidth;
-            TileHeight = tileHeight;
             columns = width / tileWidth;
             rows = height / tileHeight;
             AddLayer("base", 0);

@@ -182,15 +182,11 @@ namespace Otter
 
     public class Session
     {
-        public Game Game;
-        public string Name;
         public Controller Controller = new Controller();
         public DataSaver Data;
 
         public Session(Game game, string name)
         {
-            Game = game;
-            Name = name;
             Data = new DataSaver(name + ".data");
         }
     }
@@ -204,12 +200,6 @@ namespace Otter
         public DataSaver(string defaultFilename)
         {
             DefaultFilename = defaultFilename;
-        }
-
-        public string this[string key]
-        {
-            get => data[key];
-            set => data[key] = value;
         }
 
         public void SetData(string key, object value) => data[key] = Convert.ToString(value, CultureInfo.InvariantCulture);

@@ -37,7 +37,6 @@ namespace Otter
         }
 
         public void AddCollision(params int[] tags) => CollisionsSolid.AddRange(tags);
-        public void AddCollision(params Enum[] tags) => CollisionsSolid.AddRange(Collider.ToInts(tags));
         public void RemoveCollision(params int[] tags)
         {
             foreach (int t in tags) CollisionsSolid.Remove(t);

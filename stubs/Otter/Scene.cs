@@ -53,11 +53,6 @@ namespace Otter
             return entity;
         }
 
-        public void Add(params Entity[] entities)
-        {
-            foreach (Entity e in entities) Add<Entity>(e);
-        }
-
         internal void Remove(Entity entity)
         {
             if (entity.pendingAdd) { toAdd.Remove(entity); entity.pendingAdd = false; entity.Scene = null; return; }
@@ -83,7 +78,6 @@ namespace Otter
         public bool IsGroupPaused(int group = 0) => pausedGroups.Contains(group);
 
         public virtual void Begin() { }
-        public virtual void End() { }
         public virtual void Update() { }
         public virtual void Render() { }
 

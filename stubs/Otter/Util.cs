@@ -12,9 +12,7 @@ namespace Otter
 
         // max is never returned
         public static int Int(int min, int max) => max <= min ? min : random.Next(min, max);
-        public static int Int(int max) => Int(0, max);
         public static float Float(float min, float max) => min + (float)random.NextDouble() * (max - min);
-        public static float Float(float max) => Float(0, max);
         public static float Angle => Float(0, 360);
     }
 

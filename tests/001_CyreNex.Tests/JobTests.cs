@@ -87,6 +87,11 @@ namespace CyreNex.Tests
             Assert.Equal("300", Counter(o, 570, 190));
             Assert.Contains("ClickyBackground ", o);
             Assert.Contains("Leaves ", o);
+
+            // Enough clicks show every one of the six leaves.
+            string many = Run("Enter\n" + Tree(60));
+            for (int i = 1; i <= 6; i++)
+                Assert.Contains("assets/gfx/entities/leaves.png anim main" + i + " ", many);
         }
 
         [Fact]

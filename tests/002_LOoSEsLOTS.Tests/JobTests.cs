@@ -88,6 +88,17 @@ namespace LOoSE_sLOTS.Tests
         }
 
         [Fact]
+        public void TheSecondTruckCutSceneCarriesHimOffAsTheFirst()
+        {
+            // a full cut-scene, a loss in the casino, then a new crush and the cut-scene again
+            string output = Run(Crush + "Enter\n*780\nEnter\n*3\n" + Repeat("@350,0 MouseLeft\n\n", 110) + "*260\nEnter\n*5\n"
+                                + Crush + "Enter\n*640\n");
+            Assert.Equal(2, Lines(output).Count(l => l == "sound assets/sfx/noo.ogg"));
+            Assert.StartsWith("RedPickupTruck 575,240 ", Line(output, "RedPickupTruck"));
+            Assert.StartsWith("CharacterGettingPickedUp 545,240 ", Line(output, "CharacterGettingPickedUp"));
+        }
+
+        [Fact]
         public void XSkipsTheTruckCutScene()
         {
             var lines = Lines(casino.Value);

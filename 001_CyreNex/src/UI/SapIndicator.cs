@@ -25,9 +25,10 @@ namespace CyreNex.UI
             startingPositionX = x;
             startingPositionY = y;
 
-            // Frame n shows n filled columns of the 100x10 bar, from "0" (empty) to "10" (full).
+            // Frame n shows n filled columns of the 100x10 bar, from "0" (empty) to "9"; a full bar
+            // has become a bomb before the frame is picked.
             _spriteMap = new Spritemap<string>(Assets.SAPINDICATOR, 100, 10);
-            for (int i = 0; i <= 10; i++)
+            for (int i = 0; i < 10; i++)
                 _spriteMap.Add(i.ToString(), new int[] { i });
             _spriteMap.Play("0", true);
             Graphic = _spriteMap;

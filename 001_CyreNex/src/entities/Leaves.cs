@@ -31,7 +31,7 @@ namespace CyreNex.entities
             _spriteMap.Add("main4", new[] { 3}, 3, 3);
             _spriteMap.Add("main5", new[] { 4}, 3, 3);
             _spriteMap.Add("main6", new[] { 5}, 3, 3);
-            string anim = "main" + (Rand.Int(1, 6));
+            string anim = "main" + (Rand.Int(1, 7));
             _spriteMap.Play(anim);
             Graphic = _spriteMap;
             

@@ -19,7 +19,8 @@ namespace LOoSE_sLOTS.entities
         bool pickup = false;
         /// <summary>
         /// Static fields keep their values across scenes. isGone is reset once it has been
-        /// consumed, but speed is left at 3 after a full cutscene and never restored to 1.5.
+        /// consumed, and speed, left at 3 after a full cutscene, is set back to 1.5 by each new
+        /// truck.
         /// </summary>
         static bool isGone = false;
         static float speed = 1.5f;
@@ -37,6 +38,7 @@ namespace LOoSE_sLOTS.entities
             Y = y;
             X = x;
             Y = y;
+            speed = 1.5f;
 
             // 80x50 hitbox with tag 7, centred by the (-40,-25) offset.
             SetHitbox(80, 50, new int[] { 7 });

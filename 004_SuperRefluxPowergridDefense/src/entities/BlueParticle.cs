@@ -1,5 +1,4 @@
 using Otter;
-using System;
 
 namespace SuperRefluxPowergridDefense_.entities {
     /// <summary>

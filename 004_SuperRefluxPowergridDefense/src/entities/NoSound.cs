@@ -1,21 +1,20 @@
 using Otter;
+using System;
 
-namespace SuperRefluxPowergridDefense_.entities
-{
+namespace SuperRefluxPowergridDefense_.entities {
     /// <summary>
     /// A sound toggle that stays fixed on screen; clicking it or pressing M mutes or resumes the
     /// effects.
     /// </summary>
-    class NoSound : Entity
-    {
-        private Spritemap<string> _spriteMap;
-        private Rectangle rect;
+    class NoSound : Entity {
+        Spritemap<String> _spriteMap;
+        Rectangle rect;
 
-        private int _pX = 0;
-        private int _pY = 0;
+        int _pX = 0;
+        int _pY = 0;
 
-        public NoSound(float x, float y) : base()
-        {
+        public NoSound(float x, float y)
+            : base() {
             X = x;
             Y = y;
 
@@ -26,7 +25,7 @@ namespace SuperRefluxPowergridDefense_.entities
 
             // The hit box is the same 17 x 49 size as one sprite frame.
             rect = new Rectangle((int)X, (int)Y, 17, 49);
-            _spriteMap = new Spritemap<string>(Assets.NOSOUND, 17, 49);
+            _spriteMap = new Spritemap<String>(Assets.NOSOUND, 17, 49);
 
             // Frame 1 is the on picture and frame 0 the off picture.
             _spriteMap.Add("on", new int[] { 1 }, new float[] { 10f, 10f });
@@ -37,8 +36,7 @@ namespace SuperRefluxPowergridDefense_.entities
             Layer = -10;
         }
 
-        public override void Update()
-        {
+        public override void Update() {
             base.Update();
 
             X = Scene.CameraX + _pX;
@@ -47,24 +45,20 @@ namespace SuperRefluxPowergridDefense_.entities
             rect.Y = (int)Y;
 
             Vector2 mouse = new Vector2((int)Scene.MouseX, (int)Scene.MouseY);
-            if (Util.InRect(mouse, rect))
-            {
+            if (Util.InRect(mouse, rect)) {
                 // A click inside the icon and the M key do the same thing.
                 if (Global.PlayerSession.Controller.Button("LeftMouseClick").Pressed)
                     TriggerSoundChange();
             }
 
-            if (Global.PlayerSession.Controller.Button("M").Pressed)
-            {
+            if (Global.PlayerSession.Controller.Button("M").Pressed) {
                 TriggerSoundChange();
             }
         }
 
-        private bool isOn = true;
-        public void TriggerSoundChange()
-        {
-            if (isOn)
-            {
+        bool isOn = true;
+        public void TriggerSoundChange() {
+            if (isOn) {
                 ChangeAnimTo("off");
                 isOn = false;
 
@@ -73,8 +67,7 @@ namespace SuperRefluxPowergridDefense_.entities
                 SoundManager.PlayRequestedSound("_click", 1f);
                 SoundManager.isSoundEnabled = false;
             }
-            else
-            {
+            else {
                 ChangeAnimTo("on");
                 isOn = true;
                 SoundManager.isSoundEnabled = true;
@@ -82,8 +75,7 @@ namespace SuperRefluxPowergridDefense_.entities
             }
         }
 
-        public void ChangeAnimTo(string desiredAnimation)
-        {
+        public void ChangeAnimTo(string desiredAnimation) {
             if (_spriteMap.CurrentAnim != desiredAnimation)
                 _spriteMap.Play(desiredAnimation, true);
         }
