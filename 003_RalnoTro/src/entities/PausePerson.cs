@@ -7,8 +7,7 @@ namespace RalnoTro.entities
     /// <summary>
     /// Present in every scene. PPEscape pauses the gameplay group and opens the control options
     /// menu, or closes it and resumes; P1Escape also pauses and opens it; PPMute switches sound off
-    /// and on. It sits in group 100, so
-    /// it keeps running while gameplay is paused.
+    /// and on. It sits in group 100, so it keeps running while gameplay is paused.
     /// </summary>
     class PausePerson : Entity
     {

@@ -45,6 +45,7 @@ namespace Zilch.entities
 
             _current = this;
             movement = new BasicMovement(400f, 400f, 400f);
+            movement.Freeze = IsFrozen;
             Axis axis = Axis.CreateWASD();
             movement.Axis = axis;
             movement.Collider = Collider;
@@ -92,7 +93,6 @@ namespace Zilch.entities
 
             // Read every frame, because Forest4 swaps in a slower Speed after adding the player.
             movement.Speed = Global.PlayerSpeed;
-            movement.Freeze = IsFrozen;
 
             Global.PlayerX = X;
             Global.PlayerY = Y;
