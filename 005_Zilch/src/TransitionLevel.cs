@@ -27,6 +27,34 @@ namespace Zilch
             SoundManager.PlayRequestedSound("_levelWon");
         }
 
+        /// <summary>
+        /// Adds the forest of the given level; the level picker starts its levels here too.
+        /// </summary>
+        public static void AddLevel(int level)
+        {
+            if (level == 2)
+                Global.GAME.AddScene(new Forest2());
+            else if (level == 3)
+                Global.GAME.AddScene(new Forest3());
+            else if (level == 4)
+                Global.GAME.AddScene(new Forest4());
+            else if (level == 5)
+                Global.GAME.AddScene(new Forest5());
+            else if (level == 6)
+                Global.GAME.AddScene(new Forest6());
+            else if (level == 7)
+                Global.GAME.AddScene(new Forest7());
+            else if (level == 8)
+                Global.GAME.AddScene(new Forest8());
+            else if (level == 9)
+                Global.GAME.AddScene(new Forest9());
+            else if (level == 10)
+                Global.GAME.AddScene(new Forest10());
+
+            else
+                Global.GAME.AddScene(new Forest());
+        }
+
         public override void Update()
         {
             base.Update();
@@ -40,31 +68,10 @@ namespace Zilch
                 Global.SwirlingObjects = 0;
                 Global.GAME.RemoveScene();
 
-                if (_level == 2)
-                    Global.GAME.AddScene(new Forest2());
-                else if (_level == 3)
-                    Global.GAME.AddScene(new Forest3());
-                else if (_level == 4)
-                    Global.GAME.AddScene(new Forest4());
-                else if (_level == 5)
-                {
-                    // Only the jump to level 5 resets the player speed.
+                // Only the jump to level 5 resets the player speed.
+                if (_level == 5)
                     Global.PlayerSpeed = new Speed(400);
-                    Global.GAME.AddScene(new Forest5());
-                }
-                else if (_level == 6)
-                    Global.GAME.AddScene(new Forest6());
-                else if (_level == 7)
-                    Global.GAME.AddScene(new Forest7());
-                else if (_level == 8)
-                    Global.GAME.AddScene(new Forest8());
-                else if (_level == 9)
-                    Global.GAME.AddScene(new Forest9());
-                else if (_level == 10)
-                    Global.GAME.AddScene(new Forest10());
-
-                else
-                    Global.GAME.AddScene(new Forest());
+                AddLevel(_level);
             }
 
             // Text goes in on the first Update, once; see the shadow pattern used in LoseScreen.

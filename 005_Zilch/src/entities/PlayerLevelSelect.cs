@@ -1,5 +1,4 @@
 using Otter;
-using Zilch.Scenes;
 using Zilch.Utilities;
 
 namespace Zilch.entities;
@@ -55,27 +54,7 @@ internal class PlayerLevelSelect : Entity
             Global.PlayerX = 40;
             Global.SwirlingObjects = 0;
             Global.GAME.RemoveScene();
-
-            if (_level == 2)
-                Global.GAME.AddScene(new Forest2());
-            else if (_level == 3)
-                Global.GAME.AddScene(new Forest3());
-            else if (_level == 4)
-                Global.GAME.AddScene(new Forest4());
-            else if (_level == 5)
-                Global.GAME.AddScene(new Forest5());
-            else if (_level == 6)
-                Global.GAME.AddScene(new Forest6());
-            else if (_level == 7)
-                Global.GAME.AddScene(new Forest7());
-            else if (_level == 8)
-                Global.GAME.AddScene(new Forest8());
-            else if (_level == 9)
-                Global.GAME.AddScene(new Forest9());
-            else if (_level == 10)
-                Global.GAME.AddScene(new Forest10());
-            else
-                Global.GAME.AddScene(new Forest());
+            TransitionLevel.AddLevel(_level);
         }
     }
 
