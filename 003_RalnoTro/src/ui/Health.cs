@@ -13,6 +13,15 @@ namespace RalnoTro.ui
         private float y_ = 0.0f;
 
         public Health(float x, float y, string charToDisplay, Color color, float scale = 1.0f, int layer = -10)
+            : this(x, y, charToDisplay, color, scale, layer, 16, "assets/gfx/ui/WhiteNumbers.png", 10)
+        {
+        }
+
+        /// <summary>
+        /// The other glyph kinds are this glyph with their own hitbox tag and, for the small ones,
+        /// their own sheet of square cells.
+        /// </summary>
+        protected Health(float x, float y, string charToDisplay, Color color, float scale, int layer, int tag, string sheet, int cellSize)
         {
             X = x;
             Y = y;
@@ -23,8 +32,8 @@ namespace RalnoTro.ui
 
             // The hitbox does not match the sprite: the hitbox is 16x16 while sprite cells are
             // 10x10.
-            SetHitbox(16, 16, 16);
-            sprite = new Spritemap<string>("assets/gfx/ui/WhiteNumbers.png", 10, 10);
+            SetHitbox(16, 16, tag);
+            sprite = new Spritemap<string>(sheet, cellSize, cellSize);
             addSprites();
             // Animation "12" is the blank cell, so the glyph starts invisible until Update maps c.
             sprite.Play("12", true);
