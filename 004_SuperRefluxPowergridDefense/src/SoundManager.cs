@@ -132,7 +132,8 @@ namespace SuperRefluxPowergridDefense_
 
         /// <summary>
         /// Plays the first idle copy it finds. It checks the base key first, then the key with "1"
-        /// appended, then "2", and so on, while i stays below 20.
+        /// appended, then "2", and so on, while i stays below 32: pass i checks copy i - 1, so the
+        /// last pass reaches copy 30, the most any sound has.
         /// </summary>
         public static void PlayRequestedSound(string sound, float volume = 1.0f)
         {
@@ -141,7 +142,7 @@ namespace SuperRefluxPowergridDefense_
                 // Each pass checks the key chosen by the previous pass. When that copy is busy, it
                 // builds the next key: at i = 3, "_pickup2" has one suffix digit stripped and
                 // becomes "_pickup3".
-                for (int i = 1; i < 20; i++)
+                for (int i = 1; i < 32; i++)
                 {
                     // If the key is not in the dictionary, locatedSound becomes null and the
                     // IsPlaying check below throws. The catch block then logs the failure and

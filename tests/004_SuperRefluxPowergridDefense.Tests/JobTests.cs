@@ -9,7 +9,8 @@ namespace SuperRefluxPowergridDefense_.Tests
         // walk onto the stacked fuel at 870,680 and back across the generator at 780,510
         const string FetchFuel = "D *23\nS *32\nW *32\nA *24\n";
 
-        static string[] Sounds(string[] output) => output.Where(l => l.StartsWith("sound ")).ToArray();
+        // the sounds played, but for the girls' hits, which sound at the walls from the first wave on
+        static string[] Sounds(string[] output) => output.Where(l => l.StartsWith("sound ") && !l.Contains("ScaryGirlHit")).ToArray();
 
         [Fact]
         public void LevelOneOpensWithItsMachines()
@@ -58,7 +59,7 @@ namespace SuperRefluxPowergridDefense_.Tests
             string[] sounds = Sounds(output);
             int fired = System.Array.IndexOf(sounds, "sound assets/sfx/TeslaFireBeam.ogg");
             Assert.True(fired > 0);
-            Assert.Equal("sound assets/sfx/DeathForEverthing.ogg", sounds.Skip(fired + 1).First(s => !s.Contains("ScaryGirlHit")));
+            Assert.Equal("sound assets/sfx/DeathForEverthing.ogg", sounds.Skip(fired + 1).First());
         }
 
         [Fact]
@@ -86,6 +87,9 @@ namespace SuperRefluxPowergridDefense_.Tests
             string[] output = GameRun.Run("W *70\n*3000\n");
             Assert.True(GameRun.Shown(output, "WallUp").Length < before);
             Assert.Contains("sound assets/sfx/DeathForEverthing.ogg", output);
+
+            // the first wave's girls, most of them alone, reach the top wall and break it themselves
+            Assert.True(GameRun.Shown(GameRun.Run("W *70\n*600\n"), "WallUp").Length < before);
         }
 
         [Fact]

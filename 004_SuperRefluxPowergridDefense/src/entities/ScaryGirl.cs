@@ -61,10 +61,10 @@ namespace SuperRefluxPowergridDefense_.entities {
 
             if (isSeekingTarget) ScanAllTargets();
             else {//I'm locked onto a target
-                // Touching another monster: walk at scaryGirlSpeed unless blocked. With no monster
-                // contact, the slower 0.5 step below applies, and only while no wall tag is
+                // Touching another monster or a target: walk at scaryGirlSpeed unless blocked, else
+                // attack. With neither, the 0.5 step below applies, and only while no wall tag is
                 // touched.
-                if (AmICollidingWithMyFriends()) {//with my friends
+                if (AmICollidingWithMyFriends() || AmCollidingWithAnything()) {//with my friends
                     if (!AmCollidingWithAnything()) {
                         X -= Global.scaryGirlSpeed * (float)Math.Cos(angleInRadians);
                         Y -= Global.scaryGirlSpeed * (float)Math.Sin(angleInRadians);
@@ -275,16 +275,16 @@ namespace SuperRefluxPowergridDefense_.entities {
         public bool AmICollidingWithWalls() {
 
             // Tags 13 to 16 are the four wall types.
-            Collider wallVert = Collider.Collide(X, Y, 14);
+            Collider wallVert = Collider.Collide((int)X, (int)Y, 14);
             if (wallVert != null) return true;
 
-            Collider wallHori = Collider.Collide(X, Y, 15);
+            Collider wallHori = Collider.Collide((int)X, (int)Y, 15);
             if (wallHori != null) return true;
 
-            Collider wallHori2 = Collider.Collide(X, Y, 16);
+            Collider wallHori2 = Collider.Collide((int)X, (int)Y, 16);
             if (wallHori2 != null) return true;
 
-            Collider wallHori3 = Collider.Collide(X, Y, 13);
+            Collider wallHori3 = Collider.Collide((int)X, (int)Y, 13);
             if (wallVert != null || wallHori != null || wallHori2 != null || wallHori3 != null) return true;
             return false;
         }
