@@ -20,9 +20,11 @@ namespace PenniesAreGold_.Tests
             Global.GAME.Scenes.Push(scene);
             Score score = new Score(206, 4) { Scene = scene };
             score.Added();
+            Global.Score = 123456;
+            score.Update();
             Global.Score = 4821;
             score.Update();
-            Assert.Equal("|4|8|2|1", string.Join("|", score.place_tenThousands.c, score.place_thousands.c, score.place_hundreds.c, score.place_tens.c, score.place_units.c));
+            Assert.Equal("||4|8|2|1", string.Join("|", score.place_hunThousands.c, score.place_tenThousands.c, score.place_thousands.c, score.place_hundreds.c, score.place_tens.c, score.place_units.c));
             Global.Score = 7;
             score.Update();
             Assert.Equal("||7", string.Join("|", score.place_hundreds.c, score.place_tens.c, score.place_units.c));
@@ -51,7 +53,7 @@ namespace PenniesAreGold_.Tests
         }
 
         [Fact]
-        public void TroopDeathSoundsDrawAllSeven()
+        public void TroopDeathSoundsDrawAllSevenAndABusyOnePlaysTheFirstFreeNumber()
         {
             if (SoundManager.sounds.Count == 0) new SoundManager();
             TextWriter console = Console.Out;
@@ -61,6 +63,14 @@ namespace PenniesAreGold_.Tests
             Console.SetOut(console);
             for (int n = 1; n <= 7; n++)
                 Assert.Contains("sound assets/sfx/death" + n + ".ogg", output.ToString());
+
+            foreach (Sound s in SoundManager.sounds.Values) s.Stop();
+            output = new StringWriter();
+            Console.SetOut(output);
+            SoundManager.PlayRequestedSound("_death4", 0.5f);
+            SoundManager.PlayRequestedSound("_death4", 0.5f);
+            Console.SetOut(console);
+            Assert.Equal("sound assets/sfx/death4.ogg|sound assets/sfx/death1.ogg", output.ToString().Trim().Replace(Environment.NewLine, "|"));
         }
     }
 }

@@ -290,9 +290,7 @@ namespace PenniesAreGold.ui
             isHundreds = false;
             isThousands = false;
             isTenThousands = false;
-            // isHunThousands is not reset here or in the smaller place methods. After a score
-            // shrinks from 6 or more digits, the hundred-thousands slot keeps its old flag and
-            // reads an index that no longer fits the shorter string.
+            isHunThousands = false;
             isMillions = false;
             isTenMillions = false;
             isHunMillions = false;
@@ -312,6 +310,7 @@ namespace PenniesAreGold.ui
             isHundreds = false;
             isThousands = false;
             isTenThousands = false;
+            isHunThousands = false;
             isMillions = false;
             isTenMillions = false;
             isHunMillions = false;
@@ -332,6 +331,7 @@ namespace PenniesAreGold.ui
             hunStart = 0;
             isThousands = false;
             isTenThousands = false;
+            isHunThousands = false;
             isMillions = false;
             isTenMillions = false;
             isHunMillions = false;
@@ -353,6 +353,7 @@ namespace PenniesAreGold.ui
             isThousands = true;
             thouStart = 0;
             isTenThousands = false;
+            isHunThousands = false;
             isMillions = false;
             isTenMillions = false;
             isHunMillions = false;
@@ -375,6 +376,7 @@ namespace PenniesAreGold.ui
             thouStart = 1;
             isTenThousands = true;
             tenThouStart = 0;
+            isHunThousands = false;
             isMillions = false;
             isTenMillions = false;
             isHunMillions = false;

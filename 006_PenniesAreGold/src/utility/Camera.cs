@@ -29,13 +29,13 @@ namespace PenniesAreGold.Utility
             if (newCameraY < 0)
                 newCameraY = 0;
             // Clamps the right and bottom edges so the view never shows past the map; a map
-            // narrower than the window makes this negative, which Math.Abs then flips positive.
+            // narrower than the window makes this negative, and the view then stays at 0.
             if (newCameraX > mapWidth - Global.GAME.Width)
                 newCameraX = mapWidth - Global.GAME.Width;
             if (newCameraY > mapHeight - Global.GAME.Height)
                 newCameraY = mapHeight - Global.GAME.Height;
-            Scene.CameraX = Math.Abs(newCameraX);
-            Scene.CameraY = Math.Abs(newCameraY);
+            Scene.CameraX = Math.Max(newCameraX, 0);
+            Scene.CameraY = Math.Max(newCameraY, 0);
         }
 
         public void followPlayer(int mapWidth, int mapHeight, float playerX, float playerY, float playerSpeed)

@@ -43,8 +43,9 @@ namespace PenniesAreGold.Utility
         public static bool isSoundEnabled = true;
         static Sound locatedSound;
         /// <summary>
-        /// Tries up to 19 numbered variants: while the found sound is still playing, the name gets
-        /// the loop counter as a numeric suffix and the next free one is played.
+        /// Tries up to 19 numbered variants: while the found sound is still playing, the name less
+        /// any number it ends in gets the loop counter as a numeric suffix and the next free one
+        /// is played.
         /// </summary>
         public static void PlayRequestedSound(string sound, float volume = 1)
         {
@@ -61,12 +62,10 @@ namespace PenniesAreGold.Utility
                     // only logs the failure.
                     if (locatedSound.IsPlaying)
                     {
-                        if (c != 1)
-                        {
-                            // Strips the previous suffix before adding the new one; for example
-                            // "_death2" becomes "_death", and "_death" then becomes "_death3".
-                            if (c.ToString().Length > 1) sound = sound.TrimEnd(sound[sound.Length - 2]); else sound = sound.TrimEnd(sound[sound.Length - 1]);
-                        }
+                        // Strips the number the name ends in, the requested one or the previous
+                        // suffix, before adding the new one; for example "_death2" becomes
+                        // "_death", and "_death" then becomes "_death3".
+                        sound = sound.TrimEnd('0', '1', '2', '3', '4', '5', '6', '7', '8', '9');
                         sound += c.ToString();
                         sounds.TryGetValue(sound, out locatedSound);
                       
