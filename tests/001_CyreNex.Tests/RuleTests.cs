@@ -68,6 +68,25 @@ namespace CyreNex.Tests
         }
 
         [Fact]
+        public void CountersBlankTheHundredThousandsWhenTheValueShrinks()
+        {
+            var scene = new Scene();
+            var clicks = scene.Add(new Clicks(550, 4));
+            var score = scene.Add(new Score(350, 4));
+            Global.Clicks = 1234567; Global.score = 123456;
+            Play(scene, "\n");
+            Global.Clicks = 42; Global.score = 7;
+            Play(scene, "\n");
+            Assert.Equal(("2", "4", ""), (clicks.place_units.c, clicks.place_tens.c, clicks.place_hunThousands.c));
+            Assert.Equal(("7", ""), (score.place_units.c, score.place_hunThousands.c));
+            Global.score = 1234567;
+            Play(scene, "\n");
+            Global.score = 12345;
+            Play(scene, "\n");
+            Assert.Equal(("1", ""), (score.place_tenThousands.c, score.place_hunThousands.c));
+        }
+
+        [Fact]
         public void SpendingABombArmsShipsAndSpeedsTheBarBelowEight()
         {
             var scene = new Scene();
@@ -79,6 +98,7 @@ namespace CyreNex.Tests
             Assert.Equal((2, 200, 0), (Global.SapBombs, Global.Increaser, Global.SapBar));
             Assert.True(ship.once);
             Assert.Single(scene.GetEntities<ActualSapBomb>());
+            scene.GetEntities<ActualSapBomb>()[0].RemoveSelf(); // dropped, so the icon hands out the next one
 
             // eight or more left: the bar keeps its pace
             Global.SapBombs = 9; Global.SapBar = 1;

@@ -74,7 +74,7 @@ namespace CyreNex.Scenes
                         {
                             if (layer.Tiles[layerTile].Gid != 0) layerThree.SetTile(h, k, layer.Tiles[layerTile].Gid - 1, layer.Name);
                         }
-                        else layerFour.SetTile(h, k, layer.Tiles[layerTile].Gid - 1, layer.Name);
+                        else if (layer.Tiles[layerTile].Gid != 0) layerFour.SetTile(h, k, layer.Tiles[layerTile].Gid - 1, layer.Name);
                     }
             }
             // Graphics are added from layerFour to layerOne, so layerOne, which holds the walls,

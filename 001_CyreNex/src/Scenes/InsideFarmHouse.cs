@@ -74,7 +74,7 @@ namespace CyreNex.Scenes
                         }
 
                         else      
-                            layerFour.SetTile(h, k, layer.Tiles[layerTile].Gid - 1, layer.Name);
+                            if (layer.Tiles[layerTile].Gid != 0) layerFour.SetTile(h, k, layer.Tiles[layerTile].Gid - 1, layer.Name);
                     }
             }
             // layerOne is added last, after the other three layers.

@@ -80,7 +80,8 @@ namespace CyreNex.Scenes
                         }
                         else
 
-                            layerFour.SetTile(x, y, l.Tiles[size].Gid - 1, l.Name);
+                            if (l.Tiles[size].Gid != 0)
+                                layerFour.SetTile(x, y, l.Tiles[size].Gid - 1, l.Name);
                     }
                 }
             }

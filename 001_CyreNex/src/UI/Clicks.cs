@@ -231,8 +231,7 @@ namespace CyreNex.UI
             isHundreds = false;
             isThousands = false;
             isTenThousands = false;
-            // isHunThousands is not cleared here or in Tens through TenThousands, so it stays true
-            // if the count ever shrinks from six or more digits.
+            isHunThousands = false;
             isMillions= false;
             isTenMillions = false;
             isHunMillions = false;
@@ -254,6 +253,7 @@ namespace CyreNex.UI
             isHundreds = false;
             isThousands = false;
             isTenThousands = false;
+            isHunThousands = false;
             isMillions = false;
             isTenMillions = false;
             isHunMillions = false;
@@ -275,6 +275,7 @@ namespace CyreNex.UI
             hunStart = 0;
             isThousands = false;
             isTenThousands = false;
+            isHunThousands = false;
             isMillions = false;
             isTenMillions = false;
             isHunMillions = false;
@@ -297,6 +298,7 @@ namespace CyreNex.UI
             isThousands = true;
             thouStart = 0;
             isTenThousands = false;
+            isHunThousands = false;
             isMillions = false;
             isTenMillions = false;
             isHunMillions = false;
@@ -319,6 +321,7 @@ namespace CyreNex.UI
             thouStart = 1;
             isTenThousands = true;
             tenThouStart = 0;
+            isHunThousands = false;
             isMillions = false;
             isTenMillions = false;
             isHunMillions = false;

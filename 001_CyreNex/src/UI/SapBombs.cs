@@ -99,9 +99,8 @@ namespace CyreNex.UI
                 if (controller.Button("LeftMouseClick").Pressed)
                 {
                     var sapBomb = GetEntities<ActualSapBomb>();
-                    // GetEntities returns a collection, so the null check does not stop a second
-                    // cursor bomb from being spawned.
-                    if (Global.SapBombs >= 1 && sapBomb != null)
+                    // No second cursor bomb while one is already out.
+                    if (Global.SapBombs >= 1 && sapBomb.Count == 0)
                     {
                         Global.SapBombs -= 1;
 

@@ -315,10 +315,9 @@ namespace CyreNex.UI
             // Sets the higher values to false so they are not printed
             isTens = false;
             isHundreds = false;
-            // isHunThousands is not cleared here, so a hundred-thousands digit stays flagged on if
-            // the score shrinks from 6 or more characters to 1.
             isThousands = false;
             isTenThousands = false;
+            isHunThousands = false;
 
             isMillions = false;
             isTenMillions = false;
@@ -349,8 +348,8 @@ namespace CyreNex.UI
             // Sets the higher values to false so they are not printed
             isHundreds = false;
             isThousands = false;
-            // isHunThousands is not cleared here either.
             isTenThousands = false;
+            isHunThousands = false;
 
             isMillions = false;
             isTenMillions = false;
@@ -381,8 +380,8 @@ namespace CyreNex.UI
 
             // Sets the higher values to false so they are not printed
             isThousands = false;
-            // isHunThousands is not cleared here either.
             isTenThousands = false;
+            isHunThousands = false;
 
             isMillions = false;
             isTenMillions = false;
@@ -417,6 +416,7 @@ namespace CyreNex.UI
 
             // Sets the higher values to false so they are not printed
             isTenThousands = false;
+            isHunThousands = false;
 
             isMillions = false;
             isTenMillions = false;
@@ -450,6 +450,8 @@ namespace CyreNex.UI
             tenThouStart = 0;
 
             // Sets the higher values to false so they are not printed
+            isHunThousands = false;
+
             isMillions = false;
             isTenMillions = false;
             isHunMillions = false;

@@ -63,9 +63,8 @@ namespace CyreNex.utilities
                 // Moving left
                 if (Scene.CameraX > 0)
                 {
-                    // The move is skipped at the map edge, but one step can still overshoot zero
-                    // when CameraX is smaller than the speed.
-                    Scene.CameraX -= _cameraSpeed;
+                    // The move is skipped at the map edge, and a step never goes past zero.
+                    Scene.CameraX -= Math.Min(_cameraSpeed, Scene.CameraX);
                 }
             }
             else if (Scene.CameraX + Global.GAME.Width - playerX < 200 + _cameraOffset - _cameraSpeed)
@@ -73,9 +72,8 @@ namespace CyreNex.utilities
                 // Moving right
                 if (Scene.CameraX + Global.GAME.Width < mapWidth)
                 {
-                    // The right-edge check runs before the step, so the view can pass mapWidth by
-                    // up to one speed step.
-                    Scene.CameraX += _cameraSpeed;
+                    // A step never takes the view past mapWidth.
+                    Scene.CameraX += Math.Min(_cameraSpeed, mapWidth - Global.GAME.Width - Scene.CameraX);
                 }
             }
 
@@ -85,7 +83,7 @@ namespace CyreNex.utilities
                 // Moving up
                 if (Scene.CameraY > 0)
                 {
-                    Scene.CameraY -= _cameraSpeed;
+                    Scene.CameraY -= Math.Min(_cameraSpeed, Scene.CameraY);
                 }
             }
             else if (Scene.CameraY + Global.GAME.Height - playerY < 90 + _cameraOffset - _cameraSpeed)
@@ -93,7 +91,7 @@ namespace CyreNex.utilities
                 // Moving down
                 if (Scene.CameraY + Global.GAME.Height < mapHeight)
                 {
-                    Scene.CameraY += _cameraSpeed;
+                    Scene.CameraY += Math.Min(_cameraSpeed, mapHeight - Global.GAME.Height - Scene.CameraY);
                 }
             }
         }

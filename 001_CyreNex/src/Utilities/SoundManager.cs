@@ -65,7 +65,8 @@ namespace CyreNex.Utilities
 
         /// <summary>
         /// Plays the named sound. If it is already playing, tries key1, key2 and so on in order,
-        /// each quieter than the last, so rapid repeats overlap without stacking at full volume.
+        /// skipping keys that are not registered, each quieter than the last, so rapid repeats
+        /// overlap without stacking at full volume.
         /// </summary>
         static Sound locatedSound;
         public static void PlayRequestedSound(string sound, float volume = 1)
@@ -77,7 +78,7 @@ namespace CyreNex.Utilities
                 {
                     sounds.TryGetValue(sound, out locatedSound);
 
-                    if (locatedSound.IsPlaying)
+                    if (locatedSound == null || locatedSound.IsPlaying)
                     {
                         // Before appending the next number, removes the digit appended on the
                         // previous pass. For example, if "_punchTree" is busy, pass 1 tries

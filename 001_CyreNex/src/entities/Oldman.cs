@@ -692,6 +692,10 @@ namespace CyreNex.entities
 					ChangeAnimTo(u);
 				else if (cn.Button("S").Down)
 					ChangeAnimTo(d);
+				else if (_spriteMap.CurrentAnim == "defendRight")
+					ChangeAnimTo("standRight");
+				else if (_spriteMap.CurrentAnim == "defendLeft")
+					ChangeAnimTo("standLeft");
 			}
 		}
 
