@@ -54,7 +54,7 @@ namespace Zilch
                 // Drawn at scale 3 with a spacer of 16, so these letters sit closer together
                 // relative to their size than the scale 2 lines.
                 Global.WriteWord(230, 70, "You WON!", Color.Blue, 3, 1, Global.GAME.Scene, 0, 16);
-                Global.WriteWord(228, 68, "you WON!", Color.White, 3, 1, Global.GAME.Scene, 0, 16);
+                Global.WriteWord(228, 68, "You WON!", Color.White, 3, 1, Global.GAME.Scene, 0, 16);
                 Global.WriteWord(200, 155, "Score:", Color.Orange, 2, 1, Global.GAME.Scene, 0, 15);
                 Global.WriteWord(198, 153, "Score:", Color.White, 2, 1, Global.GAME.Scene, 0, 15);
                 Global.WriteWord(200, 270, "Health:", Color.Red, 2, 1, Global.GAME.Scene, 0, 15);

@@ -144,6 +144,10 @@ namespace Zilch.Tests
             Assert.IsType<LevelSelector>(Global.GAME.Scene);
             More("A\n\nEnter\n*2\n");
             Assert.IsType<Forest3>(Global.GAME.Scene);
+            // replaying a level keeps the later levels unlocked
+            Global.LevelsUnlocked = 10;
+            Play(new Forest8(), "*2\n");
+            Assert.Equal(10, Global.LevelsUnlocked);
         }
 
         [Fact]
@@ -173,6 +177,14 @@ namespace Zilch.Tests
             Play(scene, "*3\n");
             var places = scene.GetEntities<Numbers>().Where(n => n.Y == 5).ToDictionary(n => n.X, n => n.c);
             Assert.Equal(new[] { "", "1", "2", "3", "4" }, new[] { 270f, 290, 310, 330, 350 }.Select(x => places[x]));
+
+            // a shorter score blanks the places the longer one used
+            Global.Score = 123456;
+            More("*2\n");
+            Global.Score = 5;
+            More("*2\n");
+            places = scene.GetEntities<Numbers>().Where(n => n.Y == 5).ToDictionary(n => n.X, n => n.c);
+            Assert.Equal(new[] { "", "", "5" }, new[] { 250f, 270, 350 }.Select(x => places[x]));
         }
     }
 }

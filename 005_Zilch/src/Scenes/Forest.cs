@@ -95,7 +95,7 @@ namespace Zilch.Scenes
                             if (tmxLayer.Tiles[tileID].Gid != 0)
                                 layerThree.SetTile(x, y, tmxLayer.Tiles[tileID].Gid - 1, tmxLayer.Name);
                         }
-                        else
+                        else if (tmxLayer.Tiles[tileID].Gid != 0)
                             layerFour.SetTile(x, y, tmxLayer.Tiles[tileID].Gid - 1, tmxLayer.Name);
                     }
                 }
@@ -130,8 +130,8 @@ namespace Zilch.Scenes
             Global.WriteWord(449, 9, "Health:", Otter.Color.White, 2, -100, this, 0, 15);
             Add(new Health(300, 5));
 
-            // Entering this scene sets the unlocked level count to 1.
-            Global.LevelsUnlocked = 1;
+            // Entering this scene raises the unlocked level count to at least 1.
+            Global.LevelsUnlocked = System.Math.Max(Global.LevelsUnlocked, 1);
         }
         public override void Update()
         {

@@ -114,7 +114,7 @@ namespace Zilch.Scenes
                                 layerThree.SetTile(x, y, layer.Tiles[num].Gid - 1, layer.Name);
                             }
                         }
-                        else
+                        else if (layer.Tiles[num].Gid != 0)
                             layerFour.SetTile(x, y, layer.Tiles[num].Gid - 1, layer.Name);
                     }
                 }
@@ -154,7 +154,7 @@ namespace Zilch.Scenes
             Add(new Health(300, 5));
 
             // Reaching this scene unlocks level 10.
-            Global.LevelsUnlocked = 10;
+            Global.LevelsUnlocked = System.Math.Max(Global.LevelsUnlocked, 10);
 
         }
         /// <summary>

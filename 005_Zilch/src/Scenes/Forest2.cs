@@ -92,7 +92,7 @@ namespace Zilch.Scenes
                             if (tmxLayer.Tiles[tileID].Gid != 0)
                                 layerThree.SetTile(x, y, tmxLayer.Tiles[tileID].Gid - 1, tmxLayer.Name);
                         }
-                        else
+                        else if (tmxLayer.Tiles[tileID].Gid != 0)
                             layerFour.SetTile(x, y, tmxLayer.Tiles[tileID].Gid - 1, tmxLayer.Name);
                     }
                 }
@@ -130,8 +130,8 @@ namespace Zilch.Scenes
             Add(new Health(300, 5));
 
 
-            // Entering this scene unlocks level 2.
-            Global.LevelsUnlocked = 2;
+            // Entering this scene unlocks level 2, keeping any later level already unlocked.
+            Global.LevelsUnlocked = System.Math.Max(Global.LevelsUnlocked, 2);
         }
         public override void Update()
         {

@@ -67,7 +67,7 @@ namespace Zilch.Scenes
 						}
 						else if (layer.Name == "Layer 2") { if (layer.Tiles[gid].Gid != 0) layerTwo.SetTile(x, y, layer.Tiles[gid].Gid - 1, layer.Name); }
 						else if (layer.Name == "Layer 3") { if (layer.Tiles[gid].Gid != 0) layerThree.SetTile(x, y, layer.Tiles[gid].Gid - 1, layer.Name); }
-						else layerFour.SetTile(x, y, layer.Tiles[gid].Gid - 1, layer.Name); // render tiles
+						else if (layer.Tiles[gid].Gid != 0) layerFour.SetTile(x, y, layer.Tiles[gid].Gid - 1, layer.Name); // render tiles
 					}
 				}
 			}
@@ -94,7 +94,7 @@ namespace Zilch.Scenes
 			Global.WriteWord(450, 10, "Health:", Otter.Color.Red, 2f, -100, this);
 			Global.WriteWord(449, 9, "Health:", Otter.Color.White, 2f, -100, this);
 			Add(new Health(300, 5));
-			Global.LevelsUnlocked = 4;
+			Global.LevelsUnlocked = System.Math.Max(Global.LevelsUnlocked, 4);
 			// Health and speed are overwritten on entering this level, whatever values the
 			// previous level left.
 			Global.PlayerHealth = 16000;

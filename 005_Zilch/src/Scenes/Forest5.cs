@@ -94,7 +94,7 @@ namespace Zilch.Scenes
 								layerThree.SetTile(j, k, tmxLayer.Tiles[index].Gid - 1, tmxLayer.Name);
 
 						}
-						else
+						else if (tmxLayer.Tiles[index].Gid != 0)
 							layerFour.SetTile(j, k, tmxLayer.Tiles[index].Gid - 1, tmxLayer.Name);
 					}
 				}
@@ -128,7 +128,7 @@ namespace Zilch.Scenes
 			Add(new Zilch.UI.Health(300, 5));
 
 
-			Global.LevelsUnlocked = 5;
+			Global.LevelsUnlocked = System.Math.Max(Global.LevelsUnlocked, 5);
 			// The darkness overlay is added after the HUD entities.
 			Add(new Darkness(0, 0));
 		}

@@ -106,7 +106,7 @@ namespace Zilch.Scenes
 								layerThree.SetTile(j, k, tmxLayer.Tiles[index].Gid - 1, tmxLayer.Name);
 
 						}
-						else
+						else if (tmxLayer.Tiles[index].Gid != 0)
 							layerFour.SetTile(j, k, tmxLayer.Tiles[index].Gid - 1, tmxLayer.Name);
 					}
 				}
@@ -160,9 +160,9 @@ namespace Zilch.Scenes
 			Add(new Zilch.UI.Health(300, 5));
 
 
-			// This sets the unlocked count rather than raising it, so reaching this level stores
-			// exactly 6.
-			Global.LevelsUnlocked = 6;
+			// This raises the unlocked count to at least 6, so replaying the level keeps later
+			// levels unlocked.
+			Global.LevelsUnlocked = System.Math.Max(Global.LevelsUnlocked, 6);
 		}
 
 		public override void Update()

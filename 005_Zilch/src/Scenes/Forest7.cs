@@ -115,9 +115,9 @@ namespace Zilch.Scenes
 						}
 						else
 						{
-							// This branch has no zero check, so an empty cell passes -1 as the
-							// tile index to SetTile.
-							layerFour.SetTile(x, y, l.Tiles[id].Gid - 1, l.Name);
+							// Empty cells are skipped here too, as on the other layers.
+							if (l.Tiles[id].Gid != 0)
+								layerFour.SetTile(x, y, l.Tiles[id].Gid - 1, l.Name);
 						}
 					}
 
@@ -177,8 +177,8 @@ namespace Zilch.Scenes
 			Add(new Health(15 * 10 * 2, 5));
 
 
-			// Entering this scene sets the unlocked count to 7.
-			Global.LevelsUnlocked = 7;
+			// Entering this scene raises the unlocked count to at least 7.
+			Global.LevelsUnlocked = System.Math.Max(Global.LevelsUnlocked, 7);
 		}
 
 

@@ -108,9 +108,9 @@ namespace Zilch.Scenes
 						}
 						else
 						{
-							// An empty cell here reaches SetTile as index -1 because this branch
-							// has no zero check.
-							layerFour.SetTile(x, y, l.Tiles[id].Gid - 1, l.Name);
+							// Empty cells are skipped here too, as on the other layers.
+							if (l.Tiles[id].Gid != 0)
+								layerFour.SetTile(x, y, l.Tiles[id].Gid - 1, l.Name);
 						}
 					}
 
@@ -177,8 +177,8 @@ namespace Zilch.Scenes
 			Add(new Health(15 * 10 * 2, 5));
 
 
-			// Entering this scene sets the unlocked count to 8.
-			Global.LevelsUnlocked = 8;
+			// Entering this scene raises the unlocked count to at least 8.
+			Global.LevelsUnlocked = System.Math.Max(Global.LevelsUnlocked, 8);
 
 		}
 
@@ -339,8 +339,7 @@ namespace Zilch.Scenes
 			Global.WriteWordUI(CameraX + 3 * 10 * 7-1+5, CameraY - 7 * 10-1, "and grandma.", Color.White, 16 / 16, -1, Game.Scene, 0, 7);
 
 			Global.WriteWordUI(CameraX + 3 * 10 * 7 + 5, CameraY - 6 * 10, "Just kidding, grandma's fine.", Color.Magenta, 16 / 16, -1, Game.Scene, 0, 7);
-			// The white shadow starts with a lowercase "j" while the coloured line uses "J".
-			Global.WriteWordUI(CameraX + 3 * 10 * 7 + 5 - 1, CameraY - 6 * 10 - 1, "just kidding, grandma's fine.", Color.White, 16 / 16, -1, Game.Scene, 0, 7);
+			Global.WriteWordUI(CameraX + 3 * 10 * 7 + 5 - 1, CameraY - 6 * 10 - 1, "Just kidding, grandma's fine.", Color.White, 16 / 16, -1, Game.Scene, 0, 7);
 
 
 			Global.WriteWordUI(CameraX + 3 * 10 * 7, CameraY - 5 * 10, "and incoming traffic.", Color.Orange, 16 / 16, -1, Game.Scene, 0, 7);

@@ -115,9 +115,10 @@ namespace Zilch.Scenes
                         }
                         else
                         {
-                            // Any layer not named "Layer 1" to "Layer 3" lands here, and every one
-                            // of its cells is written with no empty check.
-                            layerFour.SetTile(x, y, layer.Tiles[tileId].Gid - 1, layer.Name);
+                            // Any layer not named "Layer 1" to "Layer 3" lands here; its empty
+                            // cells are skipped like the other layers'.
+                            if (layer.Tiles[tileId].Gid != 0)
+                                layerFour.SetTile(x, y, layer.Tiles[tileId].Gid - 1, layer.Name);
                         }
                     }
 
@@ -187,7 +188,7 @@ namespace Zilch.Scenes
             Global.WriteWord(450 - 1, 10 - 1, "Health:", Color.White, 2, -100, this, 0, 15);
             Add(new Health(300, 5));
             // Reaching this level opens boxes 1 to 9 in the level picker.
-            Global.LevelsUnlocked = 9;
+            Global.LevelsUnlocked = System.Math.Max(Global.LevelsUnlocked, 9);
 
 
         }

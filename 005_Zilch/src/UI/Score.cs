@@ -76,8 +76,8 @@ namespace Zilch.UI
         private int tenTrillStart = 0;
         private int hunTrillStart = 0;
         /// <summary>
-        /// Screen offset of the leftmost (hundred-trillions) slot. Constructor arguments replace
-        /// it.
+        /// Screen offset the slots are placed from; the leftmost (hundred-trillions) slot sits 10
+        /// pixels left of it. Constructor arguments replace it.
         /// </summary>
         private int startingPositionX = 16;
         private int startingPositionY = 2;
@@ -93,7 +93,7 @@ namespace Zilch.UI
         }
         /// <summary>
         /// Creates the fifteen digit slots once this entity is in a scene. Units sits at +270 and
-        /// each higher place 20 pixels further left, ending with hundred trillions at +0. All use
+        /// each higher place 20 pixels further left, ending with hundred trillions at -10. All use
         /// the same color, scale and layer.
         /// </summary>
         public override void Added()
@@ -131,7 +131,7 @@ namespace Zilch.UI
             Global.GAME.Scene.Add(place_trillions);
             place_tenTrillions = new Numbers(startingPositionX + 10, startingPositionY, " ", Color.Orange, 3.5f, -100, 0);
             Global.GAME.Scene.Add(place_tenTrillions);
-            place_hunTrillions = new Numbers(startingPositionX, startingPositionY, " ", Color.Orange, 3.5f, -100, 0);
+            place_hunTrillions = new Numbers(startingPositionX - 10, startingPositionY, " ", Color.Orange, 3.5f, -100, 0);
             Global.GAME.Scene.Add(place_hunTrillions);
 
         }
@@ -296,6 +296,7 @@ namespace Zilch.UI
             isHundreds = false;
             isThousands = false;
             isTenThousands = false;
+            isHunThousands = false;
             isMillions = false;
             isTenMillions = false;
             isHunMillions = false;
@@ -318,6 +319,7 @@ namespace Zilch.UI
             isHundreds = false;
             isThousands = false;
             isTenThousands = false;
+            isHunThousands = false;
             isMillions = false;
             isTenMillions = false;
             isHunMillions = false;
@@ -341,6 +343,7 @@ namespace Zilch.UI
             hunStart = 0;
             isThousands = false;
             isTenThousands = false;
+            isHunThousands = false;
             isMillions = false;
             isTenMillions = false;
             isHunMillions = false;
@@ -365,6 +368,7 @@ namespace Zilch.UI
             isThousands = true;
             thouStart = 0;
             isTenThousands = false;
+            isHunThousands = false;
             isMillions = false;
             isTenMillions = false;
             isHunMillions = false;
@@ -390,6 +394,7 @@ namespace Zilch.UI
             thouStart = 1;
             isTenThousands = true;
             tenThouStart = 0;
+            isHunThousands = false;
             isMillions = false;
             isTenMillions = false;
             isHunMillions = false;

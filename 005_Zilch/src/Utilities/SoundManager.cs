@@ -185,11 +185,11 @@ namespace Zilch.Utilities
                         // For example, "_boom1" at c = 2 loses its '1' and becomes "_boom2".
                         if (c != 1)
                         {
-                            // From c = 10 the new suffix has two digits. TrimEnd removes every
-                            // trailing copy of the character passed, not just one, so the result
-                            // depends on which digits end the name.
-                            if (c.ToString().Length > 1)
-                                sound = sound.TrimEnd(sound[sound.Length - 2]);
+                            // From c = 11 the previous suffix has two digits, and both are cut.
+                            // TrimEnd removes every trailing copy of the character passed, not
+                            // just one, so the result depends on which digits end the name.
+                            if ((c - 1).ToString().Length > 1)
+                                sound = sound.Remove(sound.Length - 2);
                             else
                                 sound = sound.TrimEnd(sound[sound.Length - 1]);
                         }

@@ -20,7 +20,7 @@ namespace Zilch.entities
 
         /// <summary>
         /// The angle advances by 0.1 radians per update, yet the wrap check compares it against 360
-        /// as if it were degrees.
+        /// as if it were degrees; the wrap itself keeps the same point on the circle.
         /// </summary>
         private double angle = Rand.Angle;
         private double speed = Rand.Float(2f, 6f);
@@ -99,7 +99,7 @@ namespace Zilch.entities
 
                 angle += 0.1f;
                 if (angle >= 360.0d)
-                    angle = 1.0d;
+                    angle %= 2 * Math.PI;
             }
             else
             {
