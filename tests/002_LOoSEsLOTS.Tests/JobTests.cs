@@ -72,6 +72,8 @@ namespace LOoSE_sLOTS.Tests
             Assert.True(Count(output, "SlotMachineMenu") > 10);
             Assert.Equal("welcome to", Text(output, 100));
             Assert.Equal("press enter to start!", Text(output, 300));
+            // on the frame the machine lands on him he is moved to 360,240, before the title clears him
+            Assert.StartsWith("IntroCharacter 360,240 ", Line(Run(Crush.Replace("@398,32 MouseLeft\n*40\n", "@398,32 MouseLeft\n*29\n")), "IntroCharacter"));
             // the curtain slides off the screen by itself
             Assert.Null(Line(Run(Crush + "*60\n"), "TransistionDown"));
         }
@@ -90,9 +92,9 @@ namespace LOoSE_sLOTS.Tests
         [Fact]
         public void TheSecondTruckCutSceneCarriesHimOffAsTheFirst()
         {
-            // a full cut-scene, a loss in the casino, then a new crush and the cut-scene again
+            // a full cut-scene, a loss in the casino, then a new crush (on the last drop) and the cut-scene again
             string output = Run(Crush + "Enter\n*780\nEnter\n*3\n" + Repeat("@350,0 MouseLeft\n\n", 110) + "*260\nEnter\n*5\n"
-                                + Crush + "Enter\n*640\n");
+                                + Crush + "Enter\n*681\n");
             Assert.Equal(2, Lines(output).Count(l => l == "sound assets/sfx/noo.ogg"));
             Assert.StartsWith("RedPickupTruck 575,240 ", Line(output, "RedPickupTruck"));
             Assert.StartsWith("CharacterGettingPickedUp 545,240 ", Line(output, "CharacterGettingPickedUp"));
@@ -166,8 +168,15 @@ namespace LOoSE_sLOTS.Tests
         {
             string output = Run(Casino + "@360,220 MouseLeft\n*10\n");
             Assert.Contains(Sounds(output), s => s.StartsWith("sound assets/sfx/dead"));
-            Assert.StartsWith("DeadCivilian 651,453 ", Line(output, "DeadCivilian"));
+            Assert.StartsWith("DeadCivilian 649,457 ", Line(output, "DeadCivilian"));
             Assert.DoesNotContain(Lines(output), l => l.StartsWith("Civilian 650,45"));
+        }
+
+        [Fact]
+        public void ACivilianNearThePlayerWalksToHim()
+        {
+            // the civilian from 650,455, 22 pixels from the player at 640,475, walks onto him
+            Assert.Contains(Lines(Run(Casino + "*60\n")), l => l.StartsWith("Civilian ") && Near(l, 640, 475, 5));
         }
 
         // Win.txt plays from the start to the win; its comment lines mark the waves. A run cut at a mark

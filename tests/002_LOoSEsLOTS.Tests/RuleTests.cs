@@ -94,6 +94,16 @@ namespace LOoSE_sLOTS.Tests
         }
 
         [Fact]
+        public void CameraKeepsAMapSmallerThanTheViewAtTheTopLeft()
+        {
+            NewGame();
+            var scene = new Scene();
+            Global.GAME.Scenes.Push(scene);
+            scene.Add(new LOoSE_sLOTS.utilities.Camera(0, 2)).AdjustToPlayer(400, 300, 200, 150);
+            Assert.Equal((0f, 0f), (scene.CameraX, scene.CameraY));
+        }
+
+        [Fact]
         public void SoundPoolPlaysACopyWhileTheFirstIsPlaying()
         {
             NewGame();

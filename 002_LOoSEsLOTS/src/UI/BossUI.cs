@@ -107,7 +107,7 @@ namespace LOoSE_sLOTS.UI
             place_hunBillions = Global.GAME.Scene.Add(new Numbers(startingPositionX + 50, startingPositionY, " ", Color.Red, 3.5f, -100, 0));
             place_trillions = Global.GAME.Scene.Add(new Numbers(startingPositionX + 30, startingPositionY, " ", Color.Red, 3.5f, -100, 0));
             place_tenTrillions = Global.GAME.Scene.Add(new Numbers(startingPositionX + 10, startingPositionY, " ", Color.Red, 3.5f, -100, 0));
-            place_hunTrillions = Global.GAME.Scene.Add(new Numbers(startingPositionX, startingPositionY, " ", Color.Red, 3.5f, -100, 0));
+            place_hunTrillions = Global.GAME.Scene.Add(new Numbers(startingPositionX - 10, startingPositionY, " ", Color.Red, 3.5f, -100, 0));
         }
         public override void Update()
         {

@@ -49,10 +49,10 @@ namespace LOoSE_sLOTS.utilities
             if (newCameraY > mapHeight - Global.GAME.Height)
                 newCameraY = mapHeight - Global.GAME.Height;
 
-            // Taking Abs turns that negative far-edge value for a small map into a positive
-            // offset.
-            Scene.CameraX = (System.Math.Abs(newCameraX));
-            Scene.CameraY = System.Math.Abs(newCameraY);
+            // Max keeps that negative far-edge value for a small map at 0, so the map stays at
+            // the top left of the view.
+            Scene.CameraX = (System.Math.Max(0, newCameraX));
+            Scene.CameraY = System.Math.Max(0, newCameraY);
         }
 
         /// <summary>

@@ -115,15 +115,15 @@ namespace LOoSE_sLOTS.entities
 
                 else if (isHittingTarget)
                 { 
-                    // The hit timer is reset to 50 on the first hit after walking and whenever it
-                    // runs out.
+                    // The boss hits on the first frame of contact after walking and again each
+                    // time the hit timer, reset to 50, runs out.
                     if (one || hitTimer <= 0)
                     {
                         hitTimer = 50;
                         one = false;
+                        HandleCollisions();
                     }
                     ChangeAnimTo("attack");
-                    HandleCollisions();
                     hitTimer--;
                     
                 }
@@ -300,8 +300,8 @@ namespace LOoSE_sLOTS.entities
         }
 
         /// <summary>
-        /// Every frame while touching, a machine is smashed, the player loses 1 health and a
-        /// civilian is killed; nothing here limits it to hitTimer.
+        /// On each hit a touching machine is smashed, the player loses 1 health and a touching
+        /// civilian is killed; Update calls it only when hitTimer allows a hit.
         /// </summary>
         public void HandleCollisions()
         {

@@ -424,7 +424,7 @@ namespace LOoSE_sLOTS.entities
                 Point sourceBadGuy = new Point((int)X, (int)Y);
 
                 // get radian from badRobot to target then convert it to usable degrees and back again to radians because there was a radian flip in there somewhere...
-                angleInRadians = Math.Atan2(sourceBadGuy.Y - sourceItem.Y, sourceBadGuy.X - sourceItem.X);
+                angleInRadians = Math.Atan2(sourceItem.Y - sourceBadGuy.Y, sourceItem.X - sourceBadGuy.X);
                 angleInFrisbees = MathHelper.ToDegrees((float)angleInRadians);
 
                 if (angleInFrisbees < 0)

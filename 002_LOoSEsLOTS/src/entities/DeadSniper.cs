@@ -32,6 +32,7 @@ namespace LOoSE_sLOTS.entities
         {
             if (_spriteMap.CurrentAnim != "death")
                 _spriteMap.Play("death");
+            RemoveSelf();
         }
         public override void Render()
         {

@@ -105,8 +105,8 @@ namespace LOoSE_sLOTS.entities {
                 var x = Collide(X, Y, Global.COLLIDE_WITH_PC);
                 if (x != null) {
                     Global.GaveHimHisMoney = true;
-                    x.X = 360;
-                    x.Y = 240;
+                    x.Entity.X = 360;
+                    x.Entity.Y = 240;
                     Global.GAME.Scene.Add(new TransistionDown(0, 0));
                     SoundManager.PlayRequestedSound("_longerCreepyVibe");
                 }

@@ -31,9 +31,9 @@ namespace LOoSE_sLOTS.objects
         private float _bounceY;
         private float _yo = 0f;
         /// <summary>
-        /// Static, so it is shared by every DeadBoss instance, not kept per object.
+        /// Kept per body, so each one counts down its own life once it has stopped bouncing.
         /// </summary>
-        public static bool donebouncing = false;
+        public bool donebouncing = false;
         private bool isLeft = false;
         /// <summary>
         /// Frames the body stays on screen after it stops bouncing.
