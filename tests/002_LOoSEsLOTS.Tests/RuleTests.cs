@@ -94,6 +94,23 @@ namespace LOoSE_sLOTS.Tests
         }
 
         [Fact]
+        public void TheBossHitsOnceEveryFiftyFramesWhileItTouchesThePlayer()
+        {
+            NewGame();
+            var scene = new Scene();
+            scene.Add(new Player(300, 300));
+            scene.Add(new Boss(300, 300));
+            Global.GAME.FirstScene = scene;
+            Global.PlayerHealth = 100;
+            TextWriter stdout = Console.Out;
+            Console.SetIn(new StringReader("*60\n"));
+            Console.SetOut(new StringWriter());
+            try { Global.GAME.Start(); }
+            finally { Console.SetOut(stdout); }
+            Assert.Equal(98, Global.PlayerHealth);
+        }
+
+        [Fact]
         public void CameraKeepsAMapSmallerThanTheViewAtTheTopLeft()
         {
             NewGame();
