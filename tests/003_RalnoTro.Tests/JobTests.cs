@@ -54,8 +54,8 @@ namespace RalnoTro.Tests
         {
             string output = Run(BossFight());
             Assert.Contains("sound assets/sfx/AlligatorDying.ogg", output);
-            Assert.Contains("sound assets/sfx/KeyPickup1.ogg", output);
-            Assert.Contains("sound assets/sfx/AncientHurt1.ogg", output);
+            Assert.Contains("sound assets/sfx/KeyPickup4.ogg", output);
+            Assert.Contains("sound assets/sfx/AncientHurt4.ogg", output);
             Assert.Contains(ScreenLines(output), l => l.StartsWith("Gem "));
 
             int gems = int.Parse(TextAt(output, "MovingNumbers", 10, 496, 512).Trim());
@@ -74,16 +74,20 @@ namespace RalnoTro.Tests
         static string Dig(int times) => Repeat("S Z\nS *15\n", times);
         // LevelOne: after the alligator, fly out of the hole, walk over the door and dig down to it.
         static readonly string LevelOneToDoor = BossFight() + "X *90\nD *175\n" + Dig(24);
-        // LevelTwo: the prairie dog digs up to the player and is shot from above; drop onto the key.
-        static readonly string LevelTwoFight = "*634\n" + Repeat("Z\n\n", 25) + "*100\nS Z\n*10\nA *10\n*30\n";
-        // Fly out, walk over the door, dig down, step left past a rock, dig on to the door.
-        static readonly string LevelTwoToDoor = "X *40\nD *204\n" + Dig(30) + "A *10\n" + Dig(6);
-        // LevelThree: the ghost comes up, is shot, and its key bounces into the player.
-        static readonly string LevelThreeFight = "*540\n" + Repeat("Z\n\n", 35) + "*100\n";
-        // Dig down the left edge, stepping sideways off each rock in the way, then walk to the
-        // door along the bedrock; the last step onto it is left out.
-        static readonly string LevelThreeToDoor = "A *6\n" + Dig(10) + "D Z\nD *10\n" + Dig(10) + "D Z\nD *10\n" + Dig(6) +
-            "D Z\nD *10\n" + Dig(3) + "A Z\nA *10\n" + Dig(8) + "A Z\nA *10\n" + Dig(11) + "D Z\nD *10\n*30\nD *133\n";
+        // LevelTwo: walk onto the rock at 160,300; the prairie dog digs up under the player, is shot
+        // from above, and its key comes up to the player.
+        static readonly string LevelTwoFight = "D *51\n*600\n" + Repeat("S Z\n\n", 26) + "*100\n";
+        // Walk over the door and dig down to it.
+        static readonly string LevelTwoToDoor = "D *148\n" + Dig(24);
+        // LevelThree: the ghost comes up under the player, is shot from above, and its key comes up.
+        static readonly string LevelThreeFight = "*540\n" + Repeat("S Z\n\n", 35) + "*100\n";
+        // Moves of the left part of LevelThree: D digs down a row, R and L shoot and step a column
+        // sideways past a rock; each move then waits for the fall.
+        static string Moves(string moves) =>
+            string.Concat(moves.Select(m => (m == 'D' ? Dig(1) : m == 'R' ? "D Z\nD *10\n" : "A Z\nA *10\n") + "*10\n"));
+        // Dig down the left part, stepping sideways off each rock in the way, then walk to the
+        // door along the bottom; the last step onto it is left out.
+        static readonly string LevelThreeToDoor = "A *6\n" + Moves("RDRRDDLDDLDRRRDDDRDLDDDDDRRDRD") + "*30\nD *8\n*30\nD *79\n";
         static readonly string ToLastDoor = LevelOneToDoor + LevelTwoFight + LevelTwoToDoor + LevelThreeFight + LevelThreeToDoor;
         // LevelFour: walk under the treasure, fly up through it and out of the top.
         static readonly string ToWin = ToLastDoor + "D\nD *125\nX *57\n*3\n";
@@ -116,14 +120,14 @@ namespace RalnoTro.Tests
         [Fact]
         public void PrairieDogAndGhostChaseHurtTakeShotsAndDieIntoBodiesGemsAndKey()
         {
-            // Each boss starts at -64,1824 and ends dead beside the player at the top.
+            // Each boss starts at -64,1824 and ends dead under the player at the top.
             string output = Run(LevelOneToDoor + LevelTwoFight);
             string level = Section(output, "LevelTwo");
             Assert.Contains("sound assets/sfx/AncientHurt", level);
             Assert.Contains("sound assets/sfx/praireDogYip.ogg", level);
             Assert.Contains("sound assets/sfx/KeyPickup", level);
             var screen = ScreenLines(output).ToList();
-            Assert.Contains("PrairieDog 16.81,319.74 assets/gfx/enemies/bossTwo.png anim dead frame 2", screen);
+            Assert.Contains("PrairieDog 170.02,318.05 assets/gfx/enemies/bossTwo.png anim dead frame 2", screen);
             Assert.Equal(50, screen.Count(l => l.StartsWith("DeadPrairieDog ")));
             Assert.Contains(screen, l => l.StartsWith("Gem "));
             Assert.Equal("-6", TextAt(output, "MovingNumbers", 460, 640).Trim());
@@ -161,7 +165,8 @@ namespace RalnoTro.Tests
         [Fact]
         public void HealthZeroLosesAndEnterResetsToTitle()
         {
-            string output = Run("*5\nEnter\n*1100\nEnter\n*3\nEnter\n*3\n");
+            // One bite each 50 frames of contact takes the 300 health in about 15000 frames.
+            string output = Run("*5\nEnter\n*16000\nEnter\n*3\nEnter\n*3\n");
             Assert.Equal(new[] { "scene TitleScreen", "scene LevelOne", "scene LoseScreen", "scene TitleScreen", "scene LevelOne" }, Scenes(output));
             Assert.Equal("300", TextAt(output, "Health", 10).Trim());
             Assert.Equal("00", TextAt(output, "MovingNumbers", 10, 72, 128).Trim());

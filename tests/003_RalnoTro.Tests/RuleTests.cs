@@ -23,12 +23,12 @@ namespace RalnoTro.Tests
             Assert.Equal(1, Controllers.TranslateInputKeysForInts("JoyButtonB"));
             Assert.Equal(103, Controllers.TranslateInputKeysForInts("JoyAxis3"));
             Assert.Equal(1000, Controllers.TranslateInputKeysForInts("Key.Any"));
-            Assert.Equal(-1, Controllers.TranslateInputKeysForInts("Key.F13"));
+            Assert.Equal(-1, Controllers.TranslateInputKeysForInts("Key.F16"));
 
             var button = new Button();
             SetControllerInputs.BindButton(button, "P1Fire", "Key.Z", 2);
             SetControllerInputs.BindButton(button, "P1Fire", "JoyButtonB", 2);
-            SetControllerInputs.BindButton(button, "P1Fire", "Key.F13", 2);
+            SetControllerInputs.BindButton(button, "P1Fire", "Key.F16", 2);
             Assert.Equal(new[] { Key.Z }, button.Keys);
             Assert.Equal(new[] { (1, 2) }, button.JoyButtons);
 
@@ -59,6 +59,36 @@ namespace RalnoTro.Tests
         }
 
         [Fact]
+        public void BossBitesOncePerHitTimerRound()
+        {
+            // Beside the landed player for 100 frames: a bite on contact and one 50 frames later.
+            RunScene(() => new LevelOne(), "*100\n", () => Global.GAME.FirstScene.Add(new Alligator(30, 280)));
+            Assert.Equal(298, Global.PlayerHealth);
+        }
+
+        [Fact]
+        public void DropsThatStopBouncingFallAndSettle()
+        {
+            // A gem that stops bouncing in the air falls to the dirt while another still bounces.
+            Gem settled = null;
+            RunScene(() => new LevelOne(), "*100\n", () =>
+            {
+                Global.GAME.FirstScene.Add(settled = new Gem(300, 100, 0));
+                Global.GAME.FirstScene.Add(new Gem(300, 100, 100000));
+            });
+            Assert.InRange(settled.Y, 290, 340);
+
+            // A dirt piece that stops bouncing in the air falls, rests and goes 300 frames later.
+            var piece = new entities.MapEntities.FlyingDirt(300, 100, 0);
+            RunScene(() => new LevelOne(), "*100\n", () => Global.GAME.FirstScene.Add(piece));
+            Assert.Contains(piece, Global.GAME.Scene.GetEntities<entities.MapEntities.FlyingDirt>());
+            Assert.InRange(piece.Y, 290, 340);
+            piece = new entities.MapEntities.FlyingDirt(300, 100, 0);
+            RunScene(() => new LevelOne(), "*450\n", () => Global.GAME.FirstScene.Add(piece));
+            Assert.DoesNotContain(piece, Global.GAME.Scene.GetEntities<entities.MapEntities.FlyingDirt>());
+        }
+
+        [Fact]
         public void CountersLayOutOneDigitPerPlace()
         {
             string output = RunScene(() => new LevelOne(), "*2\n", () => { Global.Score = 4821; Global.PlayerHealth = 7; Global.GemsInHand = 47; });
@@ -85,6 +115,12 @@ namespace RalnoTro.Tests
             SoundManager.PlayRequestedSound("_blip", 0.5f);
             SoundManager.PlayRequestedSound("_blip", 0.5f);
             Assert.Equal(0.48f, SoundManager.sounds["_blip1"].Volume, 3);
+
+            // A set whose first copy is 2 moves on to it.
+            SetUp();
+            SoundManager.PlayRequestedSound("_alligatorHurt");
+            SoundManager.PlayRequestedSound("_alligatorHurt");
+            Assert.True(SoundManager.sounds["_alligatorHurt2"].IsPlaying);
 
             SetUp();
             SoundManager.isSoundEnabled = false;

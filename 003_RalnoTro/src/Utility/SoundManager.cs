@@ -239,10 +239,10 @@ namespace RalnoTro.Utility
                             // appended. For single digits: "_blip" is busy, so it becomes
                             // "_blip1". On the next pass TrimEnd('1') gives "_blip" again, and
                             // appending "2" gives "_blip2". TrimEnd strips every trailing copy of
-                            // the given character, not just one.
+                            // the given character, not just one. A two-digit suffix loses both digits.
                             if (spot.ToString().Length > 1)
                             {
-                                sound = sound.TrimEnd(sound[sound.Length - 2]);
+                                sound = sound.Remove(sound.Length - 2);
                             }
                             else
                             {
@@ -253,7 +253,9 @@ namespace RalnoTro.Utility
                         }
 
                         //The amount of times overlap has occured is accsessable through the spot var and then we set the name
-                        sound += spot.ToString();
+                        // Most sets number their first copy 2, after the base recording 1; "_blip"
+                        // and "_jetPack" have a copy 1.
+                        sound += (sounds.ContainsKey(sound + "1") ? spot : spot + 1).ToString();
                         // Look up the numbered copy now. The next pass tests whether this copy is
                         // also playing; the pass after that renames it again.
                         sounds.TryGetValue(sound, out locatedSound);

@@ -126,14 +126,14 @@ namespace RalnoTro.entities
                 }
                 else if (isHittingTarget)
                 {
-                    // Resets the hit timer on the first contact frame or when it expires.
+                    // Bites on the first contact frame and again each time the hit timer expires.
                     if (one || hitTimer <= 0)
                     {
                         hitTimer = 50;
                         one = false;
+                        HandleCollisions();
                     }
                     ChangeAnimTo("attack");
-                    HandleCollisions();
                     hitTimer--;
                 }
 
@@ -316,7 +316,7 @@ namespace RalnoTro.entities
             if (collidedWithRight != null)
             {
 
-                // Takes one health point on every frame of contact while attacking.
+                // Takes one health point per bite.
                 Global.PlayerHealth--;
                 SoundManager.PlayRequestedSound(RandomOwSound());
             }

@@ -13,10 +13,10 @@ namespace RalnoTro.objects
         private Spritemap<string> _spriteMap;
 
         /// <summary>
-        /// Static, shared across all gems; the boss drops 100 at once, so it reflects whichever gem
-        /// updated last.
+        /// Each gem's own; the boss drops 100 at once, and each settles and falls when its own
+        /// bouncing ends.
         /// </summary>
-        public static bool donebouncing = false;
+        public bool donebouncing = false;
 
         public Gem(float x, float y, float bounceY) : base()
         {

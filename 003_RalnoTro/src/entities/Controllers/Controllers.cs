@@ -150,7 +150,7 @@ namespace RalnoTro.entities.Controllers
             if (key == "Key.F10") return (int)Key.F10;
             if (key == "Key.F11") return (int)Key.F11;
             if (key == "Key.F12") return (int)Key.F12;
-            // No line here for "Key.F13", so that name gives -1.
+            if (key == "Key.F13") return (int)Key.F13;
             if (key == "Key.F14") return (int)Key.F14;
             if (key == "Key.F15") return (int)Key.F15;
             if (key == "Key.Pause") return (int)Key.Pause;

@@ -237,9 +237,10 @@ namespace RalnoTro.entities.MapEntities
                 if (solidcollider != null || invincible != null)
                 {
                     Y += 0;
-                    // Resting on ground resets the countdown every frame, so removal comes
-                    // deathTimerMax frames after the piece last touched ground.
-                    deathTimer = deathTimerMax;
+                    // Landing starts the countdown once, so removal comes deathTimerMax frames
+                    // after the piece first touched ground.
+                    if (deathTimer == 0)
+                        deathTimer = deathTimerMax;
 
                 }
                 else
@@ -251,11 +252,9 @@ namespace RalnoTro.entities.MapEntities
 
 
 
-                if (deathTimer > 0) deathTimer--;
-
-                // In the air the timer is zero, so a piece that has never landed on SOLID or
-                // BOTTOMROCK is removed on its first done-bouncing frame.
-                if (!(deathTimer > 0))
+                // In the air the timer is zero until the piece lands, so it keeps falling; it is
+                // removed on the frame its countdown runs out.
+                if (deathTimer > 0 && --deathTimer == 0)
                     Destroy();
 
 

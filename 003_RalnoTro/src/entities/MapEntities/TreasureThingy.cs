@@ -18,10 +18,10 @@ internal class TreasureThingy : Entity
         _spriteMap = new Spritemap<string>("assets/gfx/enemies/treasurethingy.png", 40, 40);
         _spriteMap.Add("main", new int[] {0,1,2,3,4,5,6,7,8,9,10}, new float[] {17, 17});
         _spriteMap.Play("main", true);
-        // The 40x40 box shifted by -2 each way sits with the sprite's centred origin.
+        // The 40x40 box shifted by -20 each way sits with the sprite's centred origin.
         SetHitbox(40, 40, Global.Type.DOOR);
-        Collider.X = -2;
-        Collider.Y = -2;
+        Collider.X = -20;
+        Collider.Y = -20;
         _spriteMap.CenterOrigin();
         Graphic = _spriteMap;
         Layer = 0;
