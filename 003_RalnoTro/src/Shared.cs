@@ -7,6 +7,8 @@ namespace RalnoTro
 {
     internal class Shared
     {
+        static float originalCameraX, originalCameraY;
+
         /// <summary>
         /// Call this once per frame from each level update. The shake advances one step per call.
         /// </summary>
@@ -52,8 +54,12 @@ namespace RalnoTro
 
             #region Camera Shake
 
-            float originalCameraX = scene.CameraX;
-                float originalCameraY = scene.CameraY;
+            // The position before each burst, which its last frame restores.
+            if (Global.CameraTimer == 3)
+            {
+                originalCameraX = scene.CameraX;
+                originalCameraY = scene.CameraY;
+            }
 
                 if (Global.CameraTimer > 0 && Global.Done < 4)
                 {
