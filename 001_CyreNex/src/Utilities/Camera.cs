@@ -38,10 +38,10 @@ namespace CyreNex.utilities
             if (newCameraX > mapWidth - Global.GAME.Width) { newCameraX = mapWidth - Global.GAME.Width; }
             if (newCameraY > mapHeight - Global.GAME.Height) { newCameraY = mapHeight - Global.GAME.Height; }
 
-            // Math.Abs turns a negative result (map narrower than the window) into a positive
-            // offset instead of leaving it below zero.
-            Scene.CameraX = Math.Abs(newCameraX);
-            Scene.CameraY = Math.Abs(newCameraY);
+            // Math.Max keeps a negative result (map narrower than the window) at 0, so the map
+            // stays at the top left of the view.
+            Scene.CameraX = Math.Max(newCameraX, 0);
+            Scene.CameraY = Math.Max(newCameraY, 0);
         }
 
         /// <summary>

@@ -33,12 +33,12 @@ namespace RalnoTro.Utility
       if (newCameraX < 0) newCameraX = 0;
       if (newCameraY < 0) newCameraY = 0;
       // The upper clamp runs after the lower one, so a map narrower than the game view ends with a
-      // negative value here.
+      // negative value here, which Math.Max keeps at 0.
       if (newCameraX > mapWidth - Global.GAME.Width) newCameraX = mapWidth - Global.GAME.Width;
       if (newCameraY > mapHeight - Global.GAME.Height) newCameraY = mapHeight - Global.GAME.Height;
 
-      Scene.CameraX = Math.Abs(newCameraX);
-      Scene.CameraY = Math.Abs(newCameraY);
+      Scene.CameraX = Math.Max(newCameraX, 0);
+      Scene.CameraY = Math.Max(newCameraY, 0);
     }
 
     public void FollowPlayer(int mapWidth, int mapHeight, float playerX, float playerY, float playerSpeed)
