@@ -101,40 +101,38 @@ namespace CyreNex.UI
         public override void Added()
         {
             base.Added();
-            Numbers num;
-
             // Units and tens start as "0" and the higher places start blank. Until the first
             // refresh, this is all that is drawn.
-            place_units = num = new Numbers(startingPositionX + 112, startingPositionY, "0", Color.White, 1, -10 );
-            Global.GAME.Scene.Add(num);
-            place_tens = num = new Numbers(startingPositionX + 104, startingPositionY, "0", Color.White, 1, -10);
-            Global.GAME.Scene.Add(num);
-            place_hundreds = num = new Numbers(startingPositionX + 96, startingPositionY, " ", Color.White, 1, -10);
-            Global.GAME.Scene.Add(num);
-            place_thousands = num = new Numbers(startingPositionX + 88, startingPositionY, " ", Color.White, 1, -10);
-            Global.GAME.Scene.Add(num);
-            place_tenThousands = num = new Numbers(startingPositionX + 80, startingPositionY, " ", Color.White, 1, -10);
-            Global.GAME.Scene.Add(num);
-            place_hunThousands = num = new Numbers(startingPositionX + 72, startingPositionY, " ", Color.White, 1, -10);
-            Global.GAME.Scene.Add(num);
-            place_millions = num = new Numbers(startingPositionX + 64, startingPositionY, " ", Color.White, 1, -10);
-            Global.GAME.Scene.Add(num);
-            place_tenMillions = num = new Numbers(startingPositionX + 56, startingPositionY, " ", Color.White, 1, -10);
-            Global.GAME.Scene.Add(num);
-            place_hunMillions = num = new Numbers(startingPositionX + 48, startingPositionY, " ", Color.White, 1, -10);
-            Global.GAME.Scene.Add(num);
-            place_billions = num = new Numbers(startingPositionX + 40, startingPositionY, " ", Color.White, 1, -10);
-            Global.GAME.Scene.Add(num);
-            place_tenBillions = num = new Numbers(startingPositionX + 32, startingPositionY, " ", Color.White, 1, -10);
-            Global.GAME.Scene.Add(num);
-            place_hunBillions = num = new Numbers(startingPositionX + 24, startingPositionY, " ", Color.White, 1, -10);
-            Global.GAME.Scene.Add(num);
-            place_trillions = num = new Numbers(startingPositionX + 16, startingPositionY, " ", Color.White, 1, -10);
-            Global.GAME.Scene.Add(num);
-            place_tenTrillions = num = new Numbers(startingPositionX + 8, startingPositionY, " ", Color.White, 1, -10);
-            Global.GAME.Scene.Add(num);
-            place_hunTrillions = num = new Numbers(startingPositionX, startingPositionY, " ", Color.White, 1, -10);
-            Global.GAME.Scene.Add(num);
+            place_units = new Numbers(startingPositionX + 112, startingPositionY, "0", Color.White, 1, -10 );
+            Global.GAME.Scene.Add(place_units);
+            place_tens = new Numbers(startingPositionX + 104, startingPositionY, "0", Color.White, 1, -10);
+            Global.GAME.Scene.Add(place_tens);
+            place_hundreds = new Numbers(startingPositionX + 96, startingPositionY, " ", Color.White, 1, -10);
+            Global.GAME.Scene.Add(place_hundreds);
+            place_thousands = new Numbers(startingPositionX + 88, startingPositionY, " ", Color.White, 1, -10);
+            Global.GAME.Scene.Add(place_thousands);
+            place_tenThousands = new Numbers(startingPositionX + 80, startingPositionY, " ", Color.White, 1, -10);
+            Global.GAME.Scene.Add(place_tenThousands);
+            place_hunThousands = new Numbers(startingPositionX + 72, startingPositionY, " ", Color.White, 1, -10);
+            Global.GAME.Scene.Add(place_hunThousands);
+            place_millions = new Numbers(startingPositionX + 64, startingPositionY, " ", Color.White, 1, -10);
+            Global.GAME.Scene.Add(place_millions);
+            place_tenMillions = new Numbers(startingPositionX + 56, startingPositionY, " ", Color.White, 1, -10);
+            Global.GAME.Scene.Add(place_tenMillions);
+            place_hunMillions = new Numbers(startingPositionX + 48, startingPositionY, " ", Color.White, 1, -10);
+            Global.GAME.Scene.Add(place_hunMillions);
+            place_billions = new Numbers(startingPositionX + 40, startingPositionY, " ", Color.White, 1, -10);
+            Global.GAME.Scene.Add(place_billions);
+            place_tenBillions = new Numbers(startingPositionX + 32, startingPositionY, " ", Color.White, 1, -10);
+            Global.GAME.Scene.Add(place_tenBillions);
+            place_hunBillions = new Numbers(startingPositionX + 24, startingPositionY, " ", Color.White, 1, -10);
+            Global.GAME.Scene.Add(place_hunBillions);
+            place_trillions = new Numbers(startingPositionX + 16, startingPositionY, " ", Color.White, 1, -10);
+            Global.GAME.Scene.Add(place_trillions);
+            place_tenTrillions = new Numbers(startingPositionX + 8, startingPositionY, " ", Color.White, 1, -10);
+            Global.GAME.Scene.Add(place_tenTrillions);
+            place_hunTrillions = new Numbers(startingPositionX, startingPositionY, " ", Color.White, 1, -10);
+            Global.GAME.Scene.Add(place_hunTrillions);
         }
 
         public override void Update()
