@@ -396,8 +396,8 @@ namespace CyreNex.entities
 
 
 			// *** Colliding with Door related to Wagon Pickup TEST ***
-			Collider collider = Collider.Collide((int)X, (int)Y, 12);
-			if (collider != null)
+			Collider stairsCollider = Collider.Collide((int)X, (int)Y, 12);
+			if (stairsCollider != null)
 			{
 				InsideFarmHouse ifh = Global.GAME.GetScene<InsideFarmHouse>();
 				// The constructor string passed to the new scene names the room the player came
@@ -415,8 +415,8 @@ namespace CyreNex.entities
 			}
 
 			// *** Colliding with Door related to Outside TEST ***
-			Collider collider2 = Collider.Collide((int)X, (int)Y, 5);
-			if (collider2 != null)
+			Collider doorCollider = Collider.Collide((int)X, (int)Y, 5);
+			if (doorCollider != null)
 			{
 				if (c.Button("LeftMouseClick").Pressed)
 				{
@@ -427,8 +427,8 @@ namespace CyreNex.entities
 			}
 
 			// *** Colliding with Door related to Staying Inside TEST ***
-			Collider collider3 = Collider.Collide((int)X, (int)Y, 6);
-			if (collider3 != null)
+			Collider insideDoorCollider = Collider.Collide((int)X, (int)Y, 6);
+			if (insideDoorCollider != null)
 			{
 				if (c.Button("LeftMouseClick").Pressed)
 				{
@@ -439,8 +439,8 @@ namespace CyreNex.entities
 			}
 
 			// *** Colliding with Wagon ***
-			Collider collider4 = Collider.Collide((int)X, (int)Y, 4);
-			if (collider4 != null)
+			Collider oldmanCollider = Collider.Collide((int)X, (int)Y, 4);
+			if (oldmanCollider != null)
 			{
 				InsideFarmHouse ifh = Global.GAME.GetScene<InsideFarmHouse>();
 				if (c.Button("LeftMouseClick").Pressed && ifh != null && !Global.doesPlayerHaveWagon)
