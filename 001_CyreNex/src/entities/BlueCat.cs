@@ -34,7 +34,7 @@ namespace CyreNex.entities
         float troopY = 0;
 
         int firstTimer = 10;
-        bool one = true;
+        bool isFirstShot = true;
 
         public int EnemyTroopHealth = 10;
 
@@ -105,13 +105,13 @@ namespace CyreNex.entities
                     // touching a wall.
                     if (!AmICollidingWithWalls())
                     {
-                        float randomSpeed = 0.5f;
+                        float crowdSpeed = 0.5f;
                         // The angle points from the target back to the cat, so subtracting the
                         // cosine and sine moves the cat toward the target.
-                        X -= randomSpeed * (float) Math.Cos(angleInRadians);
-                        Y -= randomSpeed * (float) Math.Sin(angleInRadians);
+                        X -= crowdSpeed * (float) Math.Cos(angleInRadians);
+                        Y -= crowdSpeed * (float) Math.Sin(angleInRadians);
                         ChangeAnimTo("walkRight");
-                        one = true;
+                        isFirstShot = true;
                     }
                 }
                 else if (!AmCloseEnoughToAnythingToShootIt())
@@ -119,18 +119,18 @@ namespace CyreNex.entities
                     X -= catSpeed * (float) Math.Cos(angleInRadians);
                     Y -= catSpeed * (float) Math.Sin(angleInRadians);
                     ChangeAnimTo("walkLeft");
-                    one = true;
+                    isFirstShot = true;
                     
                 }
                 else if (isHittingTarget)
                 {
 
-                    // "one" lets the first shot fire at once after the cat stops moving; after
+                    // "isFirstShot" lets the first shot fire at once after the cat stops moving; after
                     // that it fires every hitTimerMax frames.
-                    if ((one || hitTimer <= 0))
+                    if ((isFirstShot || hitTimer <= 0))
                     {
                         hitTimer = hitTimerMax;
-                        one = false;
+                        isFirstShot = false;
                         // i can shoot so do it 
 
                         Scene.Add(new Bullet(X, Y, closestItem));
@@ -188,8 +188,8 @@ namespace CyreNex.entities
                 }
 
                 
-                Collider cww = Collider.Collide((int) X, (int) Y, new[] {13});
-                if (cww != null)
+                Collider explosion = Collider.Collide((int) X, (int) Y, new[] {13});
+                if (explosion != null)
                 {
                     ChangeAnimTo("death");
 
