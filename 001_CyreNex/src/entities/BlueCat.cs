@@ -42,8 +42,6 @@ namespace CyreNex.entities
         {
             X = x;
             Y = y;
-            X = x;
-            Y = y;
             // The hitbox tag 8 and the offsets of -7 line the 20x20 box up with the centred sprite
             // origin.
             SetHitbox(20,20,new int[] {8});
