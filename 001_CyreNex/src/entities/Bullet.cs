@@ -71,11 +71,11 @@ namespace CyreNex.entities
             if (w != null)
             {
                 
-                int randomFrom1to4 = Rand.Int(1, 4);
+                int whichSoundToPlay = Rand.Int(1, 4);
 
-                if (randomFrom1to4 == 1)
+                if (whichSoundToPlay == 1)
                     SoundManager.PlayRequestedSound("_wagonHit", 0.5f);
-                else if (randomFrom1to4 == 2)
+                else if (whichSoundToPlay == 2)
                     SoundManager.PlayRequestedSound("_wagonHit2", 0.5f);
                 else
                     SoundManager.PlayRequestedSound("_wagonHit3", 0.5f);
