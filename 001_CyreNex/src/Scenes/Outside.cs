@@ -26,8 +26,8 @@ namespace CyreNex.Scenes
         public Outside() : base(0, 0)
         {
             grid = new GridCollider(_width, _height, 32, 32,1);
-            Entity g = new Entity(0, 0, null, grid);
-            Add(g);
+            Entity map = new Entity(0, 0, null, grid);
+            Add(map);
 
             layerOne.DefaultLayerName = tmxMap.Layers[3].Name;
             layerTwo.DefaultLayerName = tmxMap.Layers[2].Name;
@@ -56,32 +56,32 @@ namespace CyreNex.Scenes
                     {
                         // Tiled stores tiles row by row, so tile (x, y) sits at index y * Width +
                         // x; on a 45-wide map, (3, 2) is index 93.
-                        int size = y * tmxMap.Width + x;
+                        int layerTile = y * tmxMap.Width + x;
                         if (l.Name == "Layer 1")
                         {
                             // Gid 0 means an empty cell, and Tiled gids start at 1, so the tileset
                             // index is Gid - 1.
-                            if (l.Tiles[size].Gid != 0)
-                                layerOne.SetTile(x, y, l.Tiles[size].Gid - 1, l.Name);
+                            if (l.Tiles[layerTile].Gid != 0)
+                                layerOne.SetTile(x, y, l.Tiles[layerTile].Gid - 1, l.Name);
                             // Only non-empty tiles in "Layer 1" mark solid cells in the collision
                             // grid; the other layers are drawn but never block movement.
-                            if (l.Tiles[size].Gid != 0)
+                            if (l.Tiles[layerTile].Gid != 0)
                                 grid.SetTile(x, y,true);
                         }
                         else if (l.Name == "Layer 2")
                         {
-                            if (l.Tiles[size].Gid != 0)
-                                layerTwo.SetTile(x, y, l.Tiles[size].Gid - 1, l.Name);
+                            if (l.Tiles[layerTile].Gid != 0)
+                                layerTwo.SetTile(x, y, l.Tiles[layerTile].Gid - 1, l.Name);
                         }
                         else if (l.Name == "Layer 3")
                         {
-                            if (l.Tiles[size].Gid != 0)
-                                layerThree.SetTile(x, y, l.Tiles[size].Gid - 1, l.Name);
+                            if (l.Tiles[layerTile].Gid != 0)
+                                layerThree.SetTile(x, y, l.Tiles[layerTile].Gid - 1, l.Name);
                         }
                         else
 
-                            if (l.Tiles[size].Gid != 0)
-                                layerFour.SetTile(x, y, l.Tiles[size].Gid - 1, l.Name);
+                            if (l.Tiles[layerTile].Gid != 0)
+                                layerFour.SetTile(x, y, l.Tiles[layerTile].Gid - 1, l.Name);
                     }
                 }
             }
@@ -207,11 +207,11 @@ namespace CyreNex.Scenes
         /// </summary>
         public void WriteWord(float x, float y,string word,Color color,float scale,int layer)
         {
-            int queuedX = 0;
+            int offset = 0;
             for (int i = 0; i < word.Length; i++)
             {
-                Add(new Numbers(x + queuedX, y, word[i].ToString(),color,scale,layer));
-                queuedX += 8;
+                Add(new Numbers(x + offset, y, word[i].ToString(),color,scale,layer));
+                offset += 8;
             }
         }
 
