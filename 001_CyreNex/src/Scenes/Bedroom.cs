@@ -50,31 +50,31 @@ namespace CyreNex.Scenes
                     layerThree.AddLayer(layer.Name, tmxMap.Layers.Count - j);
                 else if (layer.Name == "Layer 4")
                     layerFour.AddLayer(layer.Name, tmxMap.Layers.Count - j);
-                for (int h = 0; h < tmxMap.Width; h++)
-                    for (int k = 0; k < tmxMap.Height; k++)
+                for (int x = 0; x < tmxMap.Width; x++)
+                    for (int y = 0; y < tmxMap.Height; y++)
                     {
-                        // Tiled stores tiles in row-major order, so the tile at column h, row k
-                        // sits at index k * Width + h.
-                        int layerTile = (k) * tmxMap.Width + (h);
+                        // Tiled stores tiles in row-major order, so the tile at column x, row y
+                        // sits at index y * Width + x.
+                        int layerTile = y * tmxMap.Width + x;
                         if (layer.Name == "Layer 1")
                         {
                             // A Gid of 0 means an empty cell. Subtracting 1 turns the 1-based Gid
                             // into a tile index in tiles.png, which assumes a single tileset whose
                             // first Gid is 1.
-                            if (layer.Tiles[layerTile].Gid != 0) layerOne.SetTile(h, k, layer.Tiles[layerTile].Gid - 1, layer.Name);
+                            if (layer.Tiles[layerTile].Gid != 0) layerOne.SetTile(x, y, layer.Tiles[layerTile].Gid - 1, layer.Name);
                             // Any non-empty tile on "Layer 1" becomes a solid wall cell. No other
                             // layer affects collision.
-                            if (layer.Tiles[layerTile].Gid != 0) grid.SetTile(h, k, true);
+                            if (layer.Tiles[layerTile].Gid != 0) grid.SetTile(x, y, true);
                         }
                         else if (layer.Name == "Layer 2")
                         {
-                            if (layer.Tiles[layerTile].Gid != 0) layerTwo.SetTile(h, k, layer.Tiles[layerTile].Gid - 1, layer.Name);
+                            if (layer.Tiles[layerTile].Gid != 0) layerTwo.SetTile(x, y, layer.Tiles[layerTile].Gid - 1, layer.Name);
                         }
                         else if (layer.Name == "Layer 3")
                         {
-                            if (layer.Tiles[layerTile].Gid != 0) layerThree.SetTile(h, k, layer.Tiles[layerTile].Gid - 1, layer.Name);
+                            if (layer.Tiles[layerTile].Gid != 0) layerThree.SetTile(x, y, layer.Tiles[layerTile].Gid - 1, layer.Name);
                         }
-                        else if (layer.Tiles[layerTile].Gid != 0) layerFour.SetTile(h, k, layer.Tiles[layerTile].Gid - 1, layer.Name);
+                        else if (layer.Tiles[layerTile].Gid != 0) layerFour.SetTile(x, y, layer.Tiles[layerTile].Gid - 1, layer.Name);
                     }
             }
             // Graphics are added from layerFour to layerOne, so layerOne, which holds the walls,

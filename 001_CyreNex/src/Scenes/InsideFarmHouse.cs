@@ -51,30 +51,30 @@ namespace CyreNex.Scenes
                     layerThree.AddLayer(layer.Name, tmxMap.Layers.Count - j);
                 else if (layer.Name == "Layer 4")
                     layerFour.AddLayer(layer.Name, tmxMap.Layers.Count - j);
-                for (int h = 0; h < tmxMap.Width; h++)
-                    for (int k = 0; k < tmxMap.Height; k++)
+                for (int x = 0; x < tmxMap.Width; x++)
+                    for (int y = 0; y < tmxMap.Height; y++)
                     {
-                        // Row-major index into the layer's tiles for column h, row k.
-                        int layerTile = (k) * tmxMap.Width + (h);
+                        // Row-major index into the layer's tiles for column x, row y.
+                        int layerTile = y * tmxMap.Width + x;
                         if (layer.Name == "Layer 1")
                         {
                             // Gid 0 is an empty cell and is skipped. Subtracting 1 converts the
                             // 1-based Gid into an index in tiles.png.
-                            if (layer.Tiles[layerTile].Gid != 0) layerOne.SetTile(h,k, layer.Tiles[layerTile].Gid - 1, layer.Name);
+                            if (layer.Tiles[layerTile].Gid != 0) layerOne.SetTile(x,y, layer.Tiles[layerTile].Gid - 1, layer.Name);
                             // Only "Layer 1" tiles become solid collision cells.
-                            if (layer.Tiles[layerTile].Gid != 0) grid.SetTile(h, k, true);
+                            if (layer.Tiles[layerTile].Gid != 0) grid.SetTile(x, y, true);
                         }
                         else if (layer.Name == "Layer 2")
                         {
-                            if (layer.Tiles[layerTile].Gid != 0) layerTwo.SetTile(h, k, layer.Tiles[layerTile].Gid - 1, layer.Name);
+                            if (layer.Tiles[layerTile].Gid != 0) layerTwo.SetTile(x, y, layer.Tiles[layerTile].Gid - 1, layer.Name);
                         }
                         else if(layer.Name == "Layer 3")
                         {
-                            if (layer.Tiles[layerTile].Gid != 0) layerThree.SetTile(h, k, layer.Tiles[layerTile].Gid - 1, layer.Name);
+                            if (layer.Tiles[layerTile].Gid != 0) layerThree.SetTile(x, y, layer.Tiles[layerTile].Gid - 1, layer.Name);
                         }
 
                         else      
-                            if (layer.Tiles[layerTile].Gid != 0) layerFour.SetTile(h, k, layer.Tiles[layerTile].Gid - 1, layer.Name);
+                            if (layer.Tiles[layerTile].Gid != 0) layerFour.SetTile(x, y, layer.Tiles[layerTile].Gid - 1, layer.Name);
                     }
             }
             // layerOne is added last, after the other three layers.
