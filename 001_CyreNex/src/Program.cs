@@ -90,7 +90,7 @@ namespace CyreNex
 
             // Constructing the manager fills the static sound table. This must happen before any
             // scene plays a sound, and only once, because Dictionary.Add throws on a repeated key.
-            SoundManager soundManager = new SoundManager();
+            new SoundManager();
 
             
             // sets the game's first scene to a Scene instance
