@@ -31,10 +31,10 @@ namespace CyreNex.UI
             X = Scene.MouseX;
             Y = Scene.MouseY;
 
-            var kb = Global.PlayerSession.Controller;
+            var controller = Global.PlayerSession.Controller;
 
             // A click in the same frame this entity is added can set off the explosion at once.
-            if (kb.Button("LeftMouseClick").Pressed)
+            if (controller.Button("LeftMouseClick").Pressed)
             {
                 // The explosion is offset up and left by 350 and 200, so it is placed relative to
                 // the cursor rather than with its corner on it.
