@@ -45,7 +45,7 @@ namespace LOoSE_sLOTS.entities
             X = x;
             Y = y;
 
-            SetHitbox(50, 50, 13);
+            SetHitbox(50, 50, (int)Global.Type.BOSS);
 
             Collider.X = -20;
             Collider.Y = -20;
@@ -258,7 +258,7 @@ namespace LOoSE_sLOTS.entities
         {
             // Keeps the first tag 13 collider; a non-null value also enables the random turn
             // above.
-            scaryGirl = Collider.Collide(X, Y, 13);
+            scaryGirl = Collider.Collide(X, Y, (int)Global.Type.BOSS);
 
             if (scaryGirl != null)
                 return true;
@@ -268,10 +268,10 @@ namespace LOoSE_sLOTS.entities
 
         public bool AmICollidingWithWalls()
         {
-            Collider collider = Collider.Collide(X, Y, 0);
-            Collider collider3 = Collider.Collide(X, Y, 0);
-            Collider collider4 = Collider.Collide(X, Y, 0);
-            Collider collider5 = Collider.Collide(X, Y, 0);
+            Collider collider = Collider.Collide(X, Y, Global.COLLIDABLE);
+            Collider collider3 = Collider.Collide(X, Y, Global.COLLIDABLE);
+            Collider collider4 = Collider.Collide(X, Y, Global.COLLIDABLE);
+            Collider collider5 = Collider.Collide(X, Y, Global.COLLIDABLE);
             if (collider != null || collider3 != null || collider4 != null || collider3 != null)
                 return true;
             else

@@ -58,7 +58,7 @@ namespace LOoSE_sLOTS.entities
             Health = 1;
             isTimeToMove = true;
 
-            SetHitbox(10, 20, 9);
+            SetHitbox(10, 20, (int)Global.Type.CIVILIAN);
             Collider.X = -5;
             Collider.Y = -10;
 
@@ -66,7 +66,7 @@ namespace LOoSE_sLOTS.entities
             Axis axis = new Axis();
             movement.Axis = axis;
             movement.Collider = Collider;
-            movement.AddCollision(9);
+            movement.AddCollision((int)Global.Type.CIVILIAN);
             AddComponents(axis, movement);
 
             _spriteMap = new Spritemap<string>("assets/gfx/entities/civilian.png", 50, 50);
@@ -96,7 +96,7 @@ namespace LOoSE_sLOTS.entities
             {
                 // Tag 9 collision is dropped while overlapping so the two civilians can pass
                 // through each other.
-                movement.RemoveCollision(9);
+                movement.RemoveCollision((int)Global.Type.CIVILIAN);
 
                 
                 // The random drift heading changes only on frames where Timer is a multiple of 34.
@@ -117,8 +117,8 @@ namespace LOoSE_sLOTS.entities
 
                 // Civilian collision is restored once apart, checked first so tag 9 is not added
                 // twice.
-                if (!(movement.CollisionsSolid.Contains(9)))
-                    movement.AddCollision(9);
+                if (!(movement.CollisionsSolid.Contains((int)Global.Type.CIVILIAN)))
+                    movement.AddCollision((int)Global.Type.CIVILIAN);
 
                 // Once cleared, the spawn drift never runs again for this civilian.
                 first = false;
@@ -144,7 +144,7 @@ namespace LOoSE_sLOTS.entities
 
                     if (AmICollidingWithMyFriends(Collider))
                     {
-                        movement.RemoveCollision(9);
+                        movement.RemoveCollision((int)Global.Type.CIVILIAN);
                         if (Timer % (34) == 0)
                         {
                             angleInRadians = GetAngle(Rand.Float(0, 359));
@@ -351,7 +351,7 @@ namespace LOoSE_sLOTS.entities
         {
 
             // Tag 9 is the tag this class adds and removes for civilian to civilian collision.
-            Collider collider3 = c.Collide(X, Y, 9);
+            Collider collider3 = c.Collide(X, Y, (int)Global.Type.CIVILIAN);
             if (collider3 != null)
                 return true;
             else

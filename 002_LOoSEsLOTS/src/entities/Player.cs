@@ -88,7 +88,7 @@ namespace LOoSE_sLOTS.entities
             X = x;
             Y = y;
 
-            SetHitbox(20, 40, new int[] { 8 });
+            SetHitbox(20, 40, (int)Global.Type.PLAYER);
             Collider.X = -10;
             Collider.Y = -20;
 
@@ -96,7 +96,7 @@ namespace LOoSE_sLOTS.entities
             movement.Axis = axis;
             movement.Collider = Collider;
             // Collision tag 0 is what the player is blocked by.
-            movement.AddCollision(0);
+            movement.AddCollision(Global.COLLIDABLE);
             AddComponents(axis, movement);
 
             LoadCorrectSpritemap();
@@ -189,7 +189,7 @@ namespace LOoSE_sLOTS.entities
                 // Checks tag 5 at the current position. Whatever entity is found is cast to
                 // GameCoin, so tag 5 must only ever be used by GameCoin. One coin is collected per
                 // frame, even when several overlap.
-                Collider collide = Collider.Collide(X, Y, 5);
+                Collider collide = Collider.Collide(X, Y, (int)Global.Type.COIN);
                 if (collide != null)
                 {
                     GameCoin coin = (GameCoin)collide.Entity;

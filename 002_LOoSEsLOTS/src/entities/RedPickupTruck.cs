@@ -41,7 +41,7 @@ namespace LOoSE_sLOTS.entities
             speed = 1.5f;
 
             // 80x50 hitbox with tag 7, centred by the (-40,-25) offset.
-            SetHitbox(80, 50, new int[] { 7 });
+            SetHitbox(80, 50, Global.PICKUPTRUCK);
             Collider.X = -40;
             Collider.Y = -25;
 

@@ -43,7 +43,7 @@ namespace LOoSE_sLOTS.objects
 
             // 8 by 8 box on collision tag 5, shifted by -4 so it is centred on the coin's
             // position.
-            SetHitbox(8, 8, 5);
+            SetHitbox(8, 8, (int)Global.Type.COIN);
             Collider.X = -4;
             Collider.Y = -4;
 
@@ -80,7 +80,7 @@ namespace LOoSE_sLOTS.objects
                 else
                 {
                     donebouncing = false;
-                    Collider other = Collider.Collide(X, Y, 0);
+                    Collider other = Collider.Collide(X, Y, Global.COLLIDABLE);
                     if (other != null)
                         X += 0;
 
@@ -136,7 +136,7 @@ namespace LOoSE_sLOTS.objects
                         decayingnumber = 0;
                         triggerremove -= 0.5f;
                     
-                        Collider other2 = Collider.Collide(X, Y, 0);
+                        Collider other2 = Collider.Collide(X, Y, Global.COLLIDABLE);
                         if ((other2 != null) || (X < 0) || (X >= 720) || (Y < 0) || (Y >= 480))
                         {
                             X += 0;

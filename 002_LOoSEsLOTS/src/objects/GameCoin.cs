@@ -39,7 +39,7 @@ namespace LOoSE_sLOTS.objects
             Y = y;
             _bounceY = bounceY;
 
-            SetHitbox(8, 8, 5);
+            SetHitbox(8, 8, (int)Global.Type.COIN);
             Collider.X = -4;
             Collider.Y = -4;
 
@@ -74,7 +74,7 @@ namespace LOoSE_sLOTS.objects
                 else
                 {
                     donebouncing = false;
-                    Collider other = Collider.Collide(X, Y, 0);
+                    Collider other = Collider.Collide(X, Y, Global.COLLIDABLE);
                     if (other != null)
                         X += 0;
 
@@ -126,7 +126,7 @@ namespace LOoSE_sLOTS.objects
                         decayingnumber = 0;
                         triggerremove -= 0.5f;
                     
-                        Collider other2 = Collider.Collide(X, Y, 0);
+                        Collider other2 = Collider.Collide(X, Y, Global.COLLIDABLE);
                         if ((other2 != null) || (X < 0) || (X >= 1440) || (Y < 0) || (Y >= 960))
                         {
                             X += 0;
