@@ -215,9 +215,9 @@ namespace LOoSE_sLOTS
 		{
 			// Renders at 720x480 and 60 fps. SetWindow below doubles the window to 1440x960,
 			// matching Global.I_MW/I_MH and MW/MH.
-			Global.GAME = new Game("LOoSE sLOTS", 720, 480, 60, false);
+			Global.GAME = new Game("LOoSE sLOTS", Global.I_MW, Global.I_MH, 60, false);
 			Global.GAME.MouseVisible = true;
-			Global.GAME.SetWindow(1440, 960, false, false);
+			Global.GAME.SetWindow(Global.MW, Global.MH, false, false);
 			Global.GAME.WindowX = 420;
 			Global.GAME.WindowY = 10;
 			// Scenes read input through Global.PlayerSession, so it must be set and its buttons

@@ -19,10 +19,10 @@ namespace LOoSE_sLOTS.Scenes
 
         public TmxMap tmxMap = new TmxMap("assets/gfx/maps/casino.tmx");
         public GridCollider grid = null;
-        public Tilemap layerOne = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, 16, 16);
-        public Tilemap layerTwo = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, 16, 16);
-        public Tilemap layerThree = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, 16, 16);
-        public Tilemap layerFour = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, 16, 16);
+        public Tilemap layerOne = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerTwo = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerThree = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerFour = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
 
         bool firstWave = true;
         bool firstWaveActive = false;
@@ -37,7 +37,7 @@ namespace LOoSE_sLOTS.Scenes
 
         public Casino() : base()
         {
-            grid = new GridCollider(_width, _height, 16, 16, (int)Global.Type.SOLID);
+            grid = new GridCollider(_width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT, (int)Global.Type.SOLID);
 
             // Entity whose only job is to carry the grid collider, so solid tiles take part in
             // collisions.
