@@ -253,7 +253,7 @@ namespace LOoSE_sLOTS
 			session.Controller.Button("RightMouseClick").AddMouseButton(MouseButton.Right);
 			// Created before the first scene, since the screens call
 			// SoundManager.PlayRequestedSound.
-			SoundManager soundManager = new SoundManager();
+			new SoundManager();
 			Global.GAME.FirstScene = new TitleScreen();
 			Global.GAME.Start();
 		}

@@ -128,7 +128,7 @@ internal class Global
 		int num = 0;
 		for (int i = 0; i < word.Length; i++)
 		{
-			scene.Add<Numbers>(new Numbers(x + (float)num, y, word[i].ToString(), color, scale, layer, destructionTimer));
+			scene.Add(new Numbers(x + num, y, word[i].ToString(), color, scale, layer, destructionTimer));
 			num += spacer;
 		}
 	}

@@ -72,7 +72,7 @@ namespace LOoSE_sLOTS.objects
                 // Hitting the player costs 5 health and drops a coin that lands 18 pixels above
                 // its start.
                 Global.PlayerHealth -= 5;
-                Scene.Add(new GameCoin(X, Y + (int)50, Y + (int)32));
+                Scene.Add(new GameCoin(X, Y + 50, Y + 32));
                 SoundManager.PlayRequestedSound(RandomHey(), 1f);
                 Destroy();
             }
