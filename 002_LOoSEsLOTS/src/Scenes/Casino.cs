@@ -5,7 +5,6 @@ using LOoSE_sLOTS.Utilities;
 using Otter;
 using TiledSharp;
 using static Otter.Graphic;
-using static Otter.MakeEntitiesUsefulWithString;
 
 namespace LOoSE_sLOTS.Scenes
 {

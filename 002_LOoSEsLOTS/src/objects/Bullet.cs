@@ -3,7 +3,6 @@ using LOoSE_sLOTS.Utilities;
 using Otter;
 using System;
 using static Otter.Graphic;
-using static Otter.MakeEntitiesUsefulWithString;
 
 namespace LOoSE_sLOTS.objects
 {
