@@ -110,31 +110,31 @@ namespace LOoSE_sLOTS.Scenes
 
             // A 9 by 44 grid of machines, 30 pixels apart across from x = 70 and 100 apart down
             // from y = 75. Columns 19 and 20 (x = 640 and 670) are left empty as an aisle.
-            var y1 = 75;
+            var machineY = 75;
             for (int i = 0; i < 9; i++)
             {
-                var x1 = 70;
+                var machineX = 70;
                 for (int j = 0; j < 44; j++)
                 {
                     if (j < 19 || j > 20)
-                        Add(new RealSlotMachine(x1, y1));
-                    x1 += 30;
+                        Add(new RealSlotMachine(machineX, machineY));
+                    machineX += 30;
                 }
-                y1 += 100;
+                machineY += 100;
             }
-            var c1 = 55;
+            var civilianY = 55;
             for (int i = 0; i < 9; i++)
             {
-                var c2 = 50;
+                var civilianX = 50;
                 for (int j = 0; j < 44; j++)
                 {
                     // Civilians stand every 100 pixels from x = 50 while x stays at most 1398,
                     // which gives 14 per row over 9 rows.
-                    if (c2 <= 1398)
-                        Add(new Civilian(c2, c1));
-                    c2 += 100;
+                    if (civilianX <= 1398)
+                        Add(new Civilian(civilianX, civilianY));
+                    civilianX += 100;
                 }
-                c1 += 100;
+                civilianY += 100;
             }
 
             Global.WriteWord(200f, 10, "Coins:", Color.Gold, 2, -100, this);
