@@ -125,11 +125,11 @@ internal class Global
 	public static void WriteWord(float x, float y, string word, Color color, float scale, int layer, Scene scene, int destructionTimer = 0, int spacer = 15)
 
 	{
-		int num = 0;
+		int offset = 0;
 		for (int i = 0; i < word.Length; i++)
 		{
-			scene.Add(new Numbers(x + num, y, word[i].ToString(), color, scale, layer, destructionTimer));
-			num += spacer;
+			scene.Add(new Numbers(x + offset, y, word[i].ToString(), color, scale, layer, destructionTimer));
+			offset += spacer;
 		}
 	}
 }

@@ -148,12 +148,12 @@ namespace LOoSE_sLOTS.Scenes
         /// </summary>
         public void WriteWord(float x, float y, string word, Color color, float scale, int layer, int spacer = 10)
         {
-            int _spacer = 0;
+            int offset = 0;
             for (int i = 0; i < word.Length; i++)
             {
-                Add(new Numbers(x + _spacer, y, word[i].ToString(), color, scale, layer));
+                Add(new Numbers(x + offset, y, word[i].ToString(), color, scale, layer));
 
-                _spacer += spacer;
+                offset += spacer;
             }
         }
     }
