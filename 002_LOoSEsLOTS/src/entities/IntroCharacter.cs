@@ -99,16 +99,16 @@ namespace LOoSE_sLOTS.entities {
                         Global.GAME.Scene, 0, 6);
             }
 
-            var c = Global.PlayerSession.Controller;
-            if (c.Button("R").Down) {
+            var controller = Global.PlayerSession.Controller;
+            if (controller.Button("R").Down) {
             }
 
-            if (c.Button("E").Pressed) {
+            if (controller.Button("E").Pressed) {
             }
             
             // This only raises the flag. Each step of LetsChat checks it, and the block below
             // reacts to it on the next frame.
-            if (c.Button("X").Pressed && !Global.SkipIntro) {
+            if (controller.Button("X").Pressed && !Global.SkipIntro) {
                 Global.SkipIntro = true;
             }
 

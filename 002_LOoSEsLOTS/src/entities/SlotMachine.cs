@@ -102,19 +102,19 @@ namespace LOoSE_sLOTS.entities {
 
                 // If the smash overlaps the character's hitbox, the character is moved to (360,
                 // 240) and the scene transition begins.
-                var x = Collide(X, Y, Global.COLLIDE_WITH_PC);
-                if (x != null) {
+                var character = Collide(X, Y, Global.COLLIDE_WITH_PC);
+                if (character != null) {
                     Global.GaveHimHisMoney = true;
-                    x.Entity.X = 360;
-                    x.Entity.Y = 240;
+                    character.Entity.X = 360;
+                    character.Entity.Y = 240;
                     Global.GAME.Scene.Add(new TransistionDown(0, 0));
                     SoundManager.PlayRequestedSound("_longerCreepyVibe");
                 }
             }
 
-            var c = Global.PlayerSession.Controller;
+            var controller = Global.PlayerSession.Controller;
             // Any mouse button drops the machine. After it has landed, clicks are ignored.
-            if (!isSecondClick && (c.Button("LeftMouseClick").Pressed || c.Button("RightMouseClick").Pressed)) {
+            if (!isSecondClick && (controller.Button("LeftMouseClick").Pressed || controller.Button("RightMouseClick").Pressed)) {
                 if (!isFirstClick) isFirstClick = true;
             }
         }
