@@ -323,8 +323,8 @@ namespace LOoSE_sLOTS.entities
             Collider collider3 = Collider.Collide((int)X, (int)Y, Global.Type.CIVILIAN);
             if (collider3 != null)
             {
-                Civilian machine = (Civilian)collider3.Entity;
-                machine.Destroy();
+                Civilian civilian = (Civilian)collider3.Entity;
+                civilian.Destroy();
             }
         }
 

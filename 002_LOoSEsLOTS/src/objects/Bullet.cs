@@ -78,10 +78,10 @@ namespace LOoSE_sLOTS.objects
             collider2 = Collider.Collide((int)X, (int)Y, Global.Type.CIVILIAN);
             if (collider2 != null)
             {
-                Civilian civilians = (Civilian)collider2.Entity;
-                civilians.Health--;
-                if (civilians.Health <= 0)
-                    civilians.Destroy();
+                Civilian civilian = (Civilian)collider2.Entity;
+                civilian.Health--;
+                if (civilian.Health <= 0)
+                    civilian.Destroy();
                 Destroy();
             }
         }

@@ -63,10 +63,10 @@ namespace LOoSE_sLOTS.objects
             collider1 = Collider.Collide((int)X, (int)Y, Global.Type.CIVILIAN);
             if (collider1 != null)
             {
-                Civilian civilians = (Civilian)collider1.Entity;
-                civilians.Health--;
-                if (civilians.Health <= 0)
-                    civilians.Destroy();
+                Civilian civilian = (Civilian)collider1.Entity;
+                civilian.Health--;
+                if (civilian.Health <= 0)
+                    civilian.Destroy();
                 Destroy();
             }
 
