@@ -192,32 +192,32 @@ namespace LOoSE_sLOTS.entities
             moneyMakers = GetEntities<RealSlotMachine>();
             foreach (RealSlotMachine item in moneyMakers)
             {
-                float distanceSquared = Util.Distance(this, item);
+                float distance = Util.Distance(this, item);
                 // The threshold shrinks with each match, so the final pick is the nearest across
                 // all three lists.
-                if (distanceSquared <= closestDistanceItem)
+                if (distance <= closestDistanceItem)
                 {
-                    closestDistanceItem = distanceSquared;
+                    closestDistanceItem = distance;
                     closestItem = item;
                 }
             }
             scaryGirls = GetEntities<Player>();
             foreach (Player scary in scaryGirls)
             {
-                float distanceSquared = Util.Distance(this, scary);
-                if (distanceSquared <= closestDistanceItem)
+                float distance = Util.Distance(this, scary);
+                if (distance <= closestDistanceItem)
                 {
-                    closestDistanceItem = distanceSquared;
+                    closestDistanceItem = distance;
                     closestItem = scary;
                 }
             }
             carefreeCivilians = GetEntities<Civilian>();
             foreach (Civilian free in carefreeCivilians)
             {
-                float distanceSquared = Util.Distance(this, free);
-                if (distanceSquared <= closestDistanceItem)
+                float distance = Util.Distance(this, free);
+                if (distance <= closestDistanceItem)
                 {
-                    closestDistanceItem = distanceSquared;
+                    closestDistanceItem = distance;
                     closestItem = free;
                 }
             }

@@ -380,30 +380,30 @@ namespace LOoSE_sLOTS.entities
             moneyMakers = GetEntities<GameCoin>();
             foreach (GameCoin item in moneyMakers)
             {
-                float distanceSquared = Util.Distance(this, item);
-                if (distanceSquared <= closestDistanceItem)
+                float distance = Util.Distance(this, item);
+                if (distance <= closestDistanceItem)
                 {
-                    closestDistanceItem = distanceSquared;
+                    closestDistanceItem = distance;
                     closestItem = item;
                 }
             }
             scaryGirls = GetEntities<Player>();
             foreach (Player scary in scaryGirls)
             {
-                float distanceSquared = Util.Distance(this, scary);
-                if (distanceSquared <= closestDistanceItem)
+                float distance = Util.Distance(this, scary);
+                if (distance <= closestDistanceItem)
                 {
-                    closestDistanceItem = distanceSquared;
+                    closestDistanceItem = distance;
                     closestItem = scary;
                 }
             }
             carefreeSnipers = GetEntities<Sniper>();
             foreach (Sniper free in carefreeSnipers)
             {
-                float distanceSquared = Util.Distance(this, free);
-                if (distanceSquared <= closestDistanceItem)
+                float distance = Util.Distance(this, free);
+                if (distance <= closestDistanceItem)
                 {
-                    closestDistanceItem = distanceSquared;
+                    closestDistanceItem = distance;
                     closestItem = free;
                 }
             }
