@@ -21,7 +21,7 @@ namespace LOoSE_sLOTS.entities
         /// </summary>
         private enum Move { nothing, up, upRight, right, downRight, down, downLeft, left, upLeft, yawn};
         public int Health;
-        private int rand;
+        private int nextMove;
         private int walkTimer;
         private int standTimer;
         private bool _amIMovingLeft;
@@ -130,7 +130,7 @@ namespace LOoSE_sLOTS.entities
                     // 0.03.
                     walkTimer = Rand.Int(100, 150);
                     _forcedSpeed = Rand.Float(0.005f, 0.03f);
-                    rand = ScanAllTargets();                    
+                    nextMove = ScanAllTargets();                    
                 }
 
                 if (walkTimer > 0)
@@ -158,7 +158,7 @@ namespace LOoSE_sLOTS.entities
                     {
 
                         // Cases 1 to 8 are fixed directions; case 9 leaves the movement unchanged.
-                        switch (rand)
+                        switch (nextMove)
                         {
                             // up
                             case 1:

@@ -49,7 +49,7 @@ namespace LOoSE_sLOTS.entities {
         
         private float closestDistanceItem;
         private Entity closestItem;
-        private int rand = 0;
+        private int escapePath = 0;
 
         private bool sayHey = false;
 
@@ -166,7 +166,7 @@ namespace LOoSE_sLOTS.entities {
                 if (IsDodging) {
                     // The character is inside some machine's tall detection column but not yet
                     // under its body. It runs sideways at 8 times the dodge speed, in the
-                    // direction chosen by rand.
+                    // direction chosen by escapePath.
                     if (AmICollidingWithDetection(Collider)) {
                         if (!AmICollidingWithSlotMachines(Collider)) {
                             movement.Freeze = false;
@@ -176,7 +176,7 @@ namespace LOoSE_sLOTS.entities {
                                 sayHey = true;
                                 SoundManager.PlayRequestedSound(RandomHey());
                             }
-                            if (rand == 0) {
+                            if (escapePath == 0) {
                                 Shared.ChangeAnimTo("walkLeft", _spriteMap);
                                 _spriteMap.FlippedX = false;
                                 movement.Axis.ForceState(-_forcedDodgeSpeed * 8, 0);
@@ -194,7 +194,7 @@ namespace LOoSE_sLOTS.entities {
                             movement.Freeze = true;
                             Shared.ChangeAnimTo("standFront", _spriteMap);
                             _spriteMap.FlippedX = false;
-                            rand = GetNewEscapePath();
+                            escapePath = GetNewEscapePath();
                             sayHey = false;
                         }
                     }
@@ -247,7 +247,7 @@ namespace LOoSE_sLOTS.entities {
                         // before the machine has dropped.
                         if (!AmICollidingWithSlotMachines(Collider)) {
                             movement.Freeze = false;
-                            if (rand == 0) movement.Axis.ForceState(-_forcedDodgeSpeed * 12, 0);
+                            if (escapePath == 0) movement.Axis.ForceState(-_forcedDodgeSpeed * 12, 0);
                             else movement.Axis.ForceState(_forcedDodgeSpeed * 12, 0);
                         }
                     } else closestItem = null;

@@ -108,12 +108,12 @@ namespace LOoSE_sLOTS.objects
         /// </summary>
         public void GetDirection()
         {
-            Point pt1 = new Point((int)_destiny.X, (int)_destiny.Y);
-            Point pt2 = new Point((int)X, (int)Y);
+            Point target = new Point((int)_destiny.X, (int)_destiny.Y);
+            Point bullet = new Point((int)X, (int)Y);
 
             // Atan2 of the bullet's offset from the target. With the bullet at (100, 0) and the
             // target at (0, 0), the angle is 0, so Update moves the bullet toward negative X.
-            angleInRadians = Math.Atan2(pt2.Y - pt1.Y, pt2.X - pt1.X);
+            angleInRadians = Math.Atan2(bullet.Y - target.Y, bullet.X - target.X);
 
             var degrees = MathHelper.ToDegrees((float)angleInRadians);
             // Shifts negative angles into 0 to 360 degrees, which leaves cos and sin unchanged.
