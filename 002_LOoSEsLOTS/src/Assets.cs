@@ -297,8 +297,8 @@ namespace LOoSE_sLOTS
 		{
 			this.AddGraphic(loseImage);
 			AddScore();
-			AddCoins();
 			AddKills();
+			AddCiviliansKilled();
 			AddHealth();
 		}
 
@@ -402,14 +402,14 @@ namespace LOoSE_sLOTS
 		/// <summary>
 		/// Same layout as AddScore, 35 px lower, at y=191, beside the heading at y=190.
 		/// </summary>
-		void AddCoins()
+		void AddKills()
 		{
-			string newScore = Global.kills.ToString();
+			string kills = Global.kills.ToString();
 			int _xo = 0;
-			for (int i = 0; i < newScore.Length; i++)
+			for (int i = 0; i < kills.Length; i++)
 			{
-				Add(new Numbers(271 + this._xo + _xo, 221 - this._yo, $"{newScore[i]}", Color.Red, 2));
-				Add(new Numbers(270 + this._xo + _xo, 220 - this._yo, $"{newScore[i]}", Color.White, 2));
+				Add(new Numbers(271 + this._xo + _xo, 221 - this._yo, $"{kills[i]}", Color.Red, 2));
+				Add(new Numbers(270 + this._xo + _xo, 220 - this._yo, $"{kills[i]}", Color.White, 2));
 				_xo += 17;
 			}
 		}
@@ -418,14 +418,14 @@ namespace LOoSE_sLOTS
 		/// Same layout at y=225, beside the heading at y=225. A float converts through ToString, so
 		/// a fractional value would also draw its decimal point as a character.
 		/// </summary>
-		void AddKills()
+		void AddCiviliansKilled()
 		{
-			string newScore = Global.CiviliansKilled.ToString();
+			string civiliansKilled = Global.CiviliansKilled.ToString();
 			int _xo = 0;
-			for (int i = 0; i < newScore.Length; i++)
+			for (int i = 0; i < civiliansKilled.Length; i++)
 			{
-				Add(new Numbers(271 + this._xo + _xo, 255 - this._yo, $"{newScore[i]}", Color.Red, 2));
-				Add(new Numbers(270 + this._xo + _xo, 254 - this._yo, $"{newScore[i]}", Color.White, 2));
+				Add(new Numbers(271 + this._xo + _xo, 255 - this._yo, $"{civiliansKilled[i]}", Color.Red, 2));
+				Add(new Numbers(270 + this._xo + _xo, 254 - this._yo, $"{civiliansKilled[i]}", Color.White, 2));
 				_xo += 17;
 			}
 		}
@@ -435,12 +435,12 @@ namespace LOoSE_sLOTS
 		/// </summary>
 		void AddHealth()
 		{
-			string newScore = Global.PlayerHealth.ToString();
+			string health = Global.PlayerHealth.ToString();
 			int _xo = 0;
-			for (int i = 0; i < newScore.Length; i++)
+			for (int i = 0; i < health.Length; i++)
 			{
-				Add(new Numbers(271 + this._xo + _xo, 300 - this._yo, $"{newScore[i]}", Color.Red, 2));
-				Add(new Numbers(270 + this._xo + _xo, 299 - this._yo, $"{newScore[i]}", Color.White, 2));
+				Add(new Numbers(271 + this._xo + _xo, 300 - this._yo, $"{health[i]}", Color.Red, 2));
+				Add(new Numbers(270 + this._xo + _xo, 299 - this._yo, $"{health[i]}", Color.White, 2));
 				_xo += 17;
 			}
 		}
@@ -453,17 +453,17 @@ namespace LOoSE_sLOTS
 	class WinScreen : Scene
 	{
 		private bool writethiscrapherebecauseconstructorisborked = false;
-		public Image loseImage = new Image("assets/gfx/ui/TitleScreen.png");
+		public Image winImage = new Image("assets/gfx/ui/TitleScreen.png");
 		
 		int _xo = 50;
 		int _yo = 30;
 
 		public WinScreen() : base(0, 0)
 		{
-			this.AddGraphic(loseImage);
+			this.AddGraphic(winImage);
 			AddScore();
-			AddCoins();
 			AddKills();
+			AddCiviliansKilled();
 			AddHealth();
 		}
 
@@ -548,38 +548,38 @@ namespace LOoSE_sLOTS
 			}
 		}
 
-		void AddCoins()
+		void AddKills()
 		{
-			string newScore = Global.kills.ToString();
+			string kills = Global.kills.ToString();
 			int _xo = 0;
-			for (int i = 0; i < newScore.Length; i++)
+			for (int i = 0; i < kills.Length; i++)
 			{
-				Add(new Numbers(271 + this._xo + _xo, 221 - this._yo, $"{newScore[i]}", Color.Blue, 2));
-				Add(new Numbers(270 + this._xo + _xo, 220 - this._yo, $"{newScore[i]}", Color.White, 2));
+				Add(new Numbers(271 + this._xo + _xo, 221 - this._yo, $"{kills[i]}", Color.Blue, 2));
+				Add(new Numbers(270 + this._xo + _xo, 220 - this._yo, $"{kills[i]}", Color.White, 2));
 				_xo += 17;
 			}
 		}
 		
-		void AddKills()
+		void AddCiviliansKilled()
 		{
-			string newScore = Global.CiviliansKilled.ToString();
+			string civiliansKilled = Global.CiviliansKilled.ToString();
 			int _xo = 0;
-			for (int i = 0; i < newScore.Length; i++)
+			for (int i = 0; i < civiliansKilled.Length; i++)
 			{
-				Add(new Numbers(271 + this._xo + _xo, 255 - this._yo, $"{newScore[i]}", Color.Blue, 2));
-				Add(new Numbers(270 + this._xo + _xo, 254 - this._yo, $"{newScore[i]}", Color.White, 2));
+				Add(new Numbers(271 + this._xo + _xo, 255 - this._yo, $"{civiliansKilled[i]}", Color.Blue, 2));
+				Add(new Numbers(270 + this._xo + _xo, 254 - this._yo, $"{civiliansKilled[i]}", Color.White, 2));
 				_xo += 17;
 			}
 		}
 		
 		void AddHealth()
 		{
-			string newScore = Global.PlayerHealth.ToString();
+			string health = Global.PlayerHealth.ToString();
 			int _xo = 0;
-			for (int i = 0; i < newScore.Length; i++)
+			for (int i = 0; i < health.Length; i++)
 			{
-				Add(new Numbers(271 + this._xo + _xo, 300 - this._yo, $"{newScore[i]}", Color.Blue, 2));
-				Add(new Numbers(270 + this._xo + _xo, 299 - this._yo, $"{newScore[i]}", Color.White, 2));
+				Add(new Numbers(271 + this._xo + _xo, 300 - this._yo, $"{health[i]}", Color.Blue, 2));
+				Add(new Numbers(270 + this._xo + _xo, 299 - this._yo, $"{health[i]}", Color.White, 2));
 				_xo += 17;
 			}
 		}
