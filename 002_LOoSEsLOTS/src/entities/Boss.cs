@@ -283,11 +283,11 @@ namespace LOoSE_sLOTS.entities
         /// </summary>
         public bool AmCollidingWithAnything()
         {
-            Collider collider = Collider.Collide((int)X, (int)Y, Global.Type.PLAYER);
-            Collider collider2 = Collider.Collide((int)X, (int)Y, Global.Type.SLOTMACHINE);
-            Collider collider3 = Collider.Collide((int)X, (int)Y, Global.Type.CIVILIAN);
+            Collider playerHit = Collider.Collide((int)X, (int)Y, Global.Type.PLAYER);
+            Collider machineHit = Collider.Collide((int)X, (int)Y, Global.Type.SLOTMACHINE);
+            Collider civilianHit = Collider.Collide((int)X, (int)Y, Global.Type.CIVILIAN);
 
-            if (collider != null || collider2 != null || collider3 != null)
+            if (playerHit != null || machineHit != null || civilianHit != null)
             {
                 isHittingTarget = true;
                 return true;
@@ -305,25 +305,25 @@ namespace LOoSE_sLOTS.entities
         /// </summary>
         public void HandleCollisions()
         {
-            Collider collider = Collider.Collide((int)X, (int)Y, Global.Type.SLOTMACHINE);
-            if (collider != null)
+            Collider machineHit = Collider.Collide((int)X, (int)Y, Global.Type.SLOTMACHINE);
+            if (machineHit != null)
             {
-                RealSlotMachine machine = (RealSlotMachine)collider.Entity;
+                RealSlotMachine machine = (RealSlotMachine)machineHit.Entity;
                 SoundManager.PlayRequestedSound("_smash",0.5f);
                 machine.Destroy();
             }
 
-            Collider collider2 = Collider.Collide((int)X, (int)Y, Global.Type.PLAYER);
-            if (collider2 != null)
+            Collider playerHit = Collider.Collide((int)X, (int)Y, Global.Type.PLAYER);
+            if (playerHit != null)
             {
                 Global.PlayerHealth -= 1;
                 SoundManager.PlayRequestedSound("_oh", 1);
             }
 
-            Collider collider3 = Collider.Collide((int)X, (int)Y, Global.Type.CIVILIAN);
-            if (collider3 != null)
+            Collider civilianHit = Collider.Collide((int)X, (int)Y, Global.Type.CIVILIAN);
+            if (civilianHit != null)
             {
-                Civilian civilian = (Civilian)collider3.Entity;
+                Civilian civilian = (Civilian)civilianHit.Entity;
                 civilian.Destroy();
             }
         }

@@ -351,8 +351,8 @@ namespace LOoSE_sLOTS.entities
         {
 
             // Tag 9 is the tag this class adds and removes for civilian to civilian collision.
-            Collider collider3 = c.Collide(X, Y, (int)Global.Type.CIVILIAN);
-            if (collider3 != null)
+            Collider friend = c.Collide(X, Y, (int)Global.Type.CIVILIAN);
+            if (friend != null)
                 return true;
             else
                 return false;

@@ -89,9 +89,9 @@ namespace LOoSE_sLOTS.entities {
         }
         
         public bool AmICollidingWithFloor(Collider c) {
-            var box = c.Collide(X, Y, Global.SLOT_MACHINE);
-            var box1 = c.Collide(X, Y, Global.COLLIDABLE);
-            if (box1 != null || box != null) return true;
+            var machine = c.Collide(X, Y, Global.SLOT_MACHINE);
+            var floor = c.Collide(X, Y, Global.COLLIDABLE);
+            if (floor != null || machine != null) return true;
             return false;
         }
         

@@ -56,17 +56,17 @@ namespace LOoSE_sLOTS.objects
         
         public void HandleCollisions()
         {
-            var collider = Collider.Collide((int)X, (int)Y, Global.Type.SLOTMACHINE);
-            Collider collider1;
-            Collider collider2;
-            if (collider != null)
+            var machineHit = Collider.Collide((int)X, (int)Y, Global.Type.SLOTMACHINE);
+            Collider playerHit;
+            Collider civilianHit;
+            if (machineHit != null)
             {
-                RealSlotMachine slotMachine = (RealSlotMachine)collider.Entity;
+                RealSlotMachine slotMachine = (RealSlotMachine)machineHit.Entity;
                 slotMachine.Health--;
                 Destroy();
             }
-            collider1 = Collider.Collide((int)X, (int)Y, Global.Type.PLAYER);
-            if (collider1 != null)
+            playerHit = Collider.Collide((int)X, (int)Y, Global.Type.PLAYER);
+            if (playerHit != null)
             {
                 // Hitting the player costs 5 health and drops a coin that lands 18 pixels above
                 // its start.
@@ -75,10 +75,10 @@ namespace LOoSE_sLOTS.objects
                 SoundManager.PlayRequestedSound(RandomHey(), 1f);
                 Destroy();
             }
-            collider2 = Collider.Collide((int)X, (int)Y, Global.Type.CIVILIAN);
-            if (collider2 != null)
+            civilianHit = Collider.Collide((int)X, (int)Y, Global.Type.CIVILIAN);
+            if (civilianHit != null)
             {
-                Civilian civilian = (Civilian)collider2.Entity;
+                Civilian civilian = (Civilian)civilianHit.Entity;
                 civilian.Health--;
                 if (civilian.Health <= 0)
                     civilian.Destroy();

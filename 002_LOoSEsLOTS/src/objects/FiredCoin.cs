@@ -50,30 +50,30 @@ namespace LOoSE_sLOTS.objects
 
         public void HandleCollisions()
         {
-            var collider = Collider.Collide((int)X, (int)Y, Global.Type.SLOTMACHINE);
-            Collider collider1;
-            Collider collider2;
-            Collider collider3;
-            if (collider != null)
+            var machineHit = Collider.Collide((int)X, (int)Y, Global.Type.SLOTMACHINE);
+            Collider civilianHit;
+            Collider sniperHit;
+            Collider bossHit;
+            if (machineHit != null)
             {
-                RealSlotMachine slotMachine = (RealSlotMachine)collider.Entity;
+                RealSlotMachine slotMachine = (RealSlotMachine)machineHit.Entity;
                 slotMachine.Health--;
                 Destroy();
             }
-            collider1 = Collider.Collide((int)X, (int)Y, Global.Type.CIVILIAN);
-            if (collider1 != null)
+            civilianHit = Collider.Collide((int)X, (int)Y, Global.Type.CIVILIAN);
+            if (civilianHit != null)
             {
-                Civilian civilian = (Civilian)collider1.Entity;
+                Civilian civilian = (Civilian)civilianHit.Entity;
                 civilian.Health--;
                 if (civilian.Health <= 0)
                     civilian.Destroy();
                 Destroy();
             }
 
-            collider2 = Collider.Collide((int)X, (int)Y, Global.Type.SNIPER);
-            if (collider2 != null)
+            sniperHit = Collider.Collide((int)X, (int)Y, Global.Type.SNIPER);
+            if (sniperHit != null)
             {
-                Sniper sniper = (Sniper)collider2.Entity;
+                Sniper sniper = (Sniper)sniperHit.Entity;
                 sniper.Health--;
                 SoundManager.PlayRequestedSound("_sniperHurt",1f);
                 if (sniper.Health <= 0)
@@ -82,8 +82,8 @@ namespace LOoSE_sLOTS.objects
             }
 
             // The boss has no entity health here. Every hit lowers the shared Global.BossHealth.
-            collider3 = Collider.Collide((int)X, (int)Y, Global.Type.BOSS);
-            if (collider3 != null)
+            bossHit = Collider.Collide((int)X, (int)Y, Global.Type.BOSS);
+            if (bossHit != null)
             {
                 SoundManager.PlayRequestedSound("_bossHurt", 1f);
                 Global.BossHealth --;
