@@ -73,7 +73,7 @@ namespace LOoSE_sLOTS.objects
                 {
                     X = 715;
                 }
-                else if (X >= 720)
+                else if (X >= Global.I_MW)
                 {
                     X = 1;
                 }
@@ -137,7 +137,7 @@ namespace LOoSE_sLOTS.objects
                         triggerremove -= 0.5f;
                     
                         Collider other2 = Collider.Collide(X, Y, Global.COLLIDABLE);
-                        if ((other2 != null) || (X < 0) || (X >= 720) || (Y < 0) || (Y >= 480))
+                        if ((other2 != null) || (X < 0) || (X >= Global.I_MW) || (Y < 0) || (Y >= Global.I_MH))
                         {
                             X += 0;
                         }
