@@ -16,7 +16,7 @@ namespace RalnoTro.entities
         private Spritemap<string> _spriteMap;
 
         private Entity closestItem;
-        private Collider scaryGirl;
+        private Collider friendCollider;
         private bool isDead;
 
         private bool isSeekingTarget = true;
@@ -31,13 +31,13 @@ namespace RalnoTro.entities
 
         private int scanAgain = 100;
 
-        private float scaryGirlX = 0;
-        private float scaryGirlY = 0;
-        private int firstTimer = 10;
+        private float bossX = 0;
+        private float bossY = 0;
+        private int headingTimer = 10;
 
         private int hitTimer = 50;
 
-        private bool one = true;
+        private bool isFirstContact = true;
 
         private bool isAllowedToDie = false;
 
@@ -77,8 +77,8 @@ namespace RalnoTro.entities
             base.Update();
 
             // Written every frame but only ever set to the current position.
-            scaryGirlX = X;
-            scaryGirlY = Y;
+            bossX = X;
+            bossY = Y;
 
             // Once dead, only the countdown runs; 400 frames after death the boss removes itself.
             if (isAllowedToDie)
@@ -110,7 +110,7 @@ namespace RalnoTro.entities
                         Y -= (maxYCollide / 2) * (float)Math.Sin(angleInRadians);
                         ChangeAnimTo("walk");
 
-                        one = true;
+                        isFirstContact = true;
                     }
 
                 }
@@ -122,15 +122,15 @@ namespace RalnoTro.entities
                     Y -= (BossSpeed / 2) * (float)Math.Sin(angleInRadians);
                     ChangeAnimTo("walk");
 
-                    one = true;
+                    isFirstContact = true;
                 }
                 else if (isHittingTarget)
                 {
                     // Bites on the first contact frame and again each time the hit timer expires.
-                    if (one || hitTimer <= 0)
+                    if (isFirstContact || hitTimer <= 0)
                     {
                         hitTimer = 50;
-                        one = false;
+                        isFirstContact = false;
                         HandleCollisions();
                     }
                     ChangeAnimTo("attack");
@@ -150,17 +150,17 @@ namespace RalnoTro.entities
                 if (scanAgain > 0)
                     scanAgain--;
 
-                if (firstTimer > 0)
-                    firstTimer--;
+                if (headingTimer > 0)
+                    headingTimer--;
 
                 // Every 100 frames a random heading replaces the aim, but only while touching
                 // another nonsolid body.
-                if (firstTimer <= 0)
+                if (headingTimer <= 0)
                 {
-                    if (scaryGirl != null)
+                    if (friendCollider != null)
                     {
                         angleInRadians = GetAngle(Rand.Float(0, 359));
-                        firstTimer = 100;
+                        headingTimer = 100;
                     }
                 }
 
@@ -209,16 +209,16 @@ namespace RalnoTro.entities
         public void ScanAllTargets()
         {
 
-            List<Player> boyy = GetEntities<Player>();
+            List<Player> players = GetEntities<Player>();
 
-            foreach (Player thing in boyy)
+            foreach (Player player in players)
             {
-                float distance = Util.Distance(this, thing); // get distance to target
+                float distance = Util.Distance(this, player); // get distance to target
                 // Ties go to the later player in the list because of <=.
                 if (distance <= closestDistanceItem)
                 {
                     closestDistanceItem = distance;
-                    closestItem = thing;
+                    closestItem = player;
                 }
             }
 
@@ -242,11 +242,11 @@ namespace RalnoTro.entities
             // keep it in 0 to 2π.
             angleInRadians = Math.Atan2(myPosition.Y - goalPosition.Y, myPosition.X - goalPosition.X);
 
-            float n = MathHelper.ToDegrees((float)angleInRadians);
-            if (n < 0)
+            float angleInDegrees = MathHelper.ToDegrees((float)angleInRadians);
+            if (angleInDegrees < 0)
             {
-                n += 360f;
-                angleInRadians = MathHelper.ToRadians(n);
+                angleInDegrees += 360f;
+                angleInRadians = MathHelper.ToRadians(angleInDegrees);
             }
 
         }
@@ -265,8 +265,8 @@ namespace RalnoTro.entities
         public bool AmICollidingWithMyFriends()
         {
             // Also stores the hit collider, which the random heading change depends on.
-            scaryGirl = Collider.Collide(X, Y, bossTag);
-            if (scaryGirl != null)
+            friendCollider = Collider.Collide(X, Y, bossTag);
+            if (friendCollider != null)
                 return true;
             else
                 return false;
@@ -279,14 +279,14 @@ namespace RalnoTro.entities
         {
 
             //check sides and bottom
-            Collider collidedBottom = Collider.Collide(X, Y - 1, (int)Global.Type.SOLID);
+            Collider collidedAbove = Collider.Collide(X, Y - 1, (int)Global.Type.SOLID);
             Collider collidedRight = Collider.Collide(X + 1, Y, (int)Global.Type.SOLID);
             Collider collidedLeft = Collider.Collide(X - 1, Y, (int)Global.Type.SOLID);
-            Collider collidedAbove = Collider.Collide(X, Y + 1, (int)Global.Type.SOLID);
+            Collider collidedBelow = Collider.Collide(X, Y + 1, (int)Global.Type.SOLID);
 
             Collider removalCheck = Collider.Collide(X, Y + 1, (int)Global.Type.REMOVAL);
 
-            if (collidedBottom == null && collidedRight == null && collidedLeft == null && collidedAbove == null && removalCheck == null)
+            if (collidedAbove == null && collidedRight == null && collidedLeft == null && collidedBelow == null && removalCheck == null)
                 return false;
             else
                 return true;
@@ -295,8 +295,8 @@ namespace RalnoTro.entities
 
         public bool AmCollidingWithAnything()
         {
-            Collider collidedWithRight = Collider.Collide((int)X, (int)Y, (int)Global.Type.PLAYER);
-            if (collidedWithRight != null)
+            Collider collidedWithPlayer = Collider.Collide((int)X, (int)Y, (int)Global.Type.PLAYER);
+            if (collidedWithPlayer != null)
             {
                 isHittingTarget = true;
 
@@ -312,8 +312,8 @@ namespace RalnoTro.entities
 
         public void HandleCollisions()
         {
-            Collider collidedWithRight = Collider.Collide((int)X, (int)Y, (int)Global.Type.PLAYER);
-            if (collidedWithRight != null)
+            Collider collidedWithPlayer = Collider.Collide((int)X, (int)Y, (int)Global.Type.PLAYER);
+            if (collidedWithPlayer != null)
             {
 
                 // Takes one health point per bite.
