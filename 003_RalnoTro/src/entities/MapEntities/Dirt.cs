@@ -158,17 +158,17 @@ internal class Dirt : Entity
 
     private void ScanAllTargets()
     {
-        var myList = GetEntities<Player>();
+        var players = GetEntities<Player>();
 		
-        foreach (var mobs in myList)
+        foreach (var player in players)
         {
             
             // Ties count as closer, so with equal distances the last player in the list wins.
-            float distance = Util.Distance(this, mobs);
+            float distance = Util.Distance(this, player);
             if (distance <= closestDistanceItem)
             {
                 closestDistanceItem = distance;
-                closestItem = mobs;
+                closestItem = player;
             }
         }
 			
@@ -202,16 +202,16 @@ internal class Dirt : Entity
         
         // An explosion overlap destroys the tile with debris, and this check runs before the
         // alligator check.
-        var wallCollide = Collider.Collide((int)X, (int)Y, new[] {Global.Type.EXPLOSION});
-        if (wallCollide != null)
+        var explosionCollide = Collider.Collide((int)X, (int)Y, new[] {Global.Type.EXPLOSION});
+        if (explosionCollide != null)
         {
             Destroy(true);
         }
         
         
         
-        var dirtCollide = Collider.Collide((int)X, (int)Y, new[] {Global.Type.ALLIGATOR});
-        if (dirtCollide != null)
+        var alligatorCollide = Collider.Collide((int)X, (int)Y, new[] {Global.Type.ALLIGATOR});
+        if (alligatorCollide != null)
         {
             // Dig sounds play on every sixth frame at most, so overlapping for many frames doesn't
             // stack sounds.
@@ -253,11 +253,11 @@ internal class Dirt : Entity
     {
         var target = _destiny ?? closestItem;
         // Aims at an offset of (20, 40) from the target's position, not its origin.
-        var mypoint = new Point((int)target.X + 20, (int)target.Y + 40);
-        var mypoint2 = new Point((int)X, (int)Y);
+        var targetPoint = new Point((int)target.X + 20, (int)target.Y + 40);
+        var myPoint = new Point((int)X, (int)Y);
 		
         // The vector runs from target to tile, which is why movement subtracts cos and sin.
-        angleInRadians = Math.Atan2(mypoint2.Y - mypoint.Y, mypoint2.X - mypoint.X);
+        angleInRadians = Math.Atan2(myPoint.Y - targetPoint.Y, myPoint.X - targetPoint.X);
 		
         float angleInDegrees = MathHelper.ToDegrees((float) angleInRadians);
 
