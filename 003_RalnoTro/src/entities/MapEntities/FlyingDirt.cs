@@ -102,7 +102,7 @@ namespace RalnoTro.entities.MapEntities
                 // Only the spawn frame is checked; after that, touching a solid flips direction
                 // instead of removing the piece.
                 runOnce = true;
-                Collider collider = Collider.Collide(X, Y, 1);
+                Collider collider = Collider.Collide(X, Y, (int)Global.Type.SOLID);
 
                 if (collider != null)
                 {
@@ -135,7 +135,7 @@ namespace RalnoTro.entities.MapEntities
                     donebouncing = false;
                     // Touching anything flips sideways direction, so hitting a wall sends the
                     // piece back the other way.
-                    Collider collider = Collider.Collide(X, Y, 1);
+                    Collider collider = Collider.Collide(X, Y, (int)Global.Type.SOLID);
                     if (collider != null)
                     {
                         if (isLeft == true)
@@ -152,7 +152,7 @@ namespace RalnoTro.entities.MapEntities
 
                     // If the ground is one speed step below, the piece drops by speed instead of
                     // rising by the arc.
-                    collider = Collider.Collide(X, Y + (float)speed, 1);
+                    collider = Collider.Collide(X, Y + (float)speed, (int)Global.Type.SOLID);
                     if (collider != null)
                         Y += (float)speed;
                     else
@@ -209,7 +209,7 @@ namespace RalnoTro.entities.MapEntities
                         _spriteMap.Angle = 0;
                         decayingnumber = 30;
                         triggerremove -= 0.5f;
-                        collider = Collider.Collide(X, Y, 1);
+                        collider = Collider.Collide(X, Y, (int)Global.Type.SOLID);
                         if (collider != null ||
                             X < 0 ||
                             X >= 720 ||
