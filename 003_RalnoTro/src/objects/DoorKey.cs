@@ -59,7 +59,7 @@ namespace RalnoTro.objects
         private bool isLeft = false;
         private float accel = 0;
         private float _bounceY;
-        private bool once;
+        private bool isDoneRising;
 
         public override void Update()
         {
@@ -83,8 +83,8 @@ namespace RalnoTro.objects
                     donebouncing = false;
 
                     // if we're touching a wall on the side, switch from direction one way to the other
-                    Collider collidedWithRight = Collider.Collide(X, Y, (int)Global.Type.SOLID);
-                    if (collidedWithRight != null)
+                    Collider collidedWithWall = Collider.Collide(X, Y, (int)Global.Type.SOLID);
+                    if (collidedWithWall != null)
                     {
                         if (isLeft)
                             isLeft = false;
@@ -180,15 +180,15 @@ namespace RalnoTro.objects
             if (donebouncing)
             {
 
-                if (Y > 1927 && !once)
+                if (Y > 1927 && !isDoneRising)
                     Y--;
                 else
                 {
-                    once = true;
-                    Collider collidedWithRight = Collider.Collide((int)X, (int)Y, (int)Global.Type.SOLID);
-                    Collider collidedWithRight2 = Collider.Collide((int)X, (int)Y, (int)Global.Type.BOTTOMROCK);
+                    isDoneRising = true;
+                    Collider collidedWithSolid = Collider.Collide((int)X, (int)Y, (int)Global.Type.SOLID);
+                    Collider collidedWithRock = Collider.Collide((int)X, (int)Y, (int)Global.Type.BOTTOMROCK);
 
-                    if (collidedWithRight != null || collidedWithRight2 != null)
+                    if (collidedWithSolid != null || collidedWithRock != null)
                         Y += 0;
                     else
                         Y += accel;
@@ -237,8 +237,8 @@ namespace RalnoTro.objects
 
         public void HandleCollisions()
         {
-            Collider collidedWithRight = Collider.Collide((int)X, (int)Y, (int)Global.Type.PLAYER);
-            if (collidedWithRight != null)
+            Collider collidedWithPlayer = Collider.Collide((int)X, (int)Y, (int)Global.Type.PLAYER);
+            if (collidedWithPlayer != null)
             {
                 // destroy key, player gets score!
                 Global.Score += 200;

@@ -53,7 +53,7 @@ namespace RalnoTro.objects
         private bool isLeft = false;
         private float accel = 0;
         private float _bounceY;
-        private bool once;
+        private bool isDoneRising;
 
         public override void Update()
         {
@@ -76,8 +76,8 @@ namespace RalnoTro.objects
                     donebouncing = false;
 
                     // if we're touching a wall on the side, switch from direction one way to the other
-                    Collider collidedWithRight = Collider.Collide(X, Y, (int)Global.Type.SOLID);
-                    if (collidedWithRight != null)
+                    Collider collidedWithWall = Collider.Collide(X, Y, (int)Global.Type.SOLID);
+                    if (collidedWithWall != null)
                     {
                         if (isLeft)
                             isLeft = false;
@@ -167,15 +167,15 @@ namespace RalnoTro.objects
 
                 // Gems below 1927 rise one pixel per frame until above it, then fall until
                 // touching solid or rock.
-                if (Y > 1927 && !once)
+                if (Y > 1927 && !isDoneRising)
                     Y--;
                 else
                 {
-                    once = true;
-                    Collider collidedWithRight = Collider.Collide((int)X, (int)Y, (int)Global.Type.SOLID);
-                    Collider collidedWithRight2 = Collider.Collide((int)X, (int)Y, (int)Global.Type.BOTTOMROCK);
+                    isDoneRising = true;
+                    Collider collidedWithSolid = Collider.Collide((int)X, (int)Y, (int)Global.Type.SOLID);
+                    Collider collidedWithRock = Collider.Collide((int)X, (int)Y, (int)Global.Type.BOTTOMROCK);
 
-                    if (collidedWithRight != null || collidedWithRight2 != null)
+                    if (collidedWithSolid != null || collidedWithRock != null)
                         Y += 0;
                     else
                         Y += accel;
@@ -208,8 +208,8 @@ namespace RalnoTro.objects
         public void HandleCollisions()
         {
 
-            Collider collidedWithRight = Collider.Collide((int)X, (int)Y, (int)Global.Type.PLAYER);
-            if (collidedWithRight != null)
+            Collider collidedWithPlayer = Collider.Collide((int)X, (int)Y, (int)Global.Type.PLAYER);
+            if (collidedWithPlayer != null)
             {
                 // destroy gem, player gets score!
                 Global.Score += 2;

@@ -232,9 +232,9 @@ namespace RalnoTro.entities.MapEntities
                 // Position is cast to int, so sub-pixel positions are tested at the truncated
                 // whole pixel.
                 Collider solidcollider = Collider.Collide((int)X, (int)Y, Global.Type.SOLID);
-                Collider invincible = Collider.Collide((int)X, (int)Y, Global.Type.BOTTOMROCK);
+                Collider rockCollider = Collider.Collide((int)X, (int)Y, Global.Type.BOTTOMROCK);
                 //if its a new collider it needs a new system to damage.
-                if (solidcollider != null || invincible != null)
+                if (solidcollider != null || rockCollider != null)
                 {
                     Y += 0;
                     // Landing starts the countdown once, so removal comes deathTimerMax frames

@@ -9,7 +9,7 @@ namespace RalnoTro.entities.MapEntities;
 internal class TreasureThingy : Entity
 {
     private Spritemap<string> _spriteMap;
-    private bool once = false;
+    private bool isRichMessageShown = false;
 
     public TreasureThingy(float x, float y) : base(0, 0)
     {
@@ -45,9 +45,9 @@ internal class TreasureThingy : Entity
         }
         // The "You're Rich" message is written only on the first update, whether or not it was
         // picked up.
-        if (!once)
+        if (!isRichMessageShown)
         {
-            once = true;
+            isRichMessageShown = true;
             Global.WriteWord(300, 400, "You're Rich", Color.FromBytes(255, 255, 0), 1, -10, Scene, 300, 12);
         }
     }
