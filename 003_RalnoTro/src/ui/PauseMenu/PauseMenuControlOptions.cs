@@ -8,7 +8,7 @@ namespace RalnoTro.ui.PauseMenu
     /// </summary>
     public class PauseMenuControlOptions : Entity
     {
-        private bool _one = true;
+        private bool _isFirstUpdate = true;
         public static bool IsDestroy;
         private Session _app = Global.PlayerSession;
         private Session _pp = Global.PausePersonSession;
@@ -39,9 +39,9 @@ namespace RalnoTro.ui.PauseMenu
 
             // The letters are added only on the first Update, because Scene is not set while the
             // constructor runs.
-            if (_one)
+            if (_isFirstUpdate)
             {
-                _one = false;
+                _isFirstUpdate = false;
 
                 WriteWord(275, 110, "Controller Options: ", Color.White, 1f, -10);
 
@@ -67,12 +67,12 @@ namespace RalnoTro.ui.PauseMenu
         /// </summary>
         public void WriteWord(float x, float y, string word, Color color, float scale, int layer)
         {
-            var q = 0;
+            var xCord = 0;
 
             for (var i = 0; i < word.Length; i++)
             {
-                Scene.Add(new PauseMenuNumbers(x + q, y, $"{word[i]}", color, scale, layer));
-                q += 8;
+                Scene.Add(new PauseMenuNumbers(x + xCord, y, $"{word[i]}", color, scale, layer));
+                xCord += 8;
             }
 
         }

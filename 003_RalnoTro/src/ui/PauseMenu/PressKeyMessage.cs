@@ -9,7 +9,7 @@ namespace RalnoTro.ui.PauseMenu
     internal class PressKeyMessage : Entity
     {
 
-        private bool _one = true;
+        private bool _isFirstUpdate = true;
         private readonly int _player;
         private readonly string _keyBeingChanged;
         public static bool IsDestroy;
@@ -48,9 +48,9 @@ namespace RalnoTro.ui.PauseMenu
                     Destroy();
 
             // The text is built once, on the first Update, when Scene is available.
-            if (_one)
+            if (_isFirstUpdate)
             {
-                _one = false;
+                _isFirstUpdate = false;
 
                 WriteWord(250, 200, "Press any Key or Button: ", Color.White, 1f, -10);
 
@@ -71,12 +71,12 @@ namespace RalnoTro.ui.PauseMenu
         }
         public void WriteWord(float x, float y, string word, Color color, float scale, int layer)
         {
-            var q = 0;
+            var xCord = 0;
 
             for (var i = 0; i < word.Length; i++)
             {
-                Scene.Add(new PressKeyNumbers(x + q, y, $"{word[i]}", color, scale, layer));
-                q += 8;
+                Scene.Add(new PressKeyNumbers(x + xCord, y, $"{word[i]}", color, scale, layer));
+                xCord += 8;
             }
 
         }
