@@ -41,7 +41,7 @@ internal class Door : Entity
             scenes.Levels.LevelOne levelOne = Global.GAME.GetScene<scenes.Levels.LevelOne>();
             
             // this destroys the first level and goes to the second one when you open the door
-            if (levelOne != null!)
+            if (levelOne != null)
             {
                 Global.GAME.RemoveScene();
                 Global.GAME.AddScene(new LevelTwo());
@@ -50,7 +50,7 @@ internal class Door : Entity
             scenes.Levels.LevelTwo levelTwo = Global.GAME.GetScene<scenes.Levels.LevelTwo>();
             
             // This destroys the second level and goes to the THIRD one when you open that door
-            if (levelTwo != null!)
+            if (levelTwo != null)
             {
                 Global.GAME.RemoveScene();
                 Global.GAME.AddScene(new LevelThree());
@@ -61,7 +61,7 @@ internal class Door : Entity
             scenes.Levels.LevelThree levelThree = Global.GAME.GetScene<scenes.Levels.LevelThree>();
             
             // destroys the third level and goes to the fourth one when you open that door
-            if (levelThree != null!)
+            if (levelThree != null)
             {
                 Global.GAME.RemoveScene();
                 Global.GAME.AddScene(new LevelFour());
