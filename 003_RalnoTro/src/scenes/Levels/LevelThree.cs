@@ -106,7 +106,7 @@ namespace RalnoTro.scenes.Levels
             base.Update();
 
             // Group 0 is the paused group; shared level logic is skipped while it is paused.
-            if (!IsGroupPaused(0))
+            if (!IsGroupPaused((int)Group.Gameplay))
             {
                 if (_addGlobalUI)
                 {
