@@ -35,123 +35,123 @@ namespace RalnoTro.scenes
                 {
                     one = false;
                     var text = "YOU Lost!!!! NOOOOOO!!!!!";
-                    var qq = 0;
+                    var loseX = 0;
                     // The lerp factor rises 0.05 per letter, so the 25 letters run from 0.1 to 1.3
                     // between red and the brown tone.
-                    var opp = (float)0.1;
+                    var loseShade = 0.1f;
                     // Ten copies of each letter, each shifted 10 pixels right and down with a
                     // smaller last argument, make the layered lettering; letters step 25 pixels
                     // apart.
                     for (var i = 0; i < text.Length; i++)
                     {
-                        Add(new Numbers(20 + qq, 150, $"{text[i]}",
-                            Color.Lerp(Color.Red, Color.FromBytes(123, 49, 33), opp), 0.2f, 3, 1, 1));
-                        Add(new Numbers(30 + qq, 160, $"{text[i]}",
-                            Color.Lerp(Color.Red, Color.FromBytes(123, 49, 33), opp), 0.2f, 3, 1, 0.5f));
-                        Add(new Numbers(40 + qq, 170, $"{text[i]}",
-                            Color.Lerp(Color.Red, Color.FromBytes(123, 49, 33), opp), 0.2f, 3, 1, 0.3f));
-                        Add(new Numbers(50 + qq, 180, $"{text[i]}",
-                            Color.Lerp(Color.Red, Color.FromBytes(123, 49, 33), opp), 0.2f, 3, 1, 0.2f));
-                        Add(new Numbers(60 + qq, 190, $"{text[i]}",
-                            Color.Lerp(Color.Red, Color.FromBytes(123, 49, 33), opp), 0.2f, 3, 1, 0.2f));
-                        Add(new Numbers(70 + qq, 200, $"{text[i]}",
-                            Color.Lerp(Color.Red, Color.FromBytes(123, 49, 33), opp), 0.2f, 3, 1, 0.2f));
-                        Add(new Numbers(80 + qq, 210, $"{text[i]}",
-                            Color.Lerp(Color.Red, Color.FromBytes(123, 49, 33), opp), 0.2f, 3, 1, 0.1f));
-                        Add(new Numbers(90 + qq, 220, $"{text[i]}",
-                            Color.Lerp(Color.Red, Color.FromBytes(123, 49, 33), opp), 0.2f, 3, 1, 0.1f));
-                        Add(new Numbers(100 + qq, 230, $"{text[i]}",
-                            Color.Lerp(Color.Red, Color.FromBytes(123, 49, 33), opp), 0.2f, 3, 1, 0.01f));
-                        Add(new Numbers(110 + qq, 240, $"{text[i]}",
-                            Color.Lerp(Color.Red, Color.FromBytes(123, 49, 33), opp), 0.2f, 3, 1, 0.001f));
-                        qq += 25;
-                        opp += 0.05f;
+                        Add(new Numbers(20 + loseX, 150, $"{text[i]}",
+                            Color.Lerp(Color.Red, Color.FromBytes(123, 49, 33), loseShade), 0.2f, 3, 1, 1));
+                        Add(new Numbers(30 + loseX, 160, $"{text[i]}",
+                            Color.Lerp(Color.Red, Color.FromBytes(123, 49, 33), loseShade), 0.2f, 3, 1, 0.5f));
+                        Add(new Numbers(40 + loseX, 170, $"{text[i]}",
+                            Color.Lerp(Color.Red, Color.FromBytes(123, 49, 33), loseShade), 0.2f, 3, 1, 0.3f));
+                        Add(new Numbers(50 + loseX, 180, $"{text[i]}",
+                            Color.Lerp(Color.Red, Color.FromBytes(123, 49, 33), loseShade), 0.2f, 3, 1, 0.2f));
+                        Add(new Numbers(60 + loseX, 190, $"{text[i]}",
+                            Color.Lerp(Color.Red, Color.FromBytes(123, 49, 33), loseShade), 0.2f, 3, 1, 0.2f));
+                        Add(new Numbers(70 + loseX, 200, $"{text[i]}",
+                            Color.Lerp(Color.Red, Color.FromBytes(123, 49, 33), loseShade), 0.2f, 3, 1, 0.2f));
+                        Add(new Numbers(80 + loseX, 210, $"{text[i]}",
+                            Color.Lerp(Color.Red, Color.FromBytes(123, 49, 33), loseShade), 0.2f, 3, 1, 0.1f));
+                        Add(new Numbers(90 + loseX, 220, $"{text[i]}",
+                            Color.Lerp(Color.Red, Color.FromBytes(123, 49, 33), loseShade), 0.2f, 3, 1, 0.1f));
+                        Add(new Numbers(100 + loseX, 230, $"{text[i]}",
+                            Color.Lerp(Color.Red, Color.FromBytes(123, 49, 33), loseShade), 0.2f, 3, 1, 0.01f));
+                        Add(new Numbers(110 + loseX, 240, $"{text[i]}",
+                            Color.Lerp(Color.Red, Color.FromBytes(123, 49, 33), loseShade), 0.2f, 3, 1, 0.001f));
+                        loseX += 25;
+                        loseShade += 0.05f;
                     }
 
                     text = "Score:";
-                    var nmSlow = .1f;
-                    var qSmall = 0;
+                    var scoreLabelShade = .1f;
+                    var scoreLabelX = 0;
                     // Four copies stacked at the same spot with falling last arguments give the
                     // small text its layered look.
                     for (var i = 0; i < text.Length; i++)
                     {
-                        Add(new Numbers(250 + qSmall, 300, $"{text[i]}",
-                            Color.Lerp(Color.Yellow, Color.Gold, nmSlow), 0.1f, 1, 1, 1));
-                        Add(new Numbers(250 + qSmall, 300, $"{text[i]}",
-                            Color.Lerp(Color.Yellow, Color.Gold, nmSlow), 0.1f, 1, 1, 0.5f));
-                        Add(new Numbers(250 + qSmall, 300, $"{text[i]}",
-                            Color.Lerp(Color.Yellow, Color.Gold, nmSlow), 0.1f, 1, 1, 0.3f));
-                        Add(new Numbers(250 + qSmall, 300, $"{text[i]}",
-                            Color.Lerp(Color.Yellow, Color.Gold, nmSlow), 0.1f, 1, 1, 0.1f));
-                        qSmall += 10;
-                        nmSlow += 0.05f;
+                        Add(new Numbers(250 + scoreLabelX, 300, $"{text[i]}",
+                            Color.Lerp(Color.Yellow, Color.Gold, scoreLabelShade), 0.1f, 1, 1, 1));
+                        Add(new Numbers(250 + scoreLabelX, 300, $"{text[i]}",
+                            Color.Lerp(Color.Yellow, Color.Gold, scoreLabelShade), 0.1f, 1, 1, 0.5f));
+                        Add(new Numbers(250 + scoreLabelX, 300, $"{text[i]}",
+                            Color.Lerp(Color.Yellow, Color.Gold, scoreLabelShade), 0.1f, 1, 1, 0.3f));
+                        Add(new Numbers(250 + scoreLabelX, 300, $"{text[i]}",
+                            Color.Lerp(Color.Yellow, Color.Gold, scoreLabelShade), 0.1f, 1, 1, 0.1f));
+                        scoreLabelX += 10;
+                        scoreLabelShade += 0.05f;
                     }
 
                     // The score is drawn digit by digit from 370, which leaves room for the
                     // 6-letter label at 10 pixels each starting at 250.
                     text = Global.Score.ToString().Trim();
-                    var fSlow = .1f;
-                    var fa = 0;
+                    var scoreShade = .1f;
+                    var scoreX = 0;
                     for (var i = 0; i < text.Length; i++)
                     {
-                        Add(new Numbers(370 + fa, 300, $"{text[i]}",
-                            Color.Lerp(Color.Yellow, Color.Gold, fSlow), 0.1f, 1, 1, 1));
-                        Add(new Numbers(370 + fa, 300, $"{text[i]}",
-                            Color.Lerp(Color.Yellow, Color.Gold, fSlow), 0.1f, 1, 1, 0.5f));
-                        Add(new Numbers(370 + fa, 300, $"{text[i]}",
-                            Color.Lerp(Color.Yellow, Color.Gold, fSlow), 0.1f, 1, 1, 0.3f));
-                        Add(new Numbers(370 + fa, 300, $"{text[i]}",
-                            Color.Lerp(Color.Yellow, Color.Gold, fSlow), 0.1f, 1, 1, 0.1f));
-                        fa += 10;
-                        fSlow += 0.05f;
+                        Add(new Numbers(370 + scoreX, 300, $"{text[i]}",
+                            Color.Lerp(Color.Yellow, Color.Gold, scoreShade), 0.1f, 1, 1, 1));
+                        Add(new Numbers(370 + scoreX, 300, $"{text[i]}",
+                            Color.Lerp(Color.Yellow, Color.Gold, scoreShade), 0.1f, 1, 1, 0.5f));
+                        Add(new Numbers(370 + scoreX, 300, $"{text[i]}",
+                            Color.Lerp(Color.Yellow, Color.Gold, scoreShade), 0.1f, 1, 1, 0.3f));
+                        Add(new Numbers(370 + scoreX, 300, $"{text[i]}",
+                            Color.Lerp(Color.Yellow, Color.Gold, scoreShade), 0.1f, 1, 1, 0.1f));
+                        scoreX += 10;
+                        scoreShade += 0.05f;
                     }
 
                     //gems collected
                     text = "Gems Collected:";
-                    var lmSlow = .1f;
-                    var lSmall = 0;
+                    var gemsLabelShade = .1f;
+                    var gemsLabelX = 0;
                     for (var i = 0; i < text.Length; i++)
                     {
-                        Add(new Numbers(250 + lSmall, 350, $"{text[i]}",
-                            Color.Lerp(Color.FromBytes(3, 153, 209), Color.Black, lmSlow), 0.1f, 1, 1, 1));
-                        Add(new Numbers(250 + lSmall, 350, $"{text[i]}",
-                            Color.Lerp(Color.FromBytes(3, 153, 209), Color.Black, lmSlow), 0.1f, 1, 1, 0.5f));
-                        Add(new Numbers(250 + lSmall, 350, $"{text[i]}",
-                            Color.Lerp(Color.FromBytes(3, 153, 209), Color.Black, lmSlow), 0.1f, 1, 1, 0.3f));
-                        Add(new Numbers(250 + lSmall, 350, $"{text[i]}",
-                            Color.Lerp(Color.FromBytes(3, 153, 209), Color.Black, lmSlow), 0.1f, 1, 1, 0.1f));
-                        lSmall += 10;
-                        lmSlow += 0.05f;
+                        Add(new Numbers(250 + gemsLabelX, 350, $"{text[i]}",
+                            Color.Lerp(Color.FromBytes(3, 153, 209), Color.Black, gemsLabelShade), 0.1f, 1, 1, 1));
+                        Add(new Numbers(250 + gemsLabelX, 350, $"{text[i]}",
+                            Color.Lerp(Color.FromBytes(3, 153, 209), Color.Black, gemsLabelShade), 0.1f, 1, 1, 0.5f));
+                        Add(new Numbers(250 + gemsLabelX, 350, $"{text[i]}",
+                            Color.Lerp(Color.FromBytes(3, 153, 209), Color.Black, gemsLabelShade), 0.1f, 1, 1, 0.3f));
+                        Add(new Numbers(250 + gemsLabelX, 350, $"{text[i]}",
+                            Color.Lerp(Color.FromBytes(3, 153, 209), Color.Black, gemsLabelShade), 0.1f, 1, 1, 0.1f));
+                        gemsLabelX += 10;
+                        gemsLabelShade += 0.05f;
                     }
 
                     // Starts at 440 because "Gems Collected:" is 15 letters × 10 = 150 pixels wide
                     // from 250.
                     text = Global.TotalGemsCollected.ToString().Trim();
-                    var result = .1f;
-                    var jp = 0;
+                    var gemsShade = .1f;
+                    var gemsX = 0;
                     for (var i = 0; i < text.Length; i++)
                     {
-                        Add(new Numbers(440 + jp, 350, $"{text[i]}",
-                            Color.Lerp(Color.FromBytes(3, 153, 209), Color.Black, result), 0.1f, 1, 1, 1));
-                        Add(new Numbers(440 + jp, 350, $"{text[i]}",
-                            Color.Lerp(Color.FromBytes(3, 153, 209), Color.Black, result), 0.1f, 1, 1, 0.5f));
-                        Add(new Numbers(440 + jp, 350, $"{text[i]}",
-                            Color.Lerp(Color.FromBytes(3, 153, 209), Color.Black, result), 0.1f, 1, 1, 0.3f));
-                        Add(new Numbers(440 + jp, 350, $"{text[i]}",
-                            Color.Lerp(Color.FromBytes(3, 153, 209), Color.Black, result), 0.1f, 1, 1, 0.1f));
-                        jp += 10;
-                        result += 0.05f;
+                        Add(new Numbers(440 + gemsX, 350, $"{text[i]}",
+                            Color.Lerp(Color.FromBytes(3, 153, 209), Color.Black, gemsShade), 0.1f, 1, 1, 1));
+                        Add(new Numbers(440 + gemsX, 350, $"{text[i]}",
+                            Color.Lerp(Color.FromBytes(3, 153, 209), Color.Black, gemsShade), 0.1f, 1, 1, 0.5f));
+                        Add(new Numbers(440 + gemsX, 350, $"{text[i]}",
+                            Color.Lerp(Color.FromBytes(3, 153, 209), Color.Black, gemsShade), 0.1f, 1, 1, 0.3f));
+                        Add(new Numbers(440 + gemsX, 350, $"{text[i]}",
+                            Color.Lerp(Color.FromBytes(3, 153, 209), Color.Black, gemsShade), 0.1f, 1, 1, 0.1f));
+                        gemsX += 10;
+                        gemsShade += 0.05f;
                     }
 
                     text = "Press Enter to Go Back To Main Menu!";
-                    var a = 0;
+                    var promptX = 0;
                     for (var i = 0; i < text.Length; i++)
                     {
-                        Add(new Numbers(200 + a, 420, $"{text[i]}", Color.White, 0.1f, 1, 1, 1));
-                        Add(new Numbers(200 + a, 420, $"{text[i]}", Color.White, 0.1f, 1, 1, 0.5f));
-                        Add(new Numbers(200 + a, 420, $"{text[i]}", Color.White, 0.1f, 1, 1, 0.3f));
-                        Add(new Numbers(200 + a, 420, $"{text[i]}", Color.White, 0.1f, 1, 1, 0.1f));
-                        a += 10;
+                        Add(new Numbers(200 + promptX, 420, $"{text[i]}", Color.White, 0.1f, 1, 1, 1));
+                        Add(new Numbers(200 + promptX, 420, $"{text[i]}", Color.White, 0.1f, 1, 1, 0.5f));
+                        Add(new Numbers(200 + promptX, 420, $"{text[i]}", Color.White, 0.1f, 1, 1, 0.3f));
+                        Add(new Numbers(200 + promptX, 420, $"{text[i]}", Color.White, 0.1f, 1, 1, 0.1f));
+                        promptX += 10;
                     }
                 }
 
