@@ -44,112 +44,112 @@ namespace RalnoTro.scenes
                     // again.
                     one = false;
 
-                    string txt = "YOU WIN!!!! yes yes yes";
+                    string winText = "YOU WIN!!!! yes yes yes";
 
                     // Each character becomes its own ui.Numbers entity, stepped 45 pixels to the
                     // right. For example, the 23-character title spans x = 30 to 30 + 22*45 =
                     // 1020.
-                    int j = 0;
+                    int winX = 0;
                     // The lerp factor grows by 0.05 per character, so the colour moves from yellow
                     // toward dark brown along the title: the last character sits at 0.1 + 22*0.05
                     // = 1.2.
-                    float cx = 0.1f;
+                    float winShade = 0.1f;
                     ////////////////// text ///////////////
 
-                    for (int i = 0; i < txt.Length; i++)
+                    for (int i = 0; i < winText.Length; i++)
                     {
                         // Four copies of each glyph are stacked at the same spot. They differ only
                         // in the last argument (1, 0.5, 0.3, 0.1), which layers the glyph.
-                        Add(new ui.Numbers(30 + (1 * j), 150, "" + txt[i], Color.Lerp(Color.FromBytes(238, 227, 98, 255), Color.FromBytes(70, 35, 0, 255), cx), 0.1f, 4, 1, 1f));
-                        Add(new ui.Numbers(30 + (1 * j), 150, "" + txt[i], Color.Lerp(Color.FromBytes(238, 227, 98, 255), Color.FromBytes(70, 35, 0, 255), cx), 0.1f, 4, 1, 1f * 0.5f));
-                        Add(new ui.Numbers(30 + (1 * j), 150, "" + txt[i], Color.Lerp(Color.FromBytes(238, 227, 98, 255), Color.FromBytes(70, 35, 0, 255), cx), 0.1f, 4, 1, 1f * 0.3f));
-                        Add(new ui.Numbers(30 + (1 * j), 150, "" + txt[i], Color.Lerp(Color.FromBytes(238, 227, 98, 255), Color.FromBytes(70, 35, 0, 255), cx), 0.1f, 4, 1, 1f * 0.1f));
-                        j += 45;
-                        cx += 0.05f;
+                        Add(new ui.Numbers(30 + (1 * winX), 150, "" + winText[i], Color.Lerp(Color.FromBytes(238, 227, 98, 255), Color.FromBytes(70, 35, 0, 255), winShade), 0.1f, 4, 1, 1f));
+                        Add(new ui.Numbers(30 + (1 * winX), 150, "" + winText[i], Color.Lerp(Color.FromBytes(238, 227, 98, 255), Color.FromBytes(70, 35, 0, 255), winShade), 0.1f, 4, 1, 1f * 0.5f));
+                        Add(new ui.Numbers(30 + (1 * winX), 150, "" + winText[i], Color.Lerp(Color.FromBytes(238, 227, 98, 255), Color.FromBytes(70, 35, 0, 255), winShade), 0.1f, 4, 1, 1f * 0.3f));
+                        Add(new ui.Numbers(30 + (1 * winX), 150, "" + winText[i], Color.Lerp(Color.FromBytes(238, 227, 98, 255), Color.FromBytes(70, 35, 0, 255), winShade), 0.1f, 4, 1, 1f * 0.1f));
+                        winX += 45;
+                        winShade += 0.05f;
                     }
 
 
-                    string txtSix = "Score:";
-                    float cz = 0.1f;
+                    string scoreLabel = "Score:";
+                    float scoreLabelShade = 0.1f;
 
-                    int k = 0;
+                    int scoreLabelX = 0;
 
-                    for (int i = 0; i < txtSix.Length; i++)
+                    for (int i = 0; i < scoreLabel.Length; i++)
                     {
-                        Add(new ui.Numbers(250 + (1 * k), 300, "" + txtSix[i], Color.Lerp(Color.Yellow, Color.Gold, cz), 0.1f, 1, 1, 1));
-                        Add(new ui.Numbers(250 + (1 * k), 300, "" + txtSix[i], Color.Lerp(Color.Yellow, Color.Gold, cz), 0.1f, 1, 1, 1f * 0.5f));
-                        Add(new ui.Numbers(250 + (1 * k), 300, "" + txtSix[i], Color.Lerp(Color.Yellow, Color.Gold, cz), 0.1f, 1, 1, 1f * 0.3f));
-                        Add(new ui.Numbers(250 + (1 * k), 300, "" + txtSix[i], Color.Lerp(Color.Yellow, Color.Gold, cz), 0.1f, 1, 1, 1f * 0.1f));
+                        Add(new ui.Numbers(250 + (1 * scoreLabelX), 300, "" + scoreLabel[i], Color.Lerp(Color.Yellow, Color.Gold, scoreLabelShade), 0.1f, 1, 1, 1));
+                        Add(new ui.Numbers(250 + (1 * scoreLabelX), 300, "" + scoreLabel[i], Color.Lerp(Color.Yellow, Color.Gold, scoreLabelShade), 0.1f, 1, 1, 1f * 0.5f));
+                        Add(new ui.Numbers(250 + (1 * scoreLabelX), 300, "" + scoreLabel[i], Color.Lerp(Color.Yellow, Color.Gold, scoreLabelShade), 0.1f, 1, 1, 1f * 0.3f));
+                        Add(new ui.Numbers(250 + (1 * scoreLabelX), 300, "" + scoreLabel[i], Color.Lerp(Color.Yellow, Color.Gold, scoreLabelShade), 0.1f, 1, 1, 1f * 0.1f));
                         // The label glyphs are spaced 10 pixels apart, so "Score:" ends at x = 300
                         // and the score digits begin at 370.
-                        k += 10;
-                        cz += 0.05f;
+                        scoreLabelX += 10;
+                        scoreLabelShade += 0.05f;
                     }
 
                     // Concatenating with empty strings turns the number into text so that each
                     // digit can be placed on its own.
-                    string TxtScore = "" + Global.Score + "";
-                    TxtScore = TxtScore.Trim();
-                    float r = 0.1f;
+                    string scoreText = "" + Global.Score + "";
+                    scoreText = scoreText.Trim();
+                    float scoreShade = 0.1f;
 
-                    int t = 0;
+                    int scoreX = 0;
 
-                    for (int i = 0; i < TxtScore.Length; i++)
+                    for (int i = 0; i < scoreText.Length; i++)
                     {
-                        Add(new ui.Numbers(370 + (1 * t), 300, "" + TxtScore[i], Color.Lerp(Color.Yellow, Color.Gold, r), 0.1f, 1, 1, 1));
-                        Add(new ui.Numbers(370 + (1 * t), 300, "" + TxtScore[i], Color.Lerp(Color.Yellow, Color.Gold, r), 0.1f, 1, 1, 1 * 0.5f));
-                        Add(new ui.Numbers(370 + (1 * t), 300, "" + TxtScore[i], Color.Lerp(Color.Yellow, Color.Gold, r), 0.1f, 1, 1, 1 * 0.3f));
-                        Add(new ui.Numbers(370 + (1 * t), 300, "" + TxtScore[i], Color.Lerp(Color.Yellow, Color.Gold, r), 0.1f, 1, 1, 1 * 0.1f));
-                        t += 10;
-                        r += 0.05f;
+                        Add(new ui.Numbers(370 + (1 * scoreX), 300, "" + scoreText[i], Color.Lerp(Color.Yellow, Color.Gold, scoreShade), 0.1f, 1, 1, 1));
+                        Add(new ui.Numbers(370 + (1 * scoreX), 300, "" + scoreText[i], Color.Lerp(Color.Yellow, Color.Gold, scoreShade), 0.1f, 1, 1, 1 * 0.5f));
+                        Add(new ui.Numbers(370 + (1 * scoreX), 300, "" + scoreText[i], Color.Lerp(Color.Yellow, Color.Gold, scoreShade), 0.1f, 1, 1, 1 * 0.3f));
+                        Add(new ui.Numbers(370 + (1 * scoreX), 300, "" + scoreText[i], Color.Lerp(Color.Yellow, Color.Gold, scoreShade), 0.1f, 1, 1, 1 * 0.1f));
+                        scoreX += 10;
+                        scoreShade += 0.05f;
                     }
 
 
 
-                    string txtEight = "Gems Collected:";
-                    float cf = 0.1f;
+                    string gemsLabel = "Gems Collected:";
+                    float gemsLabelShade = 0.1f;
 
-                    int w = 0;
+                    int gemsLabelX = 0;
 
-                    for (int i = 0; i < txtEight.Length; i++)
+                    for (int i = 0; i < gemsLabel.Length; i++)
                     {
-                        Add(new ui.Numbers(250 + (1 * w), 350, "" + txtEight[i], Color.Lerp(Color.FromBytes(3, 153, 209, 255), Color.Black, cf), 0.1f, 1, 1, 1));
-                        Add(new ui.Numbers(250 + (1 * w), 350, "" + txtEight[i], Color.Lerp(Color.FromBytes(3, 153, 209, 255), Color.Black, cf), 0.1f, 1, 1, 1f * 0.5f));
-                        Add(new ui.Numbers(250 + (1 * w), 350, "" + txtEight[i], Color.Lerp(Color.FromBytes(3, 153, 209, 255), Color.Black, cf), 0.1f, 1, 1, 1f * 0.3f));
-                        Add(new ui.Numbers(250 + (1 * w), 350, "" + txtEight[i], Color.Lerp(Color.FromBytes(3, 153, 209, 255), Color.Black, cf), 0.1f, 1, 1, 1f * 0.1f));
-                        w += 10;
-                        cf += 0.05f;
+                        Add(new ui.Numbers(250 + (1 * gemsLabelX), 350, "" + gemsLabel[i], Color.Lerp(Color.FromBytes(3, 153, 209, 255), Color.Black, gemsLabelShade), 0.1f, 1, 1, 1));
+                        Add(new ui.Numbers(250 + (1 * gemsLabelX), 350, "" + gemsLabel[i], Color.Lerp(Color.FromBytes(3, 153, 209, 255), Color.Black, gemsLabelShade), 0.1f, 1, 1, 1f * 0.5f));
+                        Add(new ui.Numbers(250 + (1 * gemsLabelX), 350, "" + gemsLabel[i], Color.Lerp(Color.FromBytes(3, 153, 209, 255), Color.Black, gemsLabelShade), 0.1f, 1, 1, 1f * 0.3f));
+                        Add(new ui.Numbers(250 + (1 * gemsLabelX), 350, "" + gemsLabel[i], Color.Lerp(Color.FromBytes(3, 153, 209, 255), Color.Black, gemsLabelShade), 0.1f, 1, 1, 1f * 0.1f));
+                        gemsLabelX += 10;
+                        gemsLabelShade += 0.05f;
                     }
-                    string lists = "" + Global.TotalGemsCollected + "";
-                    lists = lists.Trim();
-                    float im = 0.1f;
+                    string gemsText = "" + Global.TotalGemsCollected + "";
+                    gemsText = gemsText.Trim();
+                    float gemsShade = 0.1f;
 
-                    int ih = 0;
+                    int gemsColumn = 0;
 
-                    for (int i = 0; i < lists.Length; i++)
+                    for (int i = 0; i < gemsText.Length; i++)
                     {
-                        // This loop steps by 10 * ih with ih += 1, the same 10-pixel spacing as
+                        // This loop steps by 10 * gemsColumn with gemsColumn += 1, the same 10-pixel spacing as
                         // the loops above. The digits start at 440, past the end of "Gems
                         // Collected:" (250 + 14*10 = 390).
-                        Add(new ui.Numbers(440 + (10 * ih), 350, "" + lists[i], Color.Lerp(Color.FromBytes(3, 153, 209, 255), Color.Black, im), 0.1f, 1, 1, 1));
-                        Add(new ui.Numbers(440 + (10 * ih), 350, "" + lists[i], Color.Lerp(Color.FromBytes(3, 153, 209, 255), Color.Black, im), 0.1f, 1, 1, 1 * 0.5f));
-                        Add(new ui.Numbers(440 + (10 * ih), 350, "" + lists[i], Color.Lerp(Color.FromBytes(3, 153, 209, 255), Color.Black, im), 0.1f, 1, 1, 1 * 0.3f));
-                        Add(new ui.Numbers(440 + (10 * ih), 350, "" + lists[i], Color.Lerp(Color.FromBytes(3, 153, 209, 255), Color.Black, im), 0.1f, 1, 1, 1 * 0.1f));
-                        ih = ih + 1;
-                        im += 0.05f;
+                        Add(new ui.Numbers(440 + (10 * gemsColumn), 350, "" + gemsText[i], Color.Lerp(Color.FromBytes(3, 153, 209, 255), Color.Black, gemsShade), 0.1f, 1, 1, 1));
+                        Add(new ui.Numbers(440 + (10 * gemsColumn), 350, "" + gemsText[i], Color.Lerp(Color.FromBytes(3, 153, 209, 255), Color.Black, gemsShade), 0.1f, 1, 1, 1 * 0.5f));
+                        Add(new ui.Numbers(440 + (10 * gemsColumn), 350, "" + gemsText[i], Color.Lerp(Color.FromBytes(3, 153, 209, 255), Color.Black, gemsShade), 0.1f, 1, 1, 1 * 0.3f));
+                        Add(new ui.Numbers(440 + (10 * gemsColumn), 350, "" + gemsText[i], Color.Lerp(Color.FromBytes(3, 153, 209, 255), Color.Black, gemsShade), 0.1f, 1, 1, 1 * 0.1f));
+                        gemsColumn = gemsColumn + 1;
+                        gemsShade += 0.05f;
                     }
 
-                    string txtSeven = "Press Enter to Go Back To Main Menu!";
+                    string promptText = "Press Enter to Go Back To Main Menu!";
 
-                    int l = 0;
+                    int promptX = 0;
 
-                    for (int i = 0; i < txtSeven.Length; i++)
+                    for (int i = 0; i < promptText.Length; i++)
                     {
-                        Add(new ui.Numbers(200 + (1 * l), 420, "" + txtSeven[i], Color.White, 0.1f, 1, 1, 1));
-                        Add(new ui.Numbers(200 + (1 * l), 420, "" + txtSeven[i], Color.White, 0.1f, 1, 1, 1 * 0.5f));
-                        Add(new ui.Numbers(200 + (1 * l), 420, "" + txtSeven[i], Color.White, 0.1f, 1, 1, 1 * 0.3f));
-                        Add(new ui.Numbers(200 + (1 * l), 420, "" + txtSeven[i], Color.White, 0.1f, 1, 1, 1 * 0.1f));
-                        l += 10;
+                        Add(new ui.Numbers(200 + (1 * promptX), 420, "" + promptText[i], Color.White, 0.1f, 1, 1, 1));
+                        Add(new ui.Numbers(200 + (1 * promptX), 420, "" + promptText[i], Color.White, 0.1f, 1, 1, 1 * 0.5f));
+                        Add(new ui.Numbers(200 + (1 * promptX), 420, "" + promptText[i], Color.White, 0.1f, 1, 1, 1 * 0.3f));
+                        Add(new ui.Numbers(200 + (1 * promptX), 420, "" + promptText[i], Color.White, 0.1f, 1, 1, 1 * 0.1f));
+                        promptX += 10;
                     }
 
                 }
