@@ -11,7 +11,7 @@ namespace RalnoTro.scenes
     {
 
         public Image titleImage = new Image("assets/gfx/menus/TitleScreen.png");
-        private bool one = true;
+        private bool isTextPending = true;
         public LoseScreen() : base()
         {
             titleImage.ScaleY = 0.8f;
@@ -31,9 +31,9 @@ namespace RalnoTro.scenes
             {
                 // All text entities are added only once; adding them every frame would pile up
                 // copies.
-                if (one)
+                if (isTextPending)
                 {
-                    one = false;
+                    isTextPending = false;
                     var text = "YOU Lost!!!! NOOOOOO!!!!!";
                     var loseX = 0;
                     // The lerp factor rises 0.05 per letter, so the 25 letters run from 0.1 to 1.3

@@ -13,7 +13,7 @@ namespace RalnoTro.scenes
     {
         private bool boss = false;
         public Image titleImage = new Image("assets/gfx/menus/TitleScreen.png");
-        bool one = true;
+        bool isTextPending = true;
 
         public WinScreen() : base()
         {
@@ -33,7 +33,7 @@ namespace RalnoTro.scenes
                 // The text is created once, on the first unpaused update rather than in the
                 // constructor, so it reads Global.Score and Global.TotalGemsCollected as they
                 // stand when the scene first runs.
-                if (one)
+                if (isTextPending)
                 {
                     if (boss == false)
                     {
@@ -42,7 +42,7 @@ namespace RalnoTro.scenes
 
                     // Cleared before the text is added so that later frames never add the glyphs
                     // again.
-                    one = false;
+                    isTextPending = false;
 
                     string winText = "YOU WIN!!!! yes yes yes";
 

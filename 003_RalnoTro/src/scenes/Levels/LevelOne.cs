@@ -23,7 +23,7 @@ namespace RalnoTro.scenes.Levels
         /// </summary>
         public const int _height = 2000;
 
-        bool one = false;
+        bool isBossPlaced = false;
         private bool _addScoreMissing;
         private bool _addGlobalUI = true;
         Session _app = Global.PlayerSession;
@@ -76,9 +76,9 @@ namespace RalnoTro.scenes.Levels
                     else if (j > 1800 && !(j > 1900))
                     {
                         Add(new DeadDirt(i, j));
-                        if(one == false)
+                        if(isBossPlaced == false)
                         {
-                            one = true;
+                            isBossPlaced = true;
                             Add(new Alligator(i, j + 20));
                             Add(new Door(i + 600, j +50));
                         }

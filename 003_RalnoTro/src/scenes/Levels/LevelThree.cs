@@ -16,7 +16,7 @@ namespace RalnoTro.scenes.Levels
         /// <summary>
         /// Set after the first dead-dirt tile so the ghost and door are spawned exactly once.
         /// </summary>
-        private bool one;
+        private bool isBossPlaced;
 
         private bool _addGlobalUI = true;
         private bool _addScoreMissing;
@@ -47,9 +47,9 @@ namespace RalnoTro.scenes.Levels
                         // Rows 1836, 1868 and 1900 land here.
                         Add(new DeadDirt(i, j));
 
-                        if (!one)
+                        if (!isBossPlaced)
                         {
-                            one = true;
+                            isBossPlaced = true;
                             Add(new Ghost(i, j + 20));
                             // Placed relative to the first dead-dirt tile at column -64, so the
                             // door sits near x 536 and y 1886.
