@@ -81,7 +81,7 @@ namespace SuperRefluxPowergridDefense_
             // Only the constructor's side effect matters here: it fills the static sound
             // dictionary. It must run exactly once, and before Start, so the sounds are ready
             // before any scene plays them.
-            SoundManager soundeManager = new SoundManager();
+            new SoundManager();
 
             Global.GAME.FirstScene = new LevelOne();
 
