@@ -64,31 +64,31 @@ namespace SuperRefluxPowergridDefense_.Scenes {
                 for (int x = 0; x < tmxMap.Width; x++) {
                     for (int y = 0; y < tmxMap.Height; y++) {
 
-                        int gid = x + y * tmxMap.Width;
+                        int index = x + y * tmxMap.Width;
                         if (layer.Name == "Layer 1") {
                             // A gid of 0 marks an empty cell. Tiled numbers tiles from 1 and the
                             // tileset from 0, which is why 1 is subtracted.
-                            if (layer.Tiles[gid].Gid != 0)
-                                layerOne.SetTile(x, y, layer.Tiles[gid].Gid - 1, layer.Name);
+                            if (layer.Tiles[index].Gid != 0)
+                                layerOne.SetTile(x, y, layer.Tiles[index].Gid - 1, layer.Name);
 
                             // Only non-empty "Layer 1" cells become solid in the collision grid.
                             // The other layers are drawn and never collide.
-                            if (layer.Tiles[gid].Gid != 0)
+                            if (layer.Tiles[index].Gid != 0)
                                 grid.SetTile(x, y, true);
 
                         }
                         else if (layer.Name == "Layer 2") {
-                            if (layer.Tiles[gid].Gid != 0)
-                                layerTwo.SetTile(x, y, layer.Tiles[gid].Gid - 1, layer.Name);
+                            if (layer.Tiles[index].Gid != 0)
+                                layerTwo.SetTile(x, y, layer.Tiles[index].Gid - 1, layer.Name);
                         }
 
                         else if (layer.Name == "Layer 3") {
-                            if (layer.Tiles[gid].Gid != 0)
-                                layerThree.SetTile(x, y, layer.Tiles[gid].Gid - 1, layer.Name);
+                            if (layer.Tiles[index].Gid != 0)
+                                layerThree.SetTile(x, y, layer.Tiles[index].Gid - 1, layer.Name);
                         }
 
                         else
-                            layerFour.SetTile(x, y, layer.Tiles[gid].Gid - 1, layer.Name);
+                            layerFour.SetTile(x, y, layer.Tiles[index].Gid - 1, layer.Name);
                     }
                 }
 
