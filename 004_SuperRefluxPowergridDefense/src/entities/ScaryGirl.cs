@@ -35,7 +35,7 @@ namespace SuperRefluxPowergridDefense_.entities {
         /// True until the first hit sound after a walk, so that the first contact plays the sound
         /// at once.
         /// </summary>
-        bool one = true;
+        bool isFirstContact = true;
 
         public ScaryGirl(float x, float y) : base() {
             X = x;
@@ -69,15 +69,15 @@ namespace SuperRefluxPowergridDefense_.entities {
                         X -= Global.scaryGirlSpeed * (float)Math.Cos(angleInRadians);
                         Y -= Global.scaryGirlSpeed * (float)Math.Sin(angleInRadians);
                         ChangeAnimTo("walk");
-                        one = true;
+                        isFirstContact = true;
 
                     }
                     else if (isHittingTarget) {
                         // Sound plays on first contact and then every 50 updates while the attack
                         // continues.
-                        if (one || hitTimer <= 0) {
+                        if (isFirstContact || hitTimer <= 0) {
                             hitTimer = 50;
-                            one = false;
+                            isFirstContact = false;
                             SoundManager.PlayRequestedSound("_scaryGirlHit", 0.5f);
                         }
                         ChangeAnimTo("attack");
@@ -95,7 +95,7 @@ namespace SuperRefluxPowergridDefense_.entities {
                     X -= myMovement * (float)Math.Cos(angleInRadians);
                     Y -= myMovement * (float)Math.Sin(angleInRadians);
                     ChangeAnimTo("walk");
-                    one = true;
+                    isFirstContact = true;
                 }
             }
 

@@ -26,8 +26,8 @@ namespace SuperRefluxPowergridDefense_.entities {
         public int deathTimer = 30;
         double angle = Rand.Angle;
         int particleTimer = 10;
-        bool one = true;
-        bool two = true;
+        bool isReadySoundDue = true;
+        bool isFireSoundDue = true;
 
         public TeslaBeam(float x, float y)
             : base() {
@@ -55,8 +55,8 @@ namespace SuperRefluxPowergridDefense_.entities {
             if (isSeekingTarget) ScanAllTargets();
             else {
                 if (!AmICollidingWithScaryGirl()) {
-                    if (two) {
-                        two = false;
+                    if (isFireSoundDue) {
+                        isFireSoundDue = false;
                         SoundManager.PlayRequestedSound("_teslaFireBeam", 1f);
                     }
                     // Particles spawn every update once the first 10 moving updates have passed.
@@ -98,8 +98,8 @@ namespace SuperRefluxPowergridDefense_.entities {
                 GetDirection();
             }
             else {
-                if (one) {
-                    one = false;
+                if (isReadySoundDue) {
+                    isReadySoundDue = false;
                     SoundManager.PlayRequestedSound("_teslaBeamReady", 1f);
                 }
 
