@@ -17,7 +17,7 @@ namespace SuperRefluxPowergridDefense_.entities {
         /// </summary>
         float closestDistanceItem = Global.startingDistance;
         double angleInRadians = 1;
-        Collider scaryGirl;
+        Collider touchedGirl;
         bool isHittingTarget = false;
         /// <summary>
         /// Countdown in updates until the target is dropped and a fresh scan begins.
@@ -29,7 +29,7 @@ namespace SuperRefluxPowergridDefense_.entities {
         /// Once it reaches zero while touching another monster, a random heading is chosen and it
         /// resets to 100.
         /// </summary>
-        int firstTimer = 10;
+        int headingTimer = 10;
         int hitTimer = 50;
         /// <summary>
         /// True until the first hit sound after a walk, so that the first contact plays the sound
@@ -110,13 +110,13 @@ namespace SuperRefluxPowergridDefense_.entities {
 
             if (scanAgain > 0) scanAgain--;
 
-            if (firstTimer > 0) firstTimer--;
-            if (firstTimer <= 0) {
-                if (scaryGirl != null) {
+            if (headingTimer > 0) headingTimer--;
+            if (headingTimer <= 0) {
+                if (touchedGirl != null) {
                     // Random heading so that stacked monsters spread apart. It only runs while a
                     // collider found by AmICollidingWithMyFriends is kept.
                     angleInRadians = GetAngle(Rand.Float(0, 359));
-                    firstTimer = 100;
+                    headingTimer = 100;
                 }
             }
         }
@@ -267,8 +267,8 @@ namespace SuperRefluxPowergridDefense_.entities {
         public bool AmICollidingWithMyFriends() {
             // Tag 9 is the monster tag, so this also stores the collider later checked by the
             // random-heading timer.
-            scaryGirl = Collider.Collide(X, Y, 9);
-            if (scaryGirl != null) return true;
+            touchedGirl = Collider.Collide(X, Y, 9);
+            if (touchedGirl != null) return true;
             return false;
         }
 
