@@ -275,17 +275,17 @@ namespace SuperRefluxPowergridDefense_.entities {
         public bool AmICollidingWithWalls() {
 
             // Tags 13 to 16 are the four wall types.
-            Collider wallVert = Collider.Collide((int)X, (int)Y, 14);
-            if (wallVert != null) return true;
+            Collider wallUp = Collider.Collide((int)X, (int)Y, 14);
+            if (wallUp != null) return true;
 
-            Collider wallHori = Collider.Collide((int)X, (int)Y, 15);
-            if (wallHori != null) return true;
+            Collider wallRight = Collider.Collide((int)X, (int)Y, 15);
+            if (wallRight != null) return true;
 
-            Collider wallHori2 = Collider.Collide((int)X, (int)Y, 16);
-            if (wallHori2 != null) return true;
+            Collider wallLeft = Collider.Collide((int)X, (int)Y, 16);
+            if (wallLeft != null) return true;
 
-            Collider wallHori3 = Collider.Collide((int)X, (int)Y, 13);
-            if (wallVert != null || wallHori != null || wallHori2 != null || wallHori3 != null) return true;
+            Collider wallDown = Collider.Collide((int)X, (int)Y, 13);
+            if (wallUp != null || wallRight != null || wallLeft != null || wallDown != null) return true;
             return false;
         }
 
