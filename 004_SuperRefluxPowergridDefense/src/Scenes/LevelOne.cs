@@ -36,7 +36,7 @@ namespace SuperRefluxPowergridDefense_.Scenes {
         public LevelOne() {
             // The scene-wide collision grid uses the same 16x16 cell size as the tilemaps and
             // carries collider tag 3, so entities can test against it like any other collider.
-            grid = new GridCollider(_width, _height, 16, 16, new int[] { 3 });
+            grid = new GridCollider(_width, _height, 16, 16, new int[] { (int)Global.Type.SOLID });
             Add(new Entity(collider: grid));
 
             // The Tmx layers are assigned in reverse index order, so layerOne takes the last layer

@@ -13,7 +13,7 @@ namespace SuperRefluxPowergridDefense_.entities {
             X = x;
             Y = y;
             // The hitbox matches the 58x20 frame size and carries collider tag 7.
-            SetHitbox(58, 20, new int[] { 7 });
+            SetHitbox(58, 20, new int[] { (int)Global.Type.POWERCELL });
 
             _spriteMap = new Spritemap<string>("assets/gfx/entities/PowerCell.png", 58, 20);
             // Animation names are the decimal text of Global.batteryDivisor. Each name is a

@@ -15,7 +15,7 @@ namespace SuperRefluxPowergridDefense_.entities {
             Y = y;
 
             // Hitbox is 58 by 20 with collision tag 7, matching the frame size.
-            SetHitbox(58, 20, 7);
+            SetHitbox(58, 20, (int)Global.Type.POWERCELL);
             _spriteMap = new Spritemap<String>("assets/gfx/entities/PowerCell.png", 58, 20);
             // Animation names are the divisor value as a string; "0" shows frame 58, and "n" for
             // 1..58 shows frame n-1, so the strip needs 59 frames.

@@ -40,7 +40,7 @@ namespace SuperRefluxPowergridDefense_.entities {
         public ScaryGirl(float x, float y) : base() {
             X = x;
             Y = y;
-            SetHitbox(10, 20, 9);
+            SetHitbox(10, 20, (int)Global.Type.SCARYGIRL);
             Collider.X = -5;
             Collider.Y = -13;
             // Hitbox is 10 by 20 with tag 9, shifted up and left to sit at the feet of the
@@ -267,7 +267,7 @@ namespace SuperRefluxPowergridDefense_.entities {
         public bool AmICollidingWithMyFriends() {
             // Tag 9 is the monster tag, so this also stores the collider later checked by the
             // random-heading timer.
-            touchedGirl = Collider.Collide(X, Y, 9);
+            touchedGirl = Collider.Collide(X, Y, Global.Type.SCARYGIRL);
             if (touchedGirl != null) return true;
             return false;
         }
@@ -275,16 +275,16 @@ namespace SuperRefluxPowergridDefense_.entities {
         public bool AmICollidingWithWalls() {
 
             // Tags 13 to 16 are the four wall types.
-            Collider wallUp = Collider.Collide((int)X, (int)Y, 14);
+            Collider wallUp = Collider.Collide((int)X, (int)Y, Global.Type.WALLUP);
             if (wallUp != null) return true;
 
-            Collider wallRight = Collider.Collide((int)X, (int)Y, 15);
+            Collider wallRight = Collider.Collide((int)X, (int)Y, Global.Type.WALLRIGHT);
             if (wallRight != null) return true;
 
-            Collider wallLeft = Collider.Collide((int)X, (int)Y, 16);
+            Collider wallLeft = Collider.Collide((int)X, (int)Y, Global.Type.WALLLEFT);
             if (wallLeft != null) return true;
 
-            Collider wallDown = Collider.Collide((int)X, (int)Y, 13);
+            Collider wallDown = Collider.Collide((int)X, (int)Y, Global.Type.WALLDOWN);
             if (wallUp != null || wallRight != null || wallLeft != null || wallDown != null) return true;
             return false;
         }

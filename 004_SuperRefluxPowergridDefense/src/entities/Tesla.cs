@@ -20,7 +20,7 @@ namespace SuperRefluxPowergridDefense_.entities {
             X = x;
             Y = y;
 
-            SetHitbox(15, 50, 5);
+            SetHitbox(15, 50, (int)Global.Type.TESLA);
 
             Collider.X = -6;
             Collider.Y = -26;

@@ -36,7 +36,7 @@ namespace SuperRefluxPowergridDefense_.entities {
             startingX = x;
             startingY = y;
 
-            SetHitbox(10, 10, 10);
+            SetHitbox(10, 10, (int)Global.Type.TESLABEAM);
             Collider.X = -5;
             Collider.Y = -5;
             _spriteMap = new Spritemap<String>("assets/gfx/entities/Sparkle.png", 20, 20);
@@ -140,7 +140,7 @@ namespace SuperRefluxPowergridDefense_.entities {
         /// Touching any tag 9 collider destroys both that monster and the beam.
         /// </summary>
         public bool AmICollidingWithScaryGirl() {
-            Collider scaryGirl = Collider.Collide(X, Y, 9);
+            Collider scaryGirl = Collider.Collide(X, Y, Global.Type.SCARYGIRL);
             if (scaryGirl != null) {
                 ScaryGirl sg = (ScaryGirl)scaryGirl.Entity;
                 sg.Destroy();

@@ -17,7 +17,7 @@ namespace SuperRefluxPowergridDefense_.entities {
             Y = y;
 
             // Hitbox 30 by 30 with tag 11. The click area below repeats the same offsets.
-            SetHitbox(30, 30, 11);
+            SetHitbox(30, 30, (int)Global.Type.TESLASPEEDMACHINE);
 
             Collider.X = -13;
             Collider.Y = -9;

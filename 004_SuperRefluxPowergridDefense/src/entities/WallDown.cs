@@ -18,7 +18,7 @@ namespace SuperRefluxPowergridDefense_.entities {
             X = x;
             Y = y;
 
-            SetHitbox(100, 40, 13);
+            SetHitbox(100, 40, (int)Global.Type.WALLDOWN);
             Collider.X = -50;
             Collider.Y = -20;
 

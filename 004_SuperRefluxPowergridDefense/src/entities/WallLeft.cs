@@ -14,7 +14,7 @@ namespace SuperRefluxPowergridDefense_.entities {
             X = x;
             Y = y;
 
-            SetHitbox(40, 100, 16);
+            SetHitbox(40, 100, (int)Global.Type.WALLLEFT);
             Collider.X = -20;
             Collider.Y = -50;
 

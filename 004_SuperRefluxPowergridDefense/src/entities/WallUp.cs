@@ -15,7 +15,7 @@ namespace SuperRefluxPowergridDefense_.entities {
             Y = y;
 
             // Hitbox 100 by 40, centered to match the sprite.
-            SetHitbox(100, 40, 14);
+            SetHitbox(100, 40, (int)Global.Type.WALLUP);
             Collider.X = -50;
             Collider.Y = -20;
 
