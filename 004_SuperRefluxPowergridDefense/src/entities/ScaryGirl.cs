@@ -242,13 +242,13 @@ namespace SuperRefluxPowergridDefense_.entities {
         /// toward +x.
         /// </summary>
         public void GetDirection() {
-            Point p;
-            Point p1;
+            Point targetPoint;
+            Point ownPoint;
 
-            p = new Point((int)closestItem.X, (int)closestItem.Y);
-            p1 = new Point((int)X, (int)Y);
+            targetPoint = new Point((int)closestItem.X, (int)closestItem.Y);
+            ownPoint = new Point((int)X, (int)Y);
 
-            angleInRadians = Math.Atan2((double)((p1.Y) - (p.Y)), (double)(p1.X - p.X));
+            angleInRadians = Math.Atan2((double)((ownPoint.Y) - (targetPoint.Y)), (double)(ownPoint.X - targetPoint.X));
 
             float angleInDegrees = MathHelper.ToDegrees((float)angleInRadians);
             // Atan2 returns -pi..pi. Negative results are shifted into 0..360 degrees, which gives
