@@ -248,7 +248,7 @@ namespace SuperRefluxPowergridDefense_.entities {
             targetPoint = new Point((int)closestItem.X, (int)closestItem.Y);
             ownPoint = new Point((int)X, (int)Y);
 
-            angleInRadians = Math.Atan2((double)((ownPoint.Y) - (targetPoint.Y)), (double)(ownPoint.X - targetPoint.X));
+            angleInRadians = Math.Atan2(ownPoint.Y - targetPoint.Y, ownPoint.X - targetPoint.X);
 
             float angleInDegrees = MathHelper.ToDegrees((float)angleInRadians);
             // Atan2 returns -pi..pi. Negative results are shifted into 0..360 degrees, which gives
