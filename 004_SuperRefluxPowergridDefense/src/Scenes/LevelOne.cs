@@ -18,10 +18,10 @@ namespace SuperRefluxPowergridDefense_.Scenes {
         /// Each layer covers the full 2160x1440 scene in 16x16 tiles, which gives a 135x90 tile
         /// grid.
         /// </summary>
-        public Tilemap layerOne = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, 16, 16);
-        public Tilemap layerTwo = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, 16, 16);
-        public Tilemap layerThree = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, 16, 16);
-        public Tilemap layerFour = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, 16, 16);
+        public Tilemap layerOne = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerTwo = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerThree = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerFour = new Tilemap("assets/gfx/maps/Tiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
 
         private int masterCountRate = 1;
         private int masterTimer = 0;
@@ -36,7 +36,7 @@ namespace SuperRefluxPowergridDefense_.Scenes {
         public LevelOne() {
             // The scene-wide collision grid uses the same 16x16 cell size as the tilemaps and
             // carries collider tag 3, so entities can test against it like any other collider.
-            grid = new GridCollider(_width, _height, 16, 16, new int[] { (int)Global.Type.SOLID });
+            grid = new GridCollider(_width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT, new int[] { (int)Global.Type.SOLID });
             Add(new Entity(collider: grid));
 
             // The Tmx layers are assigned in reverse index order, so layerOne takes the last layer
