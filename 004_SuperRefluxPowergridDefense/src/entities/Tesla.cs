@@ -40,8 +40,8 @@ namespace SuperRefluxPowergridDefense_.entities {
         public override void Update() {
             base.Update();
 
-            Vector2 vect = new Vector2((int)Scene.MouseX, (int)Scene.MouseY);
-            if (Util.InRect(vect, rect)) {
+            Vector2 mouse = new Vector2((int)Scene.MouseX, (int)Scene.MouseY);
+            if (Util.InRect(mouse, rect)) {
                 if (Global.PlayerSession.Controller.Button("LeftMouseClick").Pressed) {
                     SoundManager.PlayRequestedSound("_realClickyClick", 1f);
 

@@ -36,8 +36,8 @@ namespace SuperRefluxPowergridDefense_.entities {
         public override void Update() {
             base.Update();
 
-            Vector2 vect = new Vector2((int)Scene.MouseX, (int)Scene.MouseY);
-            if (Util.InRect(vect, rect)) {
+            Vector2 mouse = new Vector2((int)Scene.MouseX, (int)Scene.MouseY);
+            if (Util.InRect(mouse, rect)) {
                 // Needs 5 charge. With less, clicks are ignored and make no sound.
                 if (Global.PlayerSession.Controller.Button("LeftMouseClick").Pressed && Global.Battery >= 5) {
                     SoundManager.PlayRequestedSound("_realClickyClick", 1f);
