@@ -67,8 +67,8 @@ internal class Car : Entity
 
             // Every tagged SilverBell, House, Lampost and Grandma in the scene is relaunched, not
             // just the one hit; BounceY offsets set where each lands.
-            var carEntity = GetEntities<SilverBell>();
-            foreach (var entity in carEntity)
+            var bells = GetEntities<SilverBell>();
+            foreach (var entity in bells)
             {
                 if (entity.Collider.HasTag(Global.Type.C_SILVERBELL))
                 {
@@ -78,8 +78,8 @@ internal class Car : Entity
                 }
             }
 
-            var carHouse = GetEntities<House>();
-            foreach (var houseEntity in carHouse)
+            var houses = GetEntities<House>();
+            foreach (var houseEntity in houses)
             {
                 if (houseEntity.Collider.HasTag(Global.Type.C_HOUSE))
                 {
@@ -118,12 +118,12 @@ internal class Car : Entity
 
         if (!isDead)
         {
-            Collider THEBENDERS = Collider.Collide((int)X, (int)Y, Global.Type.PLAYER);
-            if (THEBENDERS != null)
+            Collider hitPlayer = Collider.Collide((int)X, (int)Y, Global.Type.PLAYER);
+            if (hitPlayer != null)
             {
                 //gameover
-                foreach (Scene THEBENDERS1 in Global.GAME.Scenes)
-                    if (THEBENDERS1 == Global.GAME.GetScene<Scenes.Forest10>())
+                foreach (Scene scene in Global.GAME.Scenes)
+                    if (scene == Global.GAME.GetScene<Scenes.Forest10>())
                         Global.PlayerHealth--;
                     else
                         Global.PlayerHealth = 0;
@@ -137,12 +137,12 @@ internal class Car : Entity
     /// </summary>
     public bool AmCollidingWithObjects()
     {
-        Collider LAPIS = Collider.Collide((int)X, (int)Y, Global.Type.C_HOUSE);
-        Collider APOLLOS = Collider.Collide((int)X, (int)Y, Global.Type.C_LAMPOST);
-        Collider ASS = Collider.Collide((int)X, (int)Y, Global.Type.C_SILVERBELL);
-        Collider ARARA = Collider.Collide((int)X, (int)Y, Global.Type.C_GRANDMA);
+        Collider house = Collider.Collide((int)X, (int)Y, Global.Type.C_HOUSE);
+        Collider lampost = Collider.Collide((int)X, (int)Y, Global.Type.C_LAMPOST);
+        Collider bell = Collider.Collide((int)X, (int)Y, Global.Type.C_SILVERBELL);
+        Collider grandma = Collider.Collide((int)X, (int)Y, Global.Type.C_GRANDMA);
 
-        if (ASS != null || LAPIS != null || APOLLOS != null || ARARA != null) return true;
+        if (bell != null || house != null || lampost != null || grandma != null) return true;
         else return false;
     }
 
