@@ -97,8 +97,8 @@ internal class DeadCar : Entity
             else
             {
                 donebouncing = false;
-                Collider COLLIDER = Collider.Collide(X, Y, 0);
-                if (COLLIDER != null)
+                Collider colliding = Collider.Collide(X, Y, 0);
+                if (colliding != null)
                 {
                     X += 0;
                 }

@@ -30,11 +30,10 @@ internal class Destructor : Entity
         base.Update();
 
         // Score rises by 1000 on every frame the overlap lasts, even once the tag is gone.
-        Collider ok3 = Collider.Collide(X, Y, 0);
-        if (ok3 != null)
+        Collider found = Collider.Collide(X, Y, 0);
+        if (found != null)
         {
-            Entity ok4 = ok3.Entity;
-            ok4.Collider.RemoveTag(Global.Type.SOLID);
+            found.Entity.Collider.RemoveTag(Global.Type.SOLID);
             Global.Score += 1000;
         }
     }
