@@ -83,17 +83,17 @@ namespace Zilch.Scenes
                     {
                         // Tiles are stored row by row. For a 270-wide map, tile (5, 2) is at 2 *
                         // 270 + 5 = 545.
-                        int num = y * tmxMap.Width + x;
+                        int tileID = y * tmxMap.Width + x;
 
                         if (layer.Name == "Layer 1")
                         {
                             // A Gid of 0 is an empty cell in Tiled. Other Gids are 1-based, hence
                             // the - 1 for the tileset index.
-                            if (layer.Tiles[num].Gid != 0)
+                            if (layer.Tiles[tileID].Gid != 0)
                             {
-                                layerOne.SetTile(x, y, layer.Tiles[num].Gid - 1, layer.Name);
+                                layerOne.SetTile(x, y, layer.Tiles[tileID].Gid - 1, layer.Name);
                             }
-                            if (layer.Tiles[num].Gid != 0)
+                            if (layer.Tiles[tileID].Gid != 0)
                             {
                                 // Only Layer 1 marks solid cells, so the other layers are scenery
                                 // the player passes through.
@@ -102,20 +102,20 @@ namespace Zilch.Scenes
                         }
                         else if (layer.Name == "Layer 2")
                         {
-                            if (layer.Tiles[num].Gid != 0)
+                            if (layer.Tiles[tileID].Gid != 0)
                             {
-                                layerTwo.SetTile(x, y, layer.Tiles[num].Gid - 1, layer.Name);
+                                layerTwo.SetTile(x, y, layer.Tiles[tileID].Gid - 1, layer.Name);
                             }
                         }
                         else if (layer.Name == "Layer 3")
                         {
-                            if (layer.Tiles[num].Gid != 0)
+                            if (layer.Tiles[tileID].Gid != 0)
                             {
-                                layerThree.SetTile(x, y, layer.Tiles[num].Gid - 1, layer.Name);
+                                layerThree.SetTile(x, y, layer.Tiles[tileID].Gid - 1, layer.Name);
                             }
                         }
-                        else if (layer.Tiles[num].Gid != 0)
-                            layerFour.SetTile(x, y, layer.Tiles[num].Gid - 1, layer.Name);
+                        else if (layer.Tiles[tileID].Gid != 0)
+                            layerFour.SetTile(x, y, layer.Tiles[tileID].Gid - 1, layer.Name);
                     }
                 }
             }

@@ -57,19 +57,19 @@ namespace Zilch.Scenes
 					{
 						// Tiles are stored row by row. With a width of 270, x = 5 and y = 2 give
 						// index 2 * 270 + 5 = 545.
-						int gid = y * tmxMap.Width + x;
+						int tileID = y * tmxMap.Width + x;
 						if (layer.Name == "Layer 1")
 						{
 							// A Gid of 0 means an empty cell. Tiled numbers tiles from 1, so
 							// subtracting 1 gives the tileset index.
-							if (layer.Tiles[gid].Gid != 0) layerOne.SetTile(x, y, layer.Tiles[gid].Gid - 1, layer.Name);// render tiles
+							if (layer.Tiles[tileID].Gid != 0) layerOne.SetTile(x, y, layer.Tiles[tileID].Gid - 1, layer.Name);// render tiles
 							// Only "Layer 1" is solid. Cells on the other layers are drawn but
 							// never collide.
-							if (layer.Tiles[gid].Gid != 0) grid.SetTile(x, y, true);	// adds collision to grid layer if there is a matching tile id
+							if (layer.Tiles[tileID].Gid != 0) grid.SetTile(x, y, true);	// adds collision to grid layer if there is a matching tile id
 						}
-						else if (layer.Name == "Layer 2") { if (layer.Tiles[gid].Gid != 0) layerTwo.SetTile(x, y, layer.Tiles[gid].Gid - 1, layer.Name); }
-						else if (layer.Name == "Layer 3") { if (layer.Tiles[gid].Gid != 0) layerThree.SetTile(x, y, layer.Tiles[gid].Gid - 1, layer.Name); }
-						else if (layer.Tiles[gid].Gid != 0) layerFour.SetTile(x, y, layer.Tiles[gid].Gid - 1, layer.Name);	// render tiles
+						else if (layer.Name == "Layer 2") { if (layer.Tiles[tileID].Gid != 0) layerTwo.SetTile(x, y, layer.Tiles[tileID].Gid - 1, layer.Name); }
+						else if (layer.Name == "Layer 3") { if (layer.Tiles[tileID].Gid != 0) layerThree.SetTile(x, y, layer.Tiles[tileID].Gid - 1, layer.Name); }
+						else if (layer.Tiles[tileID].Gid != 0) layerFour.SetTile(x, y, layer.Tiles[tileID].Gid - 1, layer.Name);	// render tiles
 					}
 				}
 			}

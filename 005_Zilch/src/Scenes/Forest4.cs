@@ -56,18 +56,18 @@ namespace Zilch.Scenes
 					{
 						// The index is row-major. For example, x = 10 and y = 1 with a width of
 						// 270 give index 280.
-						int gid = y * tmxMap.Width + x;
+						int tileID = y * tmxMap.Width + x;
 						if (layer.Name == "Layer 1")
 						{
 							// Tiled numbers tiles from 1 and uses 0 for empty, hence the check and
 							// the minus one.
-							if (layer.Tiles[gid].Gid != 0) layerOne.SetTile(x, y, layer.Tiles[gid].Gid - 1, layer.Name);// render tiles
+							if (layer.Tiles[tileID].Gid != 0) layerOne.SetTile(x, y, layer.Tiles[tileID].Gid - 1, layer.Name);// render tiles
 							// Only "Layer 1" cells become solid in the collision grid.
-							if (layer.Tiles[gid].Gid != 0) grid.SetTile(x, y, true);    // adds collision to grid layer if there is a matching tile id
+							if (layer.Tiles[tileID].Gid != 0) grid.SetTile(x, y, true);    // adds collision to grid layer if there is a matching tile id
 						}
-						else if (layer.Name == "Layer 2") { if (layer.Tiles[gid].Gid != 0) layerTwo.SetTile(x, y, layer.Tiles[gid].Gid - 1, layer.Name); }
-						else if (layer.Name == "Layer 3") { if (layer.Tiles[gid].Gid != 0) layerThree.SetTile(x, y, layer.Tiles[gid].Gid - 1, layer.Name); }
-						else if (layer.Tiles[gid].Gid != 0) layerFour.SetTile(x, y, layer.Tiles[gid].Gid - 1, layer.Name); // render tiles
+						else if (layer.Name == "Layer 2") { if (layer.Tiles[tileID].Gid != 0) layerTwo.SetTile(x, y, layer.Tiles[tileID].Gid - 1, layer.Name); }
+						else if (layer.Name == "Layer 3") { if (layer.Tiles[tileID].Gid != 0) layerThree.SetTile(x, y, layer.Tiles[tileID].Gid - 1, layer.Name); }
+						else if (layer.Tiles[tileID].Gid != 0) layerFour.SetTile(x, y, layer.Tiles[tileID].Gid - 1, layer.Name); // render tiles
 					}
 				}
 			}
