@@ -187,7 +187,7 @@ namespace Zilch.Scenes
 		{
 			base.Update();
 
-			var player = Global.PlayerSession.Controller;
+			var controller = Global.PlayerSession.Controller;
 
 
 			// The intro only runs when Global.IsTutorial is set. Without it, _isTutorialDone never
@@ -219,20 +219,20 @@ namespace Zilch.Scenes
 			// the same frame as page one, so the first press clears both _one and _two and sets
 			// _isT2; page two then shows on the next frame, and the following press ends the
 			// intro.
-			if ((player.Button("Start").Pressed || player.Button("LeftMouseClick").Pressed) && _one)
+			if ((controller.Button("Start").Pressed || controller.Button("LeftMouseClick").Pressed) && _one)
 			{
 				_one = false;
 				_isT2 = true;
 				SoundManager.PlayRequestedSound("_pop");
 			}
 
-			if ((player.Button("Start").Pressed || player.Button("LeftMouseClick").Pressed) && _two)
+			if ((controller.Button("Start").Pressed || controller.Button("LeftMouseClick").Pressed) && _two)
 			{
 				_two = false;
 				SoundManager.PlayRequestedSound("_pop");
 			}
 
-			if ((player.Button("Start").Pressed || player.Button("LeftMouseClick").Pressed) && _three)
+			if ((controller.Button("Start").Pressed || controller.Button("LeftMouseClick").Pressed) && _three)
 			{
 				_three = false;
 				// Every NumbersUI, UIBoxBorder and UIBox in the scene is removed, not only the

@@ -188,7 +188,7 @@ namespace Zilch.Scenes
 		{
 			base.Update();
 
-			var player = Global.PlayerSession.Controller;
+			var controller = Global.PlayerSession.Controller;
 
 
 			if (Global.IsTutorial)
@@ -215,20 +215,20 @@ namespace Zilch.Scenes
 			// One press moves forward by one step at most. The first press clears both _one and
 			// _two because they are set together with page one; the second press runs the _three
 			// branch.
-			if ((player.Button("Start").Pressed || player.Button("LeftMouseClick").Pressed) && _one)
+			if ((controller.Button("Start").Pressed || controller.Button("LeftMouseClick").Pressed) && _one)
 			{
 				_one = false;
 				_isT2 = true;
 				SoundManager.PlayRequestedSound("_pop");
 			}
 
-			if ((player.Button("Start").Pressed || player.Button("LeftMouseClick").Pressed) && _two)
+			if ((controller.Button("Start").Pressed || controller.Button("LeftMouseClick").Pressed) && _two)
 			{
 				_two = false;
 				SoundManager.PlayRequestedSound("_pop");
 			}
 
-			if ((player.Button("Start").Pressed || player.Button("LeftMouseClick").Pressed) && _three)
+			if ((controller.Button("Start").Pressed || controller.Button("LeftMouseClick").Pressed) && _three)
 			{
 				_three = false;
 				RemoveText();
