@@ -205,16 +205,16 @@ namespace Zilch.Scenes
 
                 // Both the border and the fill boxes from Tutorial must go, or they stay on screen
                 // after the text is removed.
-                var tuboxes = GetEntities<UIBoxBorder>();
-                foreach (var tubox in tuboxes)
+                var borders = GetEntities<UIBoxBorder>();
+                foreach (var border in borders)
                 {
-                    tubox.RemoveSelf();
+                    border.RemoveSelf();
                 }
 
-                var tups = GetEntities<UIBox>();
-                foreach (var tup in tups)
+                var boxes = GetEntities<UIBox>();
+                foreach (var box in boxes)
                 {
-                    tup.RemoveSelf();
+                    box.RemoveSelf();
                 }
                 SoundManager.PlayRequestedSound("_pop", 1f);
                 Player.IsFrozen = false;

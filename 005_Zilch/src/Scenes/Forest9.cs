@@ -214,12 +214,12 @@ namespace Zilch.Scenes
                     // The player stays frozen until the last popup is dismissed.
                     Player.IsFrozen = true;
 
-                    int _i = Rand.Int(1, 4);
-                    if (_i == 1)
+                    int whichSound = Rand.Int(1, 4);
+                    if (whichSound == 1)
                         SoundManager.PlayRequestedSound("_howl", 1);
-                    else if (_i == 2)
+                    else if (whichSound == 2)
                         SoundManager.PlayRequestedSound("_howl1", 1);
-                    else if (_i == 3)
+                    else if (whichSound == 3)
                         SoundManager.PlayRequestedSound("_howl2", 1);
                 }
                 if (_isT2)
@@ -276,12 +276,12 @@ namespace Zilch.Scenes
                     Add(new Wolf(Rand.Int(300, 1440), Rand.Int(0, 960)));
                 }
 
-                int h = Rand.Int(1, 4);
-                if (h == 1)
+                int whichSound = Rand.Int(1, 4);
+                if (whichSound == 1)
                     SoundManager.PlayRequestedSound("_howl", 1);
-                else if (h == 2)
+                else if (whichSound == 2)
                     SoundManager.PlayRequestedSound("_howl1", 1);
-                else if (h == 3)
+                else if (whichSound == 3)
                     SoundManager.PlayRequestedSound("_howl2", 1);
 
                 //playing sounds
