@@ -7,14 +7,13 @@ namespace Zilch.Scenes
         public int _locationX, _locationY;
 
         /// <summary>
-        /// rectH is passed as the rectangle width and rectW as its height. Position is held as an
-        /// offset from the camera.
+        /// Position is held as an offset from the camera.
         /// </summary>
-        public LevelSelectBox(float x, float y, int rectH, int rectW, Color rectColor)
+        public LevelSelectBox(float x, float y, int rectW, int rectH, Color rectColor)
         {
             _locationX = (int)x;
             _locationY = (int)y;
-            AddGraphic(Image.CreateRectangle(rectH, rectW, rectColor));
+            AddGraphic(Image.CreateRectangle(rectW, rectH, rectColor));
             Layer = 0;
         }
 

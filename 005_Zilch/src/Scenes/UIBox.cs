@@ -10,11 +10,11 @@ namespace Zilch.Scenes
         /// x and y are not used; only locationX and locationY, offsets from the camera, place the
         /// box.
         /// </summary>
-        public UIBox(float x, float y, int rectH, int rectW, int locationX, int locationY, Color rectColor)
+        public UIBox(float x, float y, int rectW, int rectH, int locationX, int locationY, Color rectColor)
         {
             _locationX = locationX;
             _locationY = locationY;
-            AddGraphic(Image.CreateRectangle(rectH, rectW, rectColor));
+            AddGraphic(Image.CreateRectangle(rectW, rectH, rectColor));
             Layer = 0;
         }
 
