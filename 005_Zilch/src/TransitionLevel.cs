@@ -13,13 +13,13 @@ namespace Zilch
     {
         int _level;
         bool writethiscrapherebecauseconstructorisborked;
-        public Image blackImage = new Image(Assets.TITLESCREEN);
+        public Image transitionImage = new Image(Assets.TITLESCREEN);
         int _xo = 90, _yo = 30;
 
         public TransitionLevel(int level) : base()
         {
             _level = level;
-            AddGraphic(blackImage);
+            AddGraphic(transitionImage);
             AddScore();
             AddHealth();
 

@@ -12,12 +12,12 @@ namespace Zilch
     class WinScreen : Scene
     {
         bool writethiscrapherebecauseconstructorisborked;
-        public Image loseImage = new Image(Assets.TITLESCREEN);
+        public Image winImage = new Image(Assets.TITLESCREEN);
         int _xo = 50, _yo = 30;
 
         public WinScreen() : base()
         {
-            AddGraphic(loseImage);
+            AddGraphic(winImage);
             AddScore();
             AddHealth();
         }
