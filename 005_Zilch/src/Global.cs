@@ -32,10 +32,10 @@ internal class Global
     /// </summary>
     public static void WriteWord(float x, float y, string word, Color color, float scale, int layer, Scene scene, int destructionTimer = 0, int spacer = 15)
     {
-        int _c = 0;
+        int offset = 0;
         for (int j = 0; j < word.Length; j++)
         {
-            scene.Add(new Numbers(x + _c, y, (word[j]).ToString(), color, scale, layer, destructionTimer)); _c += spacer;
+            scene.Add(new Numbers(x + offset, y, (word[j]).ToString(), color, scale, layer, destructionTimer)); offset += spacer;
         }
     }
 
@@ -44,10 +44,10 @@ internal class Global
     /// </summary>
     public static void WriteWordUI(float x, float y, string word, Color color, float scale, int layer, Scene scene, int destructionTimer, int spacer = 15)
     {
-        int _c = 0;
+        int offset = 0;
         for (int j = 0; j < word.Length; j++)
         {
-            scene.Add(new NumbersUI(x + _c, y, (word[j]).ToString(), color, scale, layer, destructionTimer)); _c += spacer;
+            scene.Add(new NumbersUI(x + offset, y, (word[j]).ToString(), color, scale, layer, destructionTimer)); offset += spacer;
         }
     }
 
