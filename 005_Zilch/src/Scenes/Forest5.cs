@@ -15,10 +15,10 @@ namespace Zilch.Scenes
 		public TmxMap tmxMap = new TmxMap("assets/gfx/maps/forest5.tmx");
 		public GridCollider grid = null;
 
-		public Tilemap layerOne = new Tilemap("assets/gfx/maps/ForestTiles.png", 240 * 18, 160 * 18, 16, 16);
-		public Tilemap layerTwo = new Tilemap("assets/gfx/maps/ForestTiles.png", 240 * 18, 160 * 18, 16, 16);
-		public Tilemap layerThree = new Tilemap("assets/gfx/maps/ForestTiles.png", 240 * 18, 160 * 18, 16, 16);
-		public Tilemap layerFour = new Tilemap("assets/gfx/maps/ForestTiles.png", 240 * 18, 160 * 18, 16, 16);
+		public Tilemap layerOne = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, 16, 16);
+		public Tilemap layerTwo = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, 16, 16);
+		public Tilemap layerThree = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, 16, 16);
+		public Tilemap layerFour = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, 16, 16);
 
 
 		public const int _width = 240 * 18;
