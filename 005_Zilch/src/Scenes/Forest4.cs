@@ -145,13 +145,13 @@ namespace Zilch.Scenes
 			{
 				_three = false;
 				RemoveText();
-				var boxes = GetEntities<UIBoxBorder>();
-				foreach (var ui in boxes)
+				var borders = GetEntities<UIBoxBorder>();
+				foreach (var ui in borders)
 				{
 					ui.RemoveSelf();
 				}
-				var boxes2 = GetEntities<UIBox>();
-				foreach (var ui in boxes2)
+				var boxes = GetEntities<UIBox>();
+				foreach (var ui in boxes)
 				{
 					ui.RemoveSelf();
 				}

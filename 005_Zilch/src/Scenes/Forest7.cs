@@ -238,13 +238,13 @@ namespace Zilch.Scenes
 				// Every NumbersUI, UIBoxBorder and UIBox in the scene is removed, not only the
 				// ones belonging to the intro.
 				RemoveText();
-				var box = GetEntities<UIBoxBorder>();
-				foreach (var b in box)
+				var borders = GetEntities<UIBoxBorder>();
+				foreach (var b in borders)
 				{
 					b.RemoveSelf();
 				}
-				var box2 = GetEntities<UIBox>();
-				foreach (var b in box2)
+				var boxes = GetEntities<UIBox>();
+				foreach (var b in boxes)
 				{
 					b.RemoveSelf();
 				}

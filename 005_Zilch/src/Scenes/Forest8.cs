@@ -232,13 +232,13 @@ namespace Zilch.Scenes
 			{
 				_three = false;
 				RemoveText();
-				var box = GetEntities<UIBoxBorder>();
-				foreach (var b in box)
+				var borders = GetEntities<UIBoxBorder>();
+				foreach (var b in borders)
 				{
 					b.RemoveSelf();
 				}
-				var box2 = GetEntities<UIBox>();
-				foreach (var b in box2)
+				var boxes = GetEntities<UIBox>();
+				foreach (var b in boxes)
 				{
 					b.RemoveSelf();
 				}
