@@ -16,7 +16,7 @@ namespace PenniesAreGold.objects {
             X = x;
             Y = y;
 
-            SetHitbox(3, 3, 2); //allow collision to coins.
+            SetHitbox(3, 3, (int)Global.Type.PENNY); //allow collision to coins.
             Collider.X = -2;
             Collider.Y = 0;
 
@@ -55,7 +55,7 @@ namespace PenniesAreGold.objects {
             }
 
             // walls
-            Collider collision = Collider.Collide(X, Y, 1); //walls
+            Collider collision = Collider.Collide(X, Y, (int)Global.Type.SOLID); //walls
             // Tag 1 is walls; tag 2 in the hitbox is coins.
             if (collision != null) {
                 float speed = 10;
@@ -94,7 +94,7 @@ namespace PenniesAreGold.objects {
         }
 
         public bool AmICollidingWithCoins(Collider c) {
-            Collider collision = c.Collide(X, Y, 2);
+            Collider collision = c.Collide(X, Y, (int)Global.Type.PENNY);
             if (collision != null) //coins
                 return true;
             return false;

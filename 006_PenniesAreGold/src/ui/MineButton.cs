@@ -35,7 +35,7 @@ namespace PenniesAreGold.ui
             _oY = y;
             // Hitbox and rect are 50x50 while the sprite frame is 45 wide; clicks are tested
             // against rect, not the hitbox.
-            SetHitbox(50, 50, 4);
+            SetHitbox(50, 50, (int)Global.Type.MININGBUTTON);
             rect = new Rectangle((int)X, (int)Y, 50, 50);
             _spriteMap = new Spritemap<string>("assets/gfx/objects/miningButton.png", 45, 50);
             _spriteMap.Add("main", new[] { 0 }, 10, 10);

@@ -25,7 +25,7 @@ namespace PenniesAreGold.ui
             c = charToDisplay;
             _xO = x;
             _yO = y;
-            this.SetHitbox(16, 16, 5);
+            this.SetHitbox(16, 16, (int)Global.Type.NUMBERS);
             sprite = new Spritemap<string>("assets/gfx/ui/WhiteLettersAndNumbers.png", 10, 10);
             addSprites();
             // Frame 12 is the blank glyph, so the sprite starts empty until Update maps c.

@@ -39,7 +39,7 @@ namespace PenniesAreGold.ui
             _oX = x;
             _oY = y;
 
-            SetHitbox(50, 50, 7);
+            SetHitbox(50, 50, (int)Global.Type.TROOPBUTTON);
 
             // Hover uses this rectangle rather than the hitbox. It has to be moved along with the
             // camera every frame.
