@@ -25,7 +25,7 @@ namespace PenniesAreGold.ui
         /// <summary>
         /// Guards the ready sound so it plays once each time the cooldown ends, not every frame.
         /// </summary>
-        private bool one = true;
+        private bool readyBuzzPending = true;
 
         public MineButton(float x, float y)
         {
@@ -61,9 +61,9 @@ namespace PenniesAreGold.ui
             {
                 if (miningTimer <= 0)
                 {
-                    if (one == true)
+                    if (readyBuzzPending == true)
                     {
-                        one = false;
+                        readyBuzzPending = false;
                         SoundManager.PlayRequestedSound("_buzzReady");
                     }
                     _spriteMap.Play("readyHover");
@@ -76,7 +76,7 @@ namespace PenniesAreGold.ui
                     SoundManager.PlayRequestedSound("_click2");
                     miningTimerStart *= 2;
                     miningTimer = miningTimerStart;
-                    one = true;
+                    readyBuzzPending = true;
                     opacityTimer = 50;
                     IsMiningBuildingOnMouse = true;
                     // The score grows by the new cooldown length, so each placement scores double
@@ -87,9 +87,9 @@ namespace PenniesAreGold.ui
             }
             else if (miningTimer <= 0)
             {
-                if (one == true)
+                if (readyBuzzPending == true)
                 {
-                    one = false;
+                    readyBuzzPending = false;
                     SoundManager.PlayRequestedSound("_buzzReady");
                 }
                 _spriteMap.Play("ready");

@@ -22,7 +22,7 @@ namespace PenniesAreGold.ui
         /// Guards the "_buzzReady" sound so it plays once per affordable stretch rather than every
         /// frame. A purchase resets it so the buzz can play again.
         /// </summary>
-        bool one = true;
+        bool readyBuzzPending = true;
 
         /// <summary>
         /// Set when a bought building is attached to the mouse. Together with MineButton's flag, it
@@ -78,9 +78,9 @@ namespace PenniesAreGold.ui
             {
                 if (Global.numberOfCoins >= Global.TroopBuildingCost)
                 {
-                    if (one)
+                    if (readyBuzzPending)
                     {
-                        one = false;
+                        readyBuzzPending = false;
                         SoundManager.PlayRequestedSound("_buzzReady");
                     }
 
@@ -95,7 +95,7 @@ namespace PenniesAreGold.ui
                 if (Global.PlayerSession.Controller.Button("LeftMouseClick").Pressed && Global.numberOfCoins >= Global.TroopBuildingCost && IsTroopBuildingOnMouse == false && MineButton.IsMiningBuildingOnMouse == false)
                 {
                     SoundManager.PlayRequestedSound("_click2");
-                    one = true;
+                    readyBuzzPending = true;
                     opacity = 1;
                     IsTroopBuildingOnMouse = true;
                     Global.numberOfCoins -= Global.TroopBuildingCost;
@@ -108,9 +108,9 @@ namespace PenniesAreGold.ui
             }
             else if (Global.numberOfCoins >= Global.TroopBuildingCost)
             {
-                if (one)
+                if (readyBuzzPending)
                 {
-                    one = false;
+                    readyBuzzPending = false;
                     SoundManager.PlayRequestedSound("_buzzReady");
                 }
 
