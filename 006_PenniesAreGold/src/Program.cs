@@ -53,7 +53,7 @@ namespace PenniesAreGold
 
             // The instance is never used after construction; only the static members of
             // SoundManager are used elsewhere.
-            SoundManager soundManager = new SoundManager();
+            new SoundManager();
 
             // Set before Start so the menu is the first scene shown.
             Global.GAME.FirstScene = new Menu();
