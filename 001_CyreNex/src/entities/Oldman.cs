@@ -33,7 +33,7 @@ namespace CyreNex.entities
 			Y = y;
 
 			// create hitbox
-			this.SetHitbox(10, 30, 4);
+			this.SetHitbox(10, 30, (int)Global.Type.OLDMAN);
 			// The collider is shifted to (-7,-13) so the 10x30 box sits around the centered sprite
 			// origin.
 			Collider.X = -7;
@@ -45,7 +45,7 @@ namespace CyreNex.entities
 			movement.Axis = axis;
 			movement.Collider = Collider;
 			// Movement is blocked by colliders tagged 1.
-			movement.AddCollision(1);
+			movement.AddCollision((int)Global.Type.SOLID);
 
 			AddComponents(axis, movement);
 
@@ -298,7 +298,7 @@ namespace CyreNex.entities
 			Y = y;
 
 			// create hitbox
-			this.SetHitbox(10, 30, 0);
+			this.SetHitbox(10, 30, (int)Global.Type.PLAYER);
 			Collider.X = -7;
 			Collider.Y = -13;
 
@@ -307,7 +307,7 @@ namespace CyreNex.entities
 
 			movement.Axis = axis;
 			movement.Collider = Collider;
-			movement.AddCollision(1);
+			movement.AddCollision((int)Global.Type.SOLID);
 
 			AddComponents(axis, movement);
 
@@ -396,7 +396,7 @@ namespace CyreNex.entities
 
 
 			// *** Colliding with Door related to Wagon Pickup TEST ***
-			Collider stairsCollider = Collider.Collide((int)X, (int)Y, 12);
+			Collider stairsCollider = Collider.Collide((int)X, (int)Y, (int)Global.Type.STAIRS);
 			if (stairsCollider != null)
 			{
 				InsideFarmHouse ifh = Global.GAME.GetScene<InsideFarmHouse>();
@@ -415,7 +415,7 @@ namespace CyreNex.entities
 			}
 
 			// *** Colliding with Door related to Outside TEST ***
-			Collider doorCollider = Collider.Collide((int)X, (int)Y, 5);
+			Collider doorCollider = Collider.Collide((int)X, (int)Y, (int)Global.Type.DOOR);
 			if (doorCollider != null)
 			{
 				if (c.Button("LeftMouseClick").Pressed)
@@ -427,7 +427,7 @@ namespace CyreNex.entities
 			}
 
 			// *** Colliding with Door related to Staying Inside TEST ***
-			Collider insideDoorCollider = Collider.Collide((int)X, (int)Y, 6);
+			Collider insideDoorCollider = Collider.Collide((int)X, (int)Y, (int)Global.Type.INSIDEDOOR);
 			if (insideDoorCollider != null)
 			{
 				if (c.Button("LeftMouseClick").Pressed)
@@ -439,7 +439,7 @@ namespace CyreNex.entities
 			}
 
 			// *** Colliding with Wagon ***
-			Collider oldmanCollider = Collider.Collide((int)X, (int)Y, 4);
+			Collider oldmanCollider = Collider.Collide((int)X, (int)Y, (int)Global.Type.OLDMAN);
 			if (oldmanCollider != null)
 			{
 				InsideFarmHouse ifh = Global.GAME.GetScene<InsideFarmHouse>();
@@ -731,7 +731,7 @@ namespace CyreNex.entities
 			Y = y;
 
 			// create hitbox
-			this.SetHitbox(20, 20, 7);
+			this.SetHitbox(20, 20, (int)Global.Type.WAGON);
 			Collidable = false;
 
 			_spriteMap = new Spritemap<String>("assets/gfx/entities/redWagon.png", 20, 20);
@@ -878,7 +878,7 @@ namespace CyreNex.entities
 			Y = y;
 
 			// create hitbox
-			this.SetHitbox(96, 32, 12);
+			this.SetHitbox(96, 32, (int)Global.Type.STAIRS);
 
 			_spriteMap = new Spritemap<String>("assets/gfx/entities/stairs.png", 96, 32);
 
