@@ -16,7 +16,7 @@ namespace CyreNex.UI
         {
             X = x;
             Y = y;
-            SetHitbox(250, 250, 13);
+            SetHitbox(250, 250, (int)Global.Type.SAPPEXPLOSION);
             // Offsets the collider inside the 700x400 frame so the hitbox sits at the drawn blast
             // rather than the image's top-left corner.
             Collider.X = 200;

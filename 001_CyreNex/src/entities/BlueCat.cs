@@ -44,7 +44,7 @@ namespace CyreNex.entities
             Y = y;
             // The hitbox tag 8 and the offsets of -7 line the 20x20 box up with the centred sprite
             // origin.
-            SetHitbox(20,20,new int[] {8});
+            SetHitbox(20,20,new int[] {(int) Global.Type.BLUECAT});
             Collider.X = -7;
             Collider.Y = -7;
 
@@ -176,7 +176,7 @@ namespace CyreNex.entities
 
                 // Tag 10 marks bullets sent back by the wagon; a hit removes the bullet and starts
                 // the death animation.
-                Collider c = Collider.Collide((int) X, (int) Y, new[] {10});
+                Collider c = Collider.Collide((int) X, (int) Y, new[] {(int) Global.Type.DEFLECTEDBULLET});
                 if (c != null)
                 {
                     Bullet bul = (Bullet) c.Entity;
@@ -186,7 +186,7 @@ namespace CyreNex.entities
                 }
 
                 
-                Collider explosion = Collider.Collide((int) X, (int) Y, new[] {13});
+                Collider explosion = Collider.Collide((int) X, (int) Y, new[] {(int) Global.Type.SAPPEXPLOSION});
                 if (explosion != null)
                 {
                     ChangeAnimTo("death");

@@ -86,10 +86,10 @@ namespace CyreNex.entities
                 angleInRadians = MathHelper.ToRadians(angle - 180);
 
                 // The tag is swapped only once, so further wagon hits just turn the bullet again.
-                if (!Collider.HasTag(10))
+                if (!Collider.HasTag((int) Global.Type.DEFLECTEDBULLET))
                 {
-                    Collider.RemoveTag(9);
-                    Collider.AddTag(10);
+                    Collider.RemoveTag((int) Global.Type.BULLET);
+                    Collider.AddTag((int) Global.Type.DEFLECTEDBULLET);
                 }
             }
             

@@ -21,7 +21,7 @@ namespace CyreNex.entities
         {
             X = x;
             Y = y;
-            SetHitbox(50,50,new int[] {11});
+            SetHitbox(50,50,new int[] {(int) Global.Type.CATSHIPSPAWNER});
             _spriteMap = new Spritemap<string>("assets/gfx/entities/CatShipSpawners.png", 50, 50);
             _spriteMap.Add("idle", new[] { 0,1,0,2}, 7, 7);
             _spriteMap.Add("spawnCat", new[] { 6,7,8,9,10,11}, 5,5);
@@ -76,7 +76,7 @@ namespace CyreNex.entities
                 ChangeAnimTo("idle");
             }
 
-            Collider c = Collider.Collide((int) X, (int) Y, new[] {13});
+            Collider c = Collider.Collide((int) X, (int) Y, new[] {(int) Global.Type.SAPPEXPLOSION});
             
             // "once" is never reset here, so each ship takes at most one point of damage.
             if (c != null && once)
