@@ -27,7 +27,7 @@ namespace CyreNex.Scenes
             #region Tile Map
             // Collision grid with 32-pixel cells covering 1440x1440 pixels, which is 45x45 cells.
             // Tiles marked here are solid.
-            grid = new GridCollider(_width, _height, 32, 32, new int[] { 1 });
+            grid = new GridCollider(_width, _height, 32, 32, new int[] { (int)Global.Type.SOLID });
 
 
             Entity map = new Entity(0, 0, null, grid, "");

@@ -28,7 +28,7 @@ namespace CyreNex.Scenes
             #region Tile Map
             // Collision grid covering 45x45 cells of 32 pixels. Non-empty tiles on "Layer 1" mark
             // solid cells.
-            grid = new GridCollider(_width, _height, 32, 32, new int[] { 1 });
+            grid = new GridCollider(_width, _height, 32, 32, new int[] { (int)Global.Type.SOLID });
 
 
             Entity map = new Entity(0, 0, null, grid, "");

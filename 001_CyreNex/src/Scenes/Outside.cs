@@ -25,7 +25,7 @@ namespace CyreNex.Scenes
         int catSpawnTimer = 100;
         public Outside() : base(0, 0)
         {
-            grid = new GridCollider(_width, _height, 32, 32,1);
+            grid = new GridCollider(_width, _height, 32, 32,(int)Global.Type.SOLID);
             Entity map = new Entity(0, 0, null, grid);
             Add(map);
 

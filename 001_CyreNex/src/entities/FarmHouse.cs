@@ -24,7 +24,7 @@ namespace CyreNex.entities
                                             185,170,
                                             10,170});
             
-            newCollider  = new PolygonCollider(p, new[] { 1 });
+            newCollider  = new PolygonCollider(p, new[] { (int)Global.Type.SOLID });
             
             Collider = newCollider;
             
