@@ -29,7 +29,7 @@ namespace CyreNex.UI
             _xO = x;
             _yO = y;
 
-            SetHitbox(16, 16, 2);
+            SetHitbox(16, 16, (int)Global.Type.NUMBERS);
 
             sprite = new Spritemap<string>("assets/gfx/ui/WhiteLettersAndNumbers.png", 10, 10);
             addSprites();

@@ -18,7 +18,7 @@ namespace CyreNex.entities
         {
             X = x;
             Y = y;
-            SetHitbox(100,100,new int[]{3});
+            SetHitbox(100,100,new int[]{(int)Global.Type.CLICKYTREE});
 
             rect = new Rectangle((int)X,(int)Y,100, 100);
             

@@ -14,7 +14,7 @@ namespace CyreNex.entities
         {
             X = x;
             Y = y;
-            SetHitbox(40,50,new int[]{5});
+            SetHitbox(40,50,new int[]{(int)Global.Type.DOOR});
             _spriteMap = new Spritemap<string>("assets/gfx/entities/door.png", 40, 50);
             _spriteMap.Add("main", new[] { 0 }, 3, 3);
             _spriteMap.Play("main");
