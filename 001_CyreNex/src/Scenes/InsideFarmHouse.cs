@@ -16,10 +16,10 @@ namespace CyreNex.Scenes
         public const int _height = 1440;
         public GridCollider grid = null;
 
-        public Tilemap layerOne = new Tilemap("assets/gfx/maps/tiles.png", _width, _height, 32, 32);
-        public Tilemap layerTwo = new Tilemap("assets/gfx/maps/tiles.png", _width, _height, 32, 32);
-        public Tilemap layerThree = new Tilemap("assets/gfx/maps/tiles.png", _width, _height, 32, 32);
-        public Tilemap layerFour = new Tilemap("assets/gfx/maps/tiles.png", _width, _height, 32, 32);
+        public Tilemap layerOne = new Tilemap("assets/gfx/maps/tiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerTwo = new Tilemap("assets/gfx/maps/tiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerThree = new Tilemap("assets/gfx/maps/tiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerFour = new Tilemap("assets/gfx/maps/tiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
 
 
         public InsideFarmHouse(string previousScene) : base(0, 0)
@@ -28,7 +28,7 @@ namespace CyreNex.Scenes
             #region Tile Map
             // Collision grid covering 45x45 cells of 32 pixels. Non-empty tiles on "Layer 1" mark
             // solid cells.
-            grid = new GridCollider(_width, _height, 32, 32, new int[] { (int)Global.Type.SOLID });
+            grid = new GridCollider(_width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT, new int[] { (int)Global.Type.SOLID });
 
 
             Entity map = new Entity(0, 0, null, grid, "");

@@ -18,14 +18,14 @@ namespace CyreNex.Scenes
         public TmxMap tmxMap = new TmxMap("assets/gfx/maps/outside.tmx");
         public GridCollider grid = null;
 
-        public Tilemap layerOne = new Tilemap("assets/gfx/maps/tiles.png", _width, _height, 32,32);
-        public Tilemap layerTwo = new Tilemap("assets/gfx/maps/tiles.png", _width, _height, 32,32);
-        public Tilemap layerThree = new Tilemap("assets/gfx/maps/tiles.png", _width, _height, 32,32);
-        public Tilemap layerFour = new Tilemap("assets/gfx/maps/tiles.png", _width, _height, 32,32);
+        public Tilemap layerOne = new Tilemap("assets/gfx/maps/tiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerTwo = new Tilemap("assets/gfx/maps/tiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerThree = new Tilemap("assets/gfx/maps/tiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerFour = new Tilemap("assets/gfx/maps/tiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
         int catSpawnTimer = 100;
         public Outside() : base(0, 0)
         {
-            grid = new GridCollider(_width, _height, 32, 32,(int)Global.Type.SOLID);
+            grid = new GridCollider(_width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT,(int)Global.Type.SOLID);
             Entity map = new Entity(0, 0, null, grid);
             Add(map);
 
