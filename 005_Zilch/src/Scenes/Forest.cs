@@ -25,10 +25,10 @@ namespace Zilch.Scenes
 
         public TmxMap tmxMap = new TmxMap("assets/gfx/maps/forest.tmx");
         public GridCollider grid = null;
-        public Tilemap layerOne = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, 16, 16);
-        public Tilemap layerTwo = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, 16, 16);
-        public Tilemap layerThree = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, 16, 16);
-        public Tilemap layerFour = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, 16, 16);
+        public Tilemap layerOne = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerTwo = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerThree = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerFour = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
 
         bool _isT1 = true;
         bool _isT2 = false;
@@ -40,7 +40,7 @@ namespace Zilch.Scenes
 
         public Forest() : base()
         {
-            grid = new GridCollider(_width, _height, 16, 16, 0);
+            grid = new GridCollider(_width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT, 0);
             var g = new Entity(0, 0, null, grid);
             Add(g);
 

@@ -20,10 +20,10 @@ namespace Zilch.Scenes
         public const int _height = 2880;
         public TmxMap tmxMap = new TmxMap("assets/gfx/maps/forest10.tmx");
         public GridCollider grid = null;
-        public Tilemap layerOne = new Tilemap("assets/gfx/maps/ForestTiles.png", Forest10._width, Forest10._height, 16, 16);
-        public Tilemap layerTwo = new Tilemap("assets/gfx/maps/ForestTiles.png", Forest10._width, Forest10._height, 16, 16);
-        public Tilemap layerThree = new Tilemap("assets/gfx/maps/ForestTiles.png", Forest10._width, Forest10._height, 16, 16);
-        public Tilemap layerFour = new Tilemap("assets/gfx/maps/ForestTiles.png", Forest10._width, Forest10._height, 16, 16);
+        public Tilemap layerOne = new Tilemap("assets/gfx/maps/ForestTiles.png", Forest10._width, Forest10._height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerTwo = new Tilemap("assets/gfx/maps/ForestTiles.png", Forest10._width, Forest10._height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerThree = new Tilemap("assets/gfx/maps/ForestTiles.png", Forest10._width, Forest10._height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerFour = new Tilemap("assets/gfx/maps/ForestTiles.png", Forest10._width, Forest10._height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
         /// <summary>
         /// Dialog state. _isT1/_isT2 trigger showing page one or two. _one/_two/_three mark which
         /// press is awaited.
@@ -44,7 +44,7 @@ namespace Zilch.Scenes
         {
             // Collision grid with the same size and tile size as the visible tilemaps, so tile x,y
             // matches in both.
-            grid = new GridCollider(Forest10._width, Forest10._height, 16, 16, new int[1]);
+            grid = new GridCollider(Forest10._width, Forest10._height, Global.GRID_WIDTH, Global.GRID_HEIGHT, new int[1]);
             Entity gridEntity = new Entity(0, 0, null, grid);
 
             Add(gridEntity);

@@ -21,10 +21,10 @@ namespace Zilch.Scenes
 		/// </summary>
 		public const int _width = 4320;
 		public const int _height = 2880;
-		public Tilemap layerOne = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, 16, 16);
-		public Tilemap layerTwo = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, 16, 16);
-		public Tilemap layerThree = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, 16, 16);
-		public Tilemap layerFour = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, 16, 16);
+		public Tilemap layerOne = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+		public Tilemap layerTwo = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+		public Tilemap layerThree = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+		public Tilemap layerFour = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
 
 		private bool _isT1 = true;
 		private bool _isT2;
@@ -34,7 +34,7 @@ namespace Zilch.Scenes
 
 		public Forest3() : base(0, 0)
 		{
-			grid = new GridCollider(_width, _height, 16, 16, 0);
+			grid = new GridCollider(_width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT, 0);
 			Entity brick = new Entity(0, 0, null, grid);
 			Add(brick);
 			// Name Tile Map

@@ -15,10 +15,10 @@ namespace Zilch.Scenes
 		public TmxMap tmxMap = new TmxMap("assets/gfx/maps/forest5.tmx");
 		public GridCollider grid = null;
 
-		public Tilemap layerOne = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, 16, 16);
-		public Tilemap layerTwo = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, 16, 16);
-		public Tilemap layerThree = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, 16, 16);
-		public Tilemap layerFour = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, 16, 16);
+		public Tilemap layerOne = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+		public Tilemap layerTwo = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+		public Tilemap layerThree = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+		public Tilemap layerFour = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
 
 
 		public const int _width = 240 * 18;
@@ -34,7 +34,7 @@ namespace Zilch.Scenes
 		{
 			// The collision grid covers the same 4320x2880 area as the tilemaps, with 16-pixel
 			// cells.
-			grid = new GridCollider(_width, _height, 16, 16, 0);
+			grid = new GridCollider(_width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT, 0);
 			Entity e = new Entity(0, 0, null, grid);
 			Add(e);
 

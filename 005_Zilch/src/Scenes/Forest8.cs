@@ -18,10 +18,10 @@ namespace Zilch.Scenes
 
 		#region Assets
 
-		public Tilemap layerOne = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, 16, 16);
-		public Tilemap layerTwo = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, 16, 16);
-		public Tilemap layerThree = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, 16, 16);
-		public Tilemap layerFour = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, 16, 16);
+		public Tilemap layerOne = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+		public Tilemap layerTwo = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+		public Tilemap layerThree = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+		public Tilemap layerFour = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
 
 
 		#endregion
@@ -44,7 +44,7 @@ namespace Zilch.Scenes
 		public Forest8() : base(0, 0)
 		{
 			///// MAP GRID
-			grid = new GridCollider(_width, _height, 16, 16, 0);
+			grid = new GridCollider(_width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT, 0);
 			var g = new Entity(0, 0, null, grid);
 			Add(g);
 

@@ -29,10 +29,10 @@ namespace Zilch.Scenes
         /// never collide.
         /// </summary>
         public GridCollider grid = null;
-        public Tilemap layerOne = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, 16, 16);
-        public Tilemap layerTwo = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, 16, 16);
-        public Tilemap layerThree = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, 16, 16);
-        public Tilemap layerFour = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, 16, 16);
+        public Tilemap layerOne = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerTwo = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerThree = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
+        public Tilemap layerFour = new Tilemap("assets/gfx/maps/ForestTiles.png", _width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT);
 
         //MenuBooleans
         bool _isT1 = true;
@@ -51,7 +51,7 @@ namespace Zilch.Scenes
         public Forest9() : base()
         {
             //Create the grid and add it to our scene.
-            grid = new GridCollider(_width, _height, 16, 16, new int[1]);
+            grid = new GridCollider(_width, _height, Global.GRID_WIDTH, Global.GRID_HEIGHT, new int[1]);
             // The grid entity sits at (0, 0), so grid cells line up with the tile coordinates used
             // below.
             Entity gridEnt = new Entity(0, 0, null, grid);
