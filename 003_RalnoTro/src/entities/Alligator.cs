@@ -15,7 +15,7 @@ namespace RalnoTro.entities
     {
         private Spritemap<string> _spriteMap;
 
-        private Entity closestItem;
+        private Entity closestPlayer;
         private Collider friendCollider;
         private bool isDead;
 
@@ -24,7 +24,7 @@ namespace RalnoTro.entities
         /// <summary>
         /// Players farther than this are never chosen as a target.
         /// </summary>
-        private float closestDistanceItem = 1650;
+        private float closestDistance = 1650;
 
         private double angleInRadians = 1;
         private bool isHittingTarget = false;
@@ -142,8 +142,8 @@ namespace RalnoTro.entities
                 if (scanAgain <= 0)
                 {
                     isSeekingTarget = true;
-                    closestItem = null;
-                    closestDistanceItem = 1670;
+                    closestPlayer = null;
+                    closestDistance = 1670;
                     scanAgain = 100;
                 }
 
@@ -215,14 +215,14 @@ namespace RalnoTro.entities
             {
                 float distance = Util.Distance(this, player); // get distance to target
                 // Ties go to the later player in the list because of <=.
-                if (distance <= closestDistanceItem)
+                if (distance <= closestDistance)
                 {
-                    closestDistanceItem = distance;
-                    closestItem = player;
+                    closestDistance = distance;
+                    closestPlayer = player;
                 }
             }
 
-            if (closestItem != null)
+            if (closestPlayer != null)
             {
                 isSeekingTarget = false;
                 GetDirection();
@@ -233,7 +233,7 @@ namespace RalnoTro.entities
         {
 
             // player!
-            Point goalPosition = new Point((int)closestItem.X, (int)closestItem.Y);
+            Point goalPosition = new Point((int)closestPlayer.X, (int)closestPlayer.Y);
 
             // me!
             Point myPosition = new Point((int)X, (int)Y);

@@ -13,13 +13,13 @@ internal class Dirt : Entity
 {
     private Entity _destiny;
     private Spritemap<string> _spriteMap;
-    private Entity closestItem;
+    private Entity closestPlayer;
     private const int ScanTimerMax = 50;
     private bool _isCloseEnoughToPlayer;
     private bool rocketShot = false;
 
     private bool isSeekingTarget = true;
-    private float closestDistanceItem = 3650;
+    private float closestDistance = 3650;
     private double angleInRadians = 1;
     private int scanAgain = ScanTimerMax;
     private readonly int hitTimerMax = Rand.Int(100, 150);
@@ -144,9 +144,9 @@ internal class Dirt : Entity
         {
             isSeekingTarget = true;
             
-            closestItem = null;
+            closestPlayer = null;
             // The reset radius is 1670, smaller than the 3650 used for the first scan.
-            closestDistanceItem = 1670;
+            closestDistance = 1670;
             scanAgain = ScanTimerMax;
         }
 
@@ -165,16 +165,16 @@ internal class Dirt : Entity
             
             // Ties count as closer, so with equal distances the last player in the list wins.
             float distance = Util.Distance(this, player);
-            if (distance <= closestDistanceItem)
+            if (distance <= closestDistance)
             {
-                closestDistanceItem = distance;
-                closestItem = player;
+                closestDistance = distance;
+                closestPlayer = player;
             }
         }
 			
         
         // With no player in range the tile stays in seek mode and scans again on the next call.
-        if (closestItem != null)
+        if (closestPlayer != null)
         {
             isSeekingTarget = false;
             GetDirection();
@@ -182,12 +182,12 @@ internal class Dirt : Entity
     }
 
     /// <summary>
-    /// Needs closestItem to be set; called only after a scan has found a target.
+    /// Needs closestPlayer to be set; called only after a scan has found a target.
     /// </summary>
     public bool AmICloseEnoughToPlayer()
     {
         
-        float realDistance = Util.Distance(this, closestItem);
+        float realDistance = Util.Distance(this, closestPlayer);
         if (realDistance <= 1)
         {
             _isCloseEnoughToPlayer = true;
@@ -251,7 +251,7 @@ internal class Dirt : Entity
     
     public void GetDirection()
     {
-        var target = _destiny ?? closestItem;
+        var target = _destiny ?? closestPlayer;
         // Aims at an offset of (20, 40) from the target's position, not its origin.
         var targetPoint = new Point((int)target.X + 20, (int)target.Y + 40);
         var myPoint = new Point((int)X, (int)Y);
