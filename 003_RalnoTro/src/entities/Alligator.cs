@@ -102,12 +102,12 @@ namespace RalnoTro.entities
 
                     if (!AmICollidingWithWalls())
                     {
-                        float maxYCollide = 0.5f;
+                        float step = 0.5f;
 
                         // Subtracting along the angle moves toward the target, since the angle
                         // points from target to boss.
-                        X -= maxYCollide * (float)Math.Cos(angleInRadians);
-                        Y -= (maxYCollide / 2) * (float)Math.Sin(angleInRadians);
+                        X -= step * (float)Math.Cos(angleInRadians);
+                        Y -= (step / 2) * (float)Math.Sin(angleInRadians);
                         ChangeAnimTo("walk");
 
                         isFirstContact = true;
