@@ -55,7 +55,7 @@ namespace RalnoTro.objects
         private bool activateremove = false;
         private float triggerremove = 50;
         private bool isBouncing = true;
-        private float _yo = 0;
+        private float _bounceYOffset = 0;
         private bool isLeft = false;
         private float accel = 0;
         private float _bounceY;
@@ -114,7 +114,7 @@ namespace RalnoTro.objects
 
                     // Each time the key drops below the drop line the lift resets smaller (4, 2,
                     // 1), giving shorter bounces; after the fourth it stops.
-                    if (Y > _bounceY + _yo && firstbounce)
+                    if (Y > _bounceY + _bounceYOffset && firstbounce)
                     {
                         firstbounce = false;
                         secondbounce = true;
@@ -122,7 +122,7 @@ namespace RalnoTro.objects
                         SoundManager.PlayRequestedSound(RandomBounceSound(), 0.5f);
 
                     }
-                    else if (Y > _bounceY + _yo && secondbounce)
+                    else if (Y > _bounceY + _bounceYOffset && secondbounce)
                     {
                         decayingnumber = 2;
                         secondbounce = false;
@@ -130,7 +130,7 @@ namespace RalnoTro.objects
 
                         SoundManager.PlayRequestedSound(RandomBounceSound(), 0.5f);
                     }
-                    else if (Y > _bounceY + _yo && thirdbounce)
+                    else if (Y > _bounceY + _bounceYOffset && thirdbounce)
                     {
                         decayingnumber = 1;
                         thirdbounce = false;
@@ -138,7 +138,7 @@ namespace RalnoTro.objects
 
                         SoundManager.PlayRequestedSound(RandomBounceSound(), 0.5f);
                     }
-                    else if (Y > _bounceY + _yo && fourthbounce)
+                    else if (Y > _bounceY + _bounceYOffset && fourthbounce)
                     {
                         fourthbounce = false;
                         activateremove = true;

@@ -49,7 +49,7 @@ namespace RalnoTro.objects
         private bool activateremove = false;
         private float triggerremove = 50;
         private bool isBouncing = true;
-        private float _yo = 0;
+        private float _bounceYOffset = 0;
         private bool isLeft = false;
         private float accel = 0;
         private float _bounceY;
@@ -103,7 +103,7 @@ namespace RalnoTro.objects
 
                     // Four bounces with lifts of 6, 4, 2 and 1, each ending when Y passes the drop
                     // line.
-                    if (Y > _bounceY + _yo && firstbounce)
+                    if (Y > _bounceY + _bounceYOffset && firstbounce)
                     {
                         firstbounce = false;
                         secondbounce = true;
@@ -111,7 +111,7 @@ namespace RalnoTro.objects
                         SoundManager.PlayRequestedSound(RandomBounceSound(), 0.5f);
 
                     }
-                    else if (Y > _bounceY + _yo && secondbounce)
+                    else if (Y > _bounceY + _bounceYOffset && secondbounce)
                     {
                         decayingnumber = 2;
                         secondbounce = false;
@@ -119,7 +119,7 @@ namespace RalnoTro.objects
 
                         SoundManager.PlayRequestedSound(RandomBounceSound(), 0.5f);
                     }
-                    else if (Y > _bounceY + _yo && thirdbounce)
+                    else if (Y > _bounceY + _bounceYOffset && thirdbounce)
                     {
                         decayingnumber = 1;
                         thirdbounce = false;
@@ -127,7 +127,7 @@ namespace RalnoTro.objects
 
                         SoundManager.PlayRequestedSound(RandomBounceSound(), 0.5f);
                     }
-                    else if (Y > _bounceY + _yo && fourthbounce)
+                    else if (Y > _bounceY + _bounceYOffset && fourthbounce)
                     {
                         fourthbounce = false;
                         activateremove = true;

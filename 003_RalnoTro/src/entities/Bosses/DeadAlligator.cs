@@ -19,7 +19,7 @@ namespace RalnoTro.entities.Bosses
 
         private bool isBouncing = true;
 
-        private float _yo = 0;
+        private float _bounceYOffset = 0;
 
         private bool isLeft = false;
 
@@ -135,25 +135,25 @@ namespace RalnoTro.entities.Bosses
 
                     // Each downward pass below _bounceY starts a lower arc: 6, then 4, 2 and 1.
                     // The fourth pass ends bouncing.
-                    if(Y > _bounceY + _yo && (firstbounce))
+                    if(Y > _bounceY + _bounceYOffset && (firstbounce))
                     {
                         firstbounce = false;
                         secondbounce = true;
                         decayingnumber = 4;
                     }
-                    else if (Y > _bounceY + _yo && (secondbounce))
+                    else if (Y > _bounceY + _bounceYOffset && (secondbounce))
                     {
                         decayingnumber = 2;
                         secondbounce = false;
                         thirdbounce = true;
                     }
-                    else if (Y > _bounceY + _yo && (thirdbounce))
+                    else if (Y > _bounceY + _bounceYOffset && (thirdbounce))
                     {
                         decayingnumber = 1;
                         thirdbounce = false;
                         fourthbounce = true;
                     }
-                    else if (Y > _bounceY + _yo && (fourthbounce))
+                    else if (Y > _bounceY + _bounceYOffset && (fourthbounce))
                     {
                         fourthbounce = false;
                         activateremove = true;

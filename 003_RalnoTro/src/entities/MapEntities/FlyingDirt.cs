@@ -40,7 +40,7 @@ namespace RalnoTro.entities.MapEntities
         /// Added to _bounceY in every bounce test, so raising it lowers the line where bounces
         /// trigger.
         /// </summary>
-        private float _yo = 0;
+        private float _bounceYOffset = 0;
 
         private bool runOnce;
 
@@ -170,28 +170,28 @@ namespace RalnoTro.entities.MapEntities
                     // Each crossing below the bounce line moves to the next stage and gives a
                     // smaller lift: 6, then 4, 2, 1. Every frame lowers the lift by 0.1, so it
                     // turns negative and the piece falls back.
-                    if (Y > _bounceY + _yo && firstbounce == true)
+                    if (Y > _bounceY + _bounceYOffset && firstbounce == true)
                     {
                         firstbounce = false;
                         secondbounce = true;
                         decayingnumber = 4;
                         SoundManager.PlayRequestedSound(RandomBounceSound(), 0.1f);
                     }
-                    else if (Y > _bounceY + _yo && secondbounce == true)
+                    else if (Y > _bounceY + _bounceYOffset && secondbounce == true)
                     {
                         decayingnumber = 2;
                         secondbounce = false;
                         thirdbounce = true;
                         SoundManager.PlayRequestedSound(RandomBounceSound(), 0.1f);
                     }
-                    else if (Y > _bounceY + _yo && thirdbounce == true)
+                    else if (Y > _bounceY + _bounceYOffset && thirdbounce == true)
                     {
                         decayingnumber = 1;
                         thirdbounce = false;
                         fourthbounce = true;
                         SoundManager.PlayRequestedSound(RandomBounceSound(), 0.1f);
                     }
-                    else if (Y > _bounceY + _yo && fourthbounce == true)
+                    else if (Y > _bounceY + _bounceYOffset && fourthbounce == true)
                     {
                         fourthbounce = false;
                         activateremove = true;
