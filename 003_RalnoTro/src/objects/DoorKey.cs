@@ -71,9 +71,9 @@ namespace RalnoTro.objects
                 // other.
                 if (X < 4)
                 {
-                    X = 720;
+                    X = Global.MW;
                 }
-                else if (X > 720)
+                else if (X > Global.MW)
                 {
                     X = 4;
                 }
@@ -161,7 +161,7 @@ namespace RalnoTro.objects
                         // check if we're colliding with solid or on out of bounds!
                         Collider collision = Collider.Collide(X, Y, (int)Global.Type.SOLID);
 
-                        if (collision == null && !(X < 0) && !(X >= 720) && !(Y < 0) && !(Y >= 2000))
+                        if (collision == null && !(X < 0) && !(X >= Global.MW) && !(Y < 0) && !(Y >= Global.MH))
                         {
                             Y = Y;
                         }

@@ -64,9 +64,9 @@ namespace RalnoTro.objects
                 // Same horizontal wrap as the key, at 4 and 720.
                 if (X < 4)
                 {
-                    X = 720;
+                    X = Global.MW;
                 }
-                else if (X > 720)
+                else if (X > Global.MW)
                 {
                     X = 4;
                 }
@@ -148,7 +148,7 @@ namespace RalnoTro.objects
                         // check if we're colliding with solid or on out of bounds!
                         Collider collision = Collider.Collide(X, Y, (int)Global.Type.SOLID);
 
-                        if (collision == null && !(X < 0) && !(X >= 720) && !(Y < 0) && !(Y >= 2000))
+                        if (collision == null && !(X < 0) && !(X >= Global.MW) && !(Y < 0) && !(Y >= Global.MH))
                         {
                             Y = Y;
                         }

@@ -12,7 +12,7 @@ namespace RalnoTro.entities.Bosses
     {
 
         private const uint hidingSpotLeftX = 0;
-        private const uint hidingSpotRightX = 720;
+        private const uint hidingSpotRightX = Global.MW;
 
         private Spritemap<string> _spriteMap;
         private float _bounceY;
@@ -177,7 +177,7 @@ namespace RalnoTro.entities.Bosses
                         triggerremove -= .5f;
 
                         Collider outofBoundY = Collider.Collide(X, Y, (int)GameTags.room);
-                        if (!(outofBoundY is null && !(X < 0 || X >= 720 || Y < 0 || Y >= 2000)))
+                        if (!(outofBoundY is null && !(X < 0 || X >= Global.MW || Y < 0 || Y >= Global.MH)))
                         {
                             X += 0;
                         }

@@ -124,9 +124,9 @@ namespace RalnoTro.entities.MapEntities
                 {
                     // Wraps across the 4 to 720 playfield; the wrap frame does no movement or
                     // bounce check, so a piece cannot bounce again at the edge in the same frame.
-                    X = 720;
+                    X = Global.MW;
                 }
-                else if (X > 720)
+                else if (X > Global.MW)
                 {
                     X = 4;
                 }
@@ -212,8 +212,8 @@ namespace RalnoTro.entities.MapEntities
                         collider = Collider.Collide(X, Y, (int)Global.Type.SOLID);
                         if (collider != null ||
                             X < 0 ||
-                            X >= 720 ||
-                            Y < 0 || Y >= 2000)
+                            X >= Global.MW ||
+                            Y < 0 || Y >= Global.MH)
                         {
                             // Adds 0, so this check has no effect on position.
                             X += 0;
