@@ -26,7 +26,7 @@ namespace RalnoTro.scenes.Levels
         bool isBossPlaced = false;
         private bool _addScoreMissing;
         private bool _addGlobalUI = true;
-        Session _app = Global.PlayerSession;
+        Session _playerSession = Global.PlayerSession;
         /// <summary>
         /// The map and tilemaps are loaded as fields, before the constructor body runs. Only
         /// Global.cam and the entities added below take part in play.
@@ -42,13 +42,13 @@ namespace RalnoTro.scenes.Levels
         {
             // Session data is imported first so that the P1Fire binding can be read for the
             // tutorial text.
-            _app.Data.Import("", true);
+            _playerSession.Data.Import("", true);
 
             Add(new BackDrop(0, 0));
 
             // When no P1Fire value is stored, textToAdd is null and the message simply shows no
             // key name.
-            string textToAdd = _app.Data.GetStringOrDefault("P1Fire", null);
+            string textToAdd = _playerSession.Data.GetStringOrDefault("P1Fire", null);
 
             string txt = "Dig!!! Use " + textToAdd + " to use your shotgun, kinda HA!";
 

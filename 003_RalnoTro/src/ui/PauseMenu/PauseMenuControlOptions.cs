@@ -10,7 +10,7 @@ namespace RalnoTro.ui.PauseMenu
     {
         private bool _isFirstUpdate = true;
         public static bool IsDestroy;
-        private Session _app = Global.PlayerSession;
+        private Session _playerSession = Global.PlayerSession;
         private Session _pp = Global.PausePersonSession;
         public PauseMenuControlOptions(float x, float y) : base(0f, 0f)
         {
@@ -22,7 +22,7 @@ namespace RalnoTro.ui.PauseMenu
 
             // Importing both sessions' data before the first Update lets the binding lookups below
             // read the stored keys.
-            _app.Data.Import();
+            _playerSession.Data.Import();
             _pp.Data.Import();
         }
         public override void Update()
@@ -47,14 +47,14 @@ namespace RalnoTro.ui.PauseMenu
 
                 WriteWord(25, 150, "Player 1 Controls:", Color.Green, 1f, -10);
 
-                WriteWord(25, 170, $"Up:   {_app.Data.GetStringOrDefault("P1Up")}", Color.Green, 1f, -10);
-                WriteWord(25, 190, $"Down: {_app.Data.GetStringOrDefault("P1Down")}", Color.Green, 1f, -10);
-                WriteWord(25, 210, $"Left: {_app.Data.GetStringOrDefault("P1Left")}", Color.Green, 1f, -10);
-                WriteWord(25, 230, $"Right:{_app.Data.GetStringOrDefault("P1Right")}", Color.Green, 1f, -10);
-                WriteWord(25, 250, $"Jump: {_app.Data.GetStringOrDefault("P1Jump")}", Color.Green, 1f, -10);
-                WriteWord(25, 270, $"Fire: {_app.Data.GetStringOrDefault("P1Fire")}", Color.Green, 1f, -10);
-                WriteWord(25, 290, $"Start:{_app.Data.GetStringOrDefault("P1Start")}", Color.Green, 1f, -10);
-                WriteWord(25, 310, $"Escape:{_app.Data.GetStringOrDefault("P1Escape")}", Color.Green, 1f, -10);
+                WriteWord(25, 170, $"Up:   {_playerSession.Data.GetStringOrDefault("P1Up")}", Color.Green, 1f, -10);
+                WriteWord(25, 190, $"Down: {_playerSession.Data.GetStringOrDefault("P1Down")}", Color.Green, 1f, -10);
+                WriteWord(25, 210, $"Left: {_playerSession.Data.GetStringOrDefault("P1Left")}", Color.Green, 1f, -10);
+                WriteWord(25, 230, $"Right:{_playerSession.Data.GetStringOrDefault("P1Right")}", Color.Green, 1f, -10);
+                WriteWord(25, 250, $"Jump: {_playerSession.Data.GetStringOrDefault("P1Jump")}", Color.Green, 1f, -10);
+                WriteWord(25, 270, $"Fire: {_playerSession.Data.GetStringOrDefault("P1Fire")}", Color.Green, 1f, -10);
+                WriteWord(25, 290, $"Start:{_playerSession.Data.GetStringOrDefault("P1Start")}", Color.Green, 1f, -10);
+                WriteWord(25, 310, $"Escape:{_playerSession.Data.GetStringOrDefault("P1Escape")}", Color.Green, 1f, -10);
 
                 WriteWord(25, 350, "Set P1 to Defaults", Color.Green, 1f, -10);
 
