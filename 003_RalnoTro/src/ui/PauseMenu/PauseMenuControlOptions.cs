@@ -11,7 +11,7 @@ namespace RalnoTro.ui.PauseMenu
         private bool _isFirstUpdate = true;
         public static bool IsDestroy;
         private Session _playerSession = Global.PlayerSession;
-        private Session _pp = Global.PausePersonSession;
+        private Session _pausePersonSession = Global.PausePersonSession;
         public PauseMenuControlOptions(float x, float y) : base(0f, 0f)
         {
             // A 690 by 300 black backing; Layer -10 keeps it with the letters drawn on the same
@@ -23,7 +23,7 @@ namespace RalnoTro.ui.PauseMenu
             // Importing both sessions' data before the first Update lets the binding lookups below
             // read the stored keys.
             _playerSession.Data.Import();
-            _pp.Data.Import();
+            _pausePersonSession.Data.Import();
         }
         public override void Update()
         {
